@@ -44,11 +44,11 @@ namespace PELDERIX.Business
                                     ",'{4}','{5}','{6}','{7}','{8}','{9}',{10})";
 
                 string sql = string.Format(sqlCommand, 
-                                                Global.Public.Convert_to_en_US(Ngay_ct2), 
+                                                FA.Global.Public.Convert_to_en_US(Ngay_ct2), 
                                                 SqlText(Ma_dvcs), SqlText(Ma_kho), SqlText(Ma_vt), 
                                                 SqlText(Nh_vt1), SqlText(Nh_vt2), SqlText(Nh_vt3), SqlText(Nh_vt4), SqlText(Nh_vt5), SqlText(Ma_kh0), is_Firstload);
 
-                Global.Sql.SQLRetrieve(Global.Public.cn, sql, "POCreate", ref odsPOCreate);
+                FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "POCreate", ref odsPOCreate);
 
                 DataTier odoPh = new PELDERIX.Data.Table("ph94");
                 odoPh.Where = "1=0";
@@ -94,7 +94,7 @@ namespace PELDERIX.Business
 			string osql = "SELECT 0 as tag, ''::ud_ma as ma_kho, ''::ud_ma as ma_kh, ''::ud_ma as ma_vt, ''::ud_ten as ten_vt ";
 			osql += ",''::ud_dvt as dvt, 0::ud_float as so_luong , 0::ud_float as gia_mua, 0::ud_float as tien_mua";
 			osql += " FROM ct94 WHERE 1=0";
-            Global.Sql.SQLRetrieve(Global.Public.cn, osql, "ctimp", ref odsCt);
+            FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, osql, "ctimp", ref odsCt);
 			DataTable odtCt = odsCt.Tables["ctimp"];
 			return odtCt;
 		}
@@ -105,7 +105,7 @@ namespace PELDERIX.Business
 			string osql = "SELECT 0 as tag, ''::ud_ma as ma_kho, ''::ud_ma as ma_kh, ''::ud_ma as ma_vt, ''::ud_ten as ten_vt ";
 			osql += ",''::ud_dvt as dvt, 0::ud_float as so_luong , 0::ud_float as gia_mua, 0::ud_float as tien_mua";
 			osql += " FROM ct94 WHERE 1=0";
-            Global.Sql.SQLRetrieve(Global.Public.cn, osql, "ctimp", ref odsCt);
+            FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, osql, "ctimp", ref odsCt);
 			DataTable odtCt = odsCt.Tables["ctimp"];
 			DataRow row;
 			foreach (DataRowView rowView in dvCt)

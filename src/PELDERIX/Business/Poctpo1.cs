@@ -214,7 +214,7 @@ namespace PELDERIX.Business
 
                         dtCtNh = dsDataSet.Tables["ctkhnh"].GetChanges();
 
-                        if (dtCt != null || dt != null || dtCp != null || dtCk != null)
+                        if (dtCt != null || dt != null || dtCp != null || dtCk != null || dtCtNh != null)
                         {
                             ptCt = new Table("ct94");
                             p = new Table("ph94");
@@ -305,7 +305,7 @@ namespace PELDERIX.Business
         public static DataView GetPurchRequiment(string stt_rec, string ma_dvcs, string dept_id, DateTime ngay_duyet)
         {
             string stt = string.Format("select stt_rec from ph91 where ma_bp = '{0}' and inlist(status, '2') and ngay_duyet <= '{1}' and tag = 1",
-                    SqlText(dept_id), PELDERIX.Global.Public.Convert_to_en_US(ngay_duyet));
+                    SqlText(dept_id), FA.Global.Public.Convert_to_en_US(ngay_duyet));
             string ma_kho_dvcs = string.Format("select ma_kho from dmkho where ma_dvcs = '{0}'",
                   SqlText(ma_dvcs));
 
@@ -323,7 +323,7 @@ namespace PELDERIX.Business
             SQL += string.Format("   and ct91.so_luong - ct94.so_luong_da_nhap + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
 
             DataSet ds = new DataSet();
-            PELDERIX.Global .Sql .SQLRetrieve (PELDERIX.Global .Public.cn, SQL, "ct91", ref ds);
+            FA.Global.Sql.SQLRetrieve (FA.Global.Public.cn, SQL, "ct91", ref ds);
             DataView dv = new DataView(ds.Tables["ct91"]);
             dv.Sort = "ngay_ct, so_ct";
             return (dv);
@@ -333,7 +333,7 @@ namespace PELDERIX.Business
             DataRowView rv = null;
             string SQL = string.Format(" SELECT * FROM dmctdf WHERE ma_dvcs = '{0}' and ma_ct = '{1}'",SqlText(_ma_dvcs),SqlText(_ma_ct));
             DataSet ds = new DataSet();
-           PELDERIX.Global.Sql.SQLRetrieve (PELDERIX.Global .Public.cn, SQL, "dmctdf", ref ds);
+           FA.Global.Sql.SQLRetrieve (FA.Global.Public.cn, SQL, "dmctdf", ref ds);
             DataView dv = new DataView(ds.Tables["dmctdf"]);
             for (int i = 0; i < dv.Count; i++)
             {
@@ -347,7 +347,7 @@ namespace PELDERIX.Business
         {
             DataSet ds = new DataSet();
             string SQL = string.Format(" SELECT  * FROM {0} WHERE status = '1' and {1} LIMIT 1 ", _lulist, _lukey); 
-             PELDERIX.Global .Sql .SQLRetrieve (PELDERIX.Global .Public.cn, SQL, "check", ref ds);
+             FA.Global.Sql.SQLRetrieve (FA.Global.Public.cn, SQL, "check", ref ds);
             DataView dv = new DataView(ds.Tables["check"]);
             if (dv.Count > 0)
                 return true;
@@ -359,7 +359,7 @@ namespace PELDERIX.Business
             DataRowView rv = null;
             string SQL = string.Format(" SELECT * FROM getpoitemprice2('{0}','{1}','{2}',{3},'{4}','{5}')",SqlText(_ma_dvcs),SqlText(_ma_vt),SqlText(_ma_dvt),_so_luong,SqlText(_ma_ncc),SqlText(_ma_nt));
             DataSet ds = new DataSet();
-              PELDERIX.Global .Sql .SQLRetrieve (PELDERIX.Global .Public.cn, SQL, "vdmgiamua", ref ds);
+              FA.Global.Sql.SQLRetrieve (FA.Global.Public.cn, SQL, "vdmgiamua", ref ds);
             DataView dv = new DataView(ds.Tables["vdmgiamua"]);
             for (int i = 0; i < dv.Count; i++)
             {
@@ -375,7 +375,7 @@ namespace PELDERIX.Business
             {
                 string SQL = "SELECT * FROM ctkhnh where stt_rec = '" + SqlText(_stt_rec) + "' AND ln_item = " + _ln_item;
                 DataSet ds = new DataSet();
-                 PELDERIX.Global .Sql .SQLRetrieve (PELDERIX.Global .Public.cn, SQL, "ctkhnh", ref ds);
+                 FA.Global.Sql.SQLRetrieve (FA.Global.Public.cn, SQL, "ctkhnh", ref ds);
                 return ds.Tables["ctkhnh"];
             }
             catch { return null; }
@@ -394,14 +394,14 @@ namespace PELDERIX.Business
                                   
             try
             {
-                string strCon = PELDERIX.Global.Public.ConnectionString.ToString();
+                string strCon = FA.Global.Public.ConnectionString.ToString();
                 _imgConnection = new NpgsqlConnection(strCon);
                 _imgConnection.Open();
                 _imgConnection.Close();                
             }
             catch (Exception ex)
             {
-                PELDERIX.Global.Msg.Alert(ex.Message);
+                FA.Global.Msg.Alert(ex.Message);
             }
         }
 

@@ -185,10 +185,10 @@ namespace PELDERIX.Business
                     {
                         row["chu_ky_nguoi_yc"] = null;
                     }
-                    if (Global.Public.Get_Int(row["status"]) == 2
-                                    || Global.Public.Get_Int(row["status"]) == 3
-                                    || Global.Public.Get_Int(row["status"]) == 4
-                                    || Global.Public.Get_Int(row["status"]) == 5)
+                    if (FA.Global.Public.Get_Int(row["status"]) == 2
+                                    || FA.Global.Public.Get_Int(row["status"]) == 3
+                                    || FA.Global.Public.Get_Int(row["status"]) == 4
+                                    || FA.Global.Public.Get_Int(row["status"]) == 5)
                     {
                         try
                         {
@@ -347,7 +347,7 @@ namespace PELDERIX.Business
         public static DataView GetPurchRequiment(string stt_rec, string ma_dvcs, string dept_id, DateTime ngay_duyet)
         {
             DataView owDataView;
-            string sql1 = string.Format("select stt_rec from ph91 where ma_bp = '{0}' and inlist(status, '2') and ngay_duyet <= '{1}' and tag = 1", SqlText(dept_id), Global.Public.Convert_to_en_US(ngay_duyet));
+            string sql1 = string.Format("select stt_rec from ph91 where ma_bp = '{0}' and inlist(status, '2') and ngay_duyet <= '{1}' and tag = 1", SqlText(dept_id), FA.Global.Public.Convert_to_en_US(ngay_duyet));
             string sql2 = string.Format("select ma_kho from dmkho where ma_dvcs = '{0}'", SqlText(ma_dvcs));
 
             string sql = string.Format("select 0 as tag, ct91.stt_rec, ct91.ln, ct91.ngay_ct, ct91.so_ct, ct91.ma_vt, ct91.dvt, ct91.ma_kho, ", new object[0]);
@@ -364,7 +364,7 @@ namespace PELDERIX.Business
             sql += string.Format("   and ct91.so_luong - ct94.so_luong_da_nhap + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
 
             DataSet ds = new DataSet();
-            Global.Sql.SQLRetrieve(Global.Public.cn, sql, "ct91", ref ds);
+            FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "ct91", ref ds);
             owDataView = new DataView(ds.Tables["ct91"]);
             owDataView.Sort = "ngay_ct, so_ct";
 
@@ -380,7 +380,7 @@ namespace PELDERIX.Business
                 , SqlText(_ma_ct)
             );
             DataSet ds = new DataSet();
-            Global.Sql.SQLRetrieve(Global.Public.cn, sql, "dmctdf", ref ds);
+            FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "dmctdf", ref ds);
             DataView dv_temp = new DataView(ds.Tables["dmctdf"]);
 
             for (int i = 0; i < dv_temp.Count; i++)
@@ -398,7 +398,7 @@ namespace PELDERIX.Business
                 , _lulist
                 , _lukey
             );
-            Global.Sql.SQLRetrieve(Global.Public.cn, sql, "check", ref ds);
+            FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "check", ref ds);
             DataView dv_temp = new DataView(ds.Tables["check"]);
             if (dv_temp.Count > 0)
                 return true;
@@ -419,7 +419,7 @@ namespace PELDERIX.Business
                 , SqlText(_ma_nt)
            );
             DataSet ds = new DataSet();
-            Global.Sql.SQLRetrieve(Global.Public.cn, sql, "vdmgiamua", ref ds);
+            FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "vdmgiamua", ref ds);
             DataView dv_temp = new DataView(ds.Tables["vdmgiamua"]);
             for (int i = 0; i < dv_temp.Count; i++)
             {
@@ -437,7 +437,7 @@ namespace PELDERIX.Business
                 string sql = "SELECT * FROM ctkhnh where stt_rec = '" + SqlText(_stt_rec) + "' AND ln_item = " + _ln_item;
 
                 DataSet ds = new DataSet();
-                Global.Sql.SQLRetrieve(Global.Public.cn, sql, "ctkhnh", ref ds);
+                FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "ctkhnh", ref ds);
 
                 DataTable _result = ds.Tables["ctkhnh"];
                 return _result;
@@ -461,7 +461,7 @@ namespace PELDERIX.Business
                                 + " and a.so_luong <> 0"; 
 
                 DataSet ds = new DataSet();
-                Global.Sql.SQLRetrieve(Global.Public.cn, psql, "ListExists", ref ds);
+                FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, psql, "ListExists", ref ds);
                 return _Result = ds.Tables["ListExists"];
             }
             catch
@@ -498,7 +498,7 @@ namespace PELDERIX.Business
                     " ORDER BY stt_rec, ln_item, sysorder;";
 
                 DataSet ds = new DataSet();
-                Global.Sql.SQLRetrieve(Global.Public.cn, pnntsql, "ctkhnntemp", ref ds);
+                FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, pnntsql, "ctkhnntemp", ref ds);
                 return _Result = ds.Tables["ctkhnntemp"];
             }
             catch
@@ -519,7 +519,7 @@ namespace PELDERIX.Business
         {
             try
             {
-                string strConnect = PELDERIX.Global.Public.ConnectionString.ToString();
+                string strConnect = FA.Global.Public.ConnectionString.ToString();
                 _imgConnection = new Npgsql.NpgsqlConnection(strConnect);
                 _imgConnection.Open();
                 _imgConnection.Close();
@@ -527,7 +527,7 @@ namespace PELDERIX.Business
             }
             catch (Exception ex)
             {
-                PELDERIX.Global.Msg.Alert(ex.Message);
+                FA.Global.Msg.Alert(ex.Message);
             }
         }
 

@@ -16,10 +16,10 @@ namespace PELDERIX.Data
 
         public static bool Post()
         {
-            bool b = PELDERIX.Global.Sql.SQLExecute(PELDERIX.Global.Public.cn, string.Format("SELECT postpo('{0}')", Convert.ToString((object)voucherlib.voucherlib.curVoucherID).Replace("'", "''")));
+            bool b = FA.Global.Sql.SQLExecute(FA.Global.Public.cn, string.Format("SELECT postpo('{0}')", Convert.ToString((object)voucherlib.voucherlib.curVoucherID).Replace("'", "''")));
             if (!b)
             {
-                DialogResult rs = System.Windows.Forms.MessageBox.Show(PELDERIX.Global.Options.Str("M_SURE_POST"), "Save Error",
+                DialogResult rs = System.Windows.Forms.MessageBox.Show(FA.Global.Options.Str("M_SURE_POST"), "Save Error",
                    MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
                 if (rs == System.Windows.Forms.DialogResult.OK)
                     return false;
