@@ -5,7 +5,6 @@ using System.Data.OleDb;
 
 
 using FA.Global;
-using voucherlib;
 using PELDERIX.Business;
 
 namespace voucher

@@ -1,5 +1,4 @@
 using FA.Global;
-using SA.Form.SysCat;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -6,6 +6,7 @@ using PELDERIX.Business;
 using FA.Form;
 using FA.Form.Control;
 using FA.Global;
+using Message = FA.Global.Message;
 
 namespace voucher
 {

@@ -4,7 +4,6 @@ namespace voucher
     using System;
     using System.Data;
     using System.Runtime.CompilerServices;
-    using voucherlib;
 
     public partial class voucher : FAForm
     {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Data;
 using System;
 using System.Drawing;
-using FX.Data;
 using System.ComponentModel;
 
 using C1.Win.C1List;
@@ -10,9 +9,7 @@ using C1.Win.C1Input;
 using FA.Form;
 using System.Text;
 using FA.Form.Control;
-using FA.Form.Transaction;
 using System.Data.SqlClient;
-using FC=FA.Core.Library;
 
 namespace voucher
 {

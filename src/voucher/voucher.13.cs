@@ -1,12 +1,7 @@
-using FormControlLib;
 using C1.Win.C1Input;
 using C1.Win.C1List;
 
 using FA.Global;
-
-using FunctionLib;
-using ReportLib;
-using SoControlLib;
 
 namespace voucher
 {
@@ -24,8 +19,6 @@ namespace voucher
 		 /// Static flag; stays false until code sets it.
 		 /// </summary>
 		 static public  bool importing=false;
-		
-		 static public  int get_data_from = 0;
 
 		 static public  bool _isExistsPr1 = false;
 	}

@@ -7,14 +7,9 @@ using C1.Win.C1Input;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
 
-using PELDERIX.Class;
-using PELDERIX.Common;
-using PELDERIX.Form.Control;
-using PELDERIX.Lib;
-
 namespace voucher
 {
-    public partial class voucher : PELDERIX.Form.Control.FAForm
+    public partial class voucher : FA.Form.Control.FAForm
     {
         private void InitializeComponentPart4()
         {
@@ -779,65 +774,5 @@ namespace voucher
             this.txtMa_bang_gia.ItemHeight = 15;
             this.txtMa_bang_gia.ItemsString = null;
         }
-
-        #region Variables
-
-        public C1EditX_barcode txtGhi_chu_noi_dia;
-        public C1Label faLabel63;
-        public C1EditX_barcode txtNg_dai_dien;
-        public C1Label faLabel68;
-        public C1EditX_barcode txtSo_tk;
-        public C1Label faLabel69;
-        public C1EditX_barcode txtTt_ngan_hang1;
-        public C1Label faLabel70;
-        public C1EditX_barcode txtTt_ngan_hang;
-        public C1Label faLabel71;
-        public C1EditX_barcode txtCang_dich;
-        public C1Label faLabel73;
-        public C1EditX_barcode txtCang_xep_hang;
-        public C1Label faLabel74;
-        public C1EditX_barcode txtGiao_hang_tung_phan;
-        public C1Label faLabel75;
-        public C1EditX_barcode txtVan_chuyen;
-        public C1Label faLabel76;
-        public C1EditX_barcode txtPhuong_thuc_thanh_toan;
-
-        public C1Label faLabel77;
-        public C1Label faLabel35;
-        public FANumeric txtT_tien_mua_nt;
-        public FANumeric txtT_tien_mua;
-        public FANumeric faNumericHeSo2;
-        public FANumeric faNumericHeSo1;
-        public FANumeric txtPt_Ck_Hd;
-        public FANumeric txtPt_Thue_Nk;
-        public FANumeric txtPt_Thue_Gt;
-        public C1Label faLabel42;
-        public FANumeric txtT_ck;
-        public FANumeric txtT_ck_nt;
-        public FANumeric txtT_thue;
-        public FANumeric txtT_thue_nt;
-        public C1Label faLabel39;
-        public FANumeric txtT_nk;
-        public FANumeric txtT_nk_nt;
-        public C1Label faLabel38;
-        public FANumeric txtT_Cp;
-        public FANumeric txtT_Cp_Nt;
-        public C1Label faLabel16;
-        public C1Label faLabel14;
-        public C1Label faLabel12;
-        public FANumeric txtT_So_Luong;
-        public FANumeric txtT_Tt;
-        public FANumeric txtT_Tt_Nt;
-        public FANumeric txtT_Tien0;
-        public FANumeric txtT_Tien_Nt0;
-
-        public FAComboBox txtMa_kho;
-        public C1Label faLabel33;
-        public Button txtLoai_gia;
-        public Button txtCach_tinh_thue;
-        public Button txtHide_col_yn;
-        public C1Combo txtMa_bang_gia;
-
-        #endregion
     }
 }

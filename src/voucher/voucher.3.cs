@@ -5,8 +5,6 @@ using FA.Form.Control;
 using FA.Form;
 using FA.Global;
 using PELDERIX.Business;
-using voucherlib;
-using auditamount;
 
 namespace voucher
 {

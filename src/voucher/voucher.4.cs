@@ -1,25 +1,15 @@
 using System;
 using System.Windows.Forms;
 using FA.Global;
-using FA.Tools;
 using FA.Form;
 using C1.Win.C1FlexGrid;
 using FA.Form.Control;
 using PELDERIX.Business;
 using System.Data;
 using C1.Win.C1Input;
-using FA.Framework.ConfigUI;
-using voucherlib;
-using processlib;
-using FA.Framework;
-using reportlib;
-using solib;
 using Npgsql;
-using pocp;
 using System.Net.Mail;
 using Attachment = System.Net.Mail.Attachment;
-using aud;
-using DBindings;
 
 namespace voucher
 {

@@ -7,9 +7,6 @@ using C1.Win.C1List;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 
-using solib;
-using smmenulib;
-
 using FA.Form.Control;
 using PELDERIX.Data;
 using FA.Global;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using FA.Form;
 using FA.Form.Control;
-using voucherlib;
+using smmenulib;
 using FA.Global;
 using solib;
 using Processlib;

@@ -1,6 +1,6 @@
 // Stand-in for FA.Global.Public of the application framework (not available): the global
 // connections, opened from the settings file voucher.ini beside the program, the session-wide
-// settings and the null-safe conversions the program calls.
+// settings, the null-safe conversions, the status bar and the lead-time dates the program calls.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -124,5 +124,44 @@ namespace FA.Global
         public static DateTime LastDayOfMonth(DateTime d) { return FirstDayOfMonth(d).AddMonths(1).AddDays(-1); }
 
         public static bool FileExists(string path) { return File.Exists(path); }
+
+        /// <summary>
+        /// Adds a status bar to the bottom of a form and returns its (only, stretching) panel.
+        /// </summary>
+        public static StatusBarPanel AddStb(System.Windows.Forms.Form form)
+        {
+            StatusBar bar = new StatusBar { ShowPanels = true, Dock = DockStyle.Bottom };
+            StatusBarPanel panel = new StatusBarPanel { AutoSize = StatusBarPanelAutoSize.Spring };
+            bar.Panels.Add(panel);
+            form.Controls.Add(bar);
+            return panel;
+        }
+
+        /// <summary>
+        /// Moves a date by a lead-time formula: terms such as "10", "10d", "2w", "1m" or "1y"
+        /// (days by default, weeks, months, years), separated by spaces or '+', a leading '-' going
+        /// back. A formula that is empty or cannot be read leaves the date as it is.
+        /// </summary>
+        public static void Get_DateTimeFromFormula(string formula, ref DateTime date)
+        {
+            DateTime result = date;
+            foreach (string term in (formula ?? "").Replace("+", " ").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string t = term.Trim().ToLowerInvariant();
+                char unit = char.IsLetter(t[t.Length - 1]) ? t[t.Length - 1] : 'd';
+                int n;
+                if (!int.TryParse(char.IsLetter(t[t.Length - 1]) ? t.Substring(0, t.Length - 1) : t, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out n))
+                    return;
+                switch (unit)
+                {
+                    case 'd': result = result.AddDays(n); break;
+                    case 'w': result = result.AddDays(7 * n); break;
+                    case 'm': result = result.AddMonths(n); break;
+                    case 'y': result = result.AddYears(n); break;
+                    default: return;
+                }
+            }
+            date = result;
+        }
     }
 }
