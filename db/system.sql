@@ -524,7 +524,7 @@ INSERT INTO menus (sysid, stt, caption_v, caption_e, method) VALUES
     ('POTran', 6, 'Tồn kho theo kỳ',                       'Item availability by period',            'ItemAvailabilityByPeriod'),
     ('POTran', 7, 'Tồn kho theo kho',                      'Item availability by warehouse',         'ItemAvailabilityByWarehouse'),
     ('POTran', 8, 'Tồn kho thực tế theo kho',              'Physical availability by warehouse',     'ItemPhysicalAvailabilityByWarehouse'),
-    ('POTran', 9, 'Lọc dữ liệu',                           'Data filter',                            'DataFilter');
+    ('POTran', 9, 'Lọc dữ liệu',                           'Data filter',                            'frmDataFilter');
 
 ------------------------------------------------------------------------------------------------
 -- reports: print templates of a system id (file = Rpts_Path + rep_file + '.rpt').

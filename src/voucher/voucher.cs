@@ -399,6 +399,7 @@ namespace voucher
             // Set last so handlers that check FinishedLoad ignore the events raised while the form
             // was being set up and the tabs were being cycled.
             voucherlib.voucherlib.FinishedLoad = true;
+            Init_cboPoPrice(txtMa_bang_gia);
         }
 
         #endregion Main

@@ -4,6 +4,7 @@
 // entered it (OldValue).
 using System;
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace FA.Form.Control
 {
@@ -66,6 +67,13 @@ namespace FA.Form.Control
         {
             base.OnSelectedValueChanged(e);
             if (ValueChanged != null) ValueChanged(this, e);
+        }
+
+        // New items: the bound value is selected again among them.
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            foreach (Binding b in DataBindings) b.ReadValue();
         }
 
         protected override void OnEnter(EventArgs e)

@@ -12,10 +12,25 @@ namespace FA.Form.Control
         /// <summary>The value before the user's edit (taken when the box is entered).</summary>
         public object OldValue { get; set; }
 
+        private bool editing;
+
+        // A value set while the user is not editing the box (bound, or set by code) is its old value too.
+        public FADateTime()
+        {
+            ValueChanged += delegate { if (!editing) OldValue = Value; };
+        }
+
         protected override void OnEnter(EventArgs e)
         {
             OldValue = Value;
+            editing = true;
             base.OnEnter(e);
+        }
+
+        protected override void OnValidated(EventArgs e)
+        {
+            base.OnValidated(e);
+            editing = false;
         }
     }
 

@@ -11,10 +11,25 @@ namespace FA.Form.Control
         /// <summary>The value before the user's edit (taken when the box is entered).</summary>
         public object OldValue { get; set; }
 
+        private bool editing;
+
+        // A value set while the user is not editing the box (bound, or set by code) is its old value too.
+        public FANumeric()
+        {
+            ValueChanged += delegate { if (!editing) OldValue = Value; };
+        }
+
         protected override void OnEnter(EventArgs e)
         {
             OldValue = Value;
+            editing = true;
             base.OnEnter(e);
+        }
+
+        protected override void OnValidated(EventArgs e)
+        {
+            base.OnValidated(e);
+            editing = false;
         }
 
         /// <summary>The format an option gives, or a plain one when the option is empty.</summary>

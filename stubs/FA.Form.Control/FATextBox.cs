@@ -25,10 +25,25 @@ namespace FA.Form.Control
             return s == "" || Array.IndexOf(Items.Split('|'), s) >= 0;
         }
 
+        private bool editing;
+
+        // A value set while the user is not editing the box (bound, or set by code) is its old value too.
+        public FATextBox()
+        {
+            ValueChanged += delegate { if (!editing) OldValue = Value; };
+        }
+
         protected override void OnEnter(EventArgs e)
         {
             OldValue = Value;
+            editing = true;
             base.OnEnter(e);
+        }
+
+        protected override void OnValidated(EventArgs e)
+        {
+            base.OnValidated(e);
+            editing = false;
         }
     }
 

@@ -40,7 +40,7 @@ namespace smmenulib
             {
                 string caption = Public.Get_String(row[Public.M_LAN == "E" ? "caption_e" : "caption_v"]);
                 string method = Public.Get_String(row["method"]).Trim();
-                MenuItem item = new MenuItem(caption);
+                MenuItem item = new MenuItem(caption) { Tag = method };
                 if (method == "" && caption != "-")
                 {
                     menu.MenuItems.Add(top = item);
