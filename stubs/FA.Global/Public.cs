@@ -20,7 +20,8 @@ namespace FA.Global
         public static CultureInfo ci = CreateCulture();
         public static bool isRun = true;
 
-        public static string AppPath { get { return AppDomain.CurrentDomain.BaseDirectory; } }
+        /// <summary>The program's folder, ending with a separator (callers append a file name).</summary>
+        public static string AppPath { get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar; } }
         public static string Rpts_Path { get { return Path.Combine(AppPath, "Reports") + Path.DirectorySeparatorChar; } }
         public static string ConnectionString { get { return Setting("ConnectionString"); } }
         public static NpgsqlConnection cn { get { if (_cn == null) CreateConnetion(); return _cn; } }
