@@ -137,7 +137,7 @@ INSERT INTO messages (sysid, code, text_v, text_e) VALUES
     -- print
     ('POTran', '401', 'Ngày {0} tháng {1} năm {2}', 'Date {0}/{1}/{2}'),
     ('POTran', '402', 'Số: {0}', 'No.: {0}'),
-    ('POTran', '403', 'Bằng chữ: {0}', 'In words: {0}'),
+    ('POTran', '403', 'Bằng chữ: {0} đồng', 'In words: {0}'),
     ('POTran', '404', 'Ngày {0} tháng {1} năm {2}', 'Date: {1}/{0}/{2}'),
     ('POTran', '405', 'Số: {0}', 'P.O. No.: {0}'),
     ('POTran', '406', 'Điều kiện thương mại', 'Trade terms'),
@@ -546,6 +546,21 @@ INSERT INTO reports (sysid, rep_id, rep_file, name_v, name_e) VALUES
     ('POTran', '008', 'poctpo1_008', 'Đơn hàng mua - kích thước dài x rộng x cao', 'Purchase order - length x width x height'),
     ('POTran', '009', 'poctpo1_009', 'Đơn hàng mua (mẫu tiếng Anh)',               'Purchase order (English)'),
     ('POTran', '010', 'poctpo1_010', 'Đơn hàng mua (mẫu tiếng Việt)',              'Purchase order (Vietnamese)');
+
+-- reportvars: the standard variables of a system id's reports (reportlib.SetReportVars), the
+-- captions above the signatures.
+CREATE TABLE reportvars (
+    sysid  varchar(16) NOT NULL,
+    name   varchar(40) NOT NULL,
+    text_v varchar(255),
+    text_e varchar(255),
+    PRIMARY KEY (sysid, name)
+);
+
+INSERT INTO reportvars (sysid, name, text_v, text_e) VALUES
+    ('POTran', 'ky_ten1', 'Người lập phiếu', 'Prepared by'),
+    ('POTran', 'ky_ten2', 'Người duyệt',     'Approved by'),
+    ('POTran', 'ky_ten3', 'Giám đốc',        'Director');
 
 ------------------------------------------------------------------------------------------------
 -- Voucher code PO1

@@ -129,9 +129,7 @@ namespace voucher
                         // the decimal amount. That fallback takes no currency code.
                         try
                         {
-                            // Get_Single narrows the decimal to a float, so large or many-digit
-                            // amounts may lose precision before they are turned into words.
-                            s_byword = string.Format(s_byword, f_ten_tien, NumWordsWrapper(Public.Get_Single(t_Money_By_Word), f_ma_tien));
+                            s_byword = string.Format(s_byword, f_ten_tien, NumWordsWrapper((double)t_Money_By_Word, f_ma_tien));
                         }
                         catch
                         {
@@ -280,7 +278,7 @@ namespace voucher
                     }
                     else
                     {
-                        s_byword = string.Format(s_byword, f_ten_tien, Num2WordsWrapper(Public.Get_Single(t_Money_By_Word), f_ma_tien));
+                        s_byword = string.Format(s_byword, f_ten_tien, Num2WordsWrapper((double)t_Money_By_Word, f_ma_tien));
                     }
 
                     // Các biến in tổng khác
@@ -319,7 +317,7 @@ namespace voucher
                     reportlib.SetReportVar("user_duyet", user_duyet);
                     reportlib.SetReportVar("status", Public.Get_Int(voucherlib.voucherlib.drvPh["status"]));
                     reportlib.SetReportVar("so_ct_goc", Public.Get_Int(frmreport.txtSo_Ct_Goc.Value) == 0 ? 0 : frmreport.txtSo_Ct_Goc.Value);
-                    reportlib.SetReportVar("s_byword", s_byword + " cen");
+                    reportlib.SetReportVar("s_byword", s_byword);
 
                     reportlib.SetReportVar("f_kh", Public.Get_String(voucherlib.voucherlib.drvPh["ma_kh2"]) + " - " + f_kh_nt);
                     reportlib.SetReportVar("f_kh_nt", f_kh_nt);

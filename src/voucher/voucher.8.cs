@@ -399,8 +399,7 @@ namespace voucher
 				intPortion = n;
 			}
 			soText = FA.Global.reportlib.Num2Words((decimal)intPortion);
-			// Fraction words are added only for USD; other currencies get only " and ". With no
-			// fraction, " dollars only" is added whatever the currency.
+			// Fraction words are added only for USD; other currencies get only " and ".
 			if (fraction > 0)
             {
                 if (ma_nt == "USD")
@@ -440,8 +439,6 @@ namespace voucher
                     if (soText != "") soText += " and ";
                 }
             }
-            else
-                soText += " dollars only";    
             return UppercaseFirst(soText);
          
         }
