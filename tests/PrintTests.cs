@@ -56,10 +56,10 @@ namespace tests
             }
         }
 
-        // 708.30 has no exact float: narrowed to one, its cents were lost.
+        // 748.90 has no exact float: narrowed to one, its cents were lost.
         [Theory]
         [InlineData("1234.50", "One thousand, two hundred thirty-four dollars and fifty cents")]
-        [InlineData("708.30", "Seven hundred eight dollars and thirty cents")]
+        [InlineData("748.90", "Seven hundred forty-eight dollars and ninety cents")]
         public void Template_009_writes_the_amount_in_English_words_with_the_English_names(string amount, string words)
         {
             string file = Output("poctpo1_009", "PO1000000003");

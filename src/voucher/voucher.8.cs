@@ -282,8 +282,8 @@ namespace voucher
          "seventeen", "eighteen", "nineteen"};
 
             string[] numbersP = new string[]
-         {"twenty", "thirty", "fourty", "fifty", 
-         "sixty", "seventy", "eighty", "ninty"};
+         {"twenty", "thirty", "forty", "fifty", 
+         "sixty", "seventy", "eighty", "ninety"};
 
             string[] placeValue = new string[]
          {"thousand", "million", "billion", "trillion", 
