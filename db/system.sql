@@ -462,6 +462,17 @@ INSERT INTO gridcols (ma_ct, grid_id, stt, col_name, caption_v, caption_e, width
     ('', 'ctycmh', 12, 'ten_md',      'Mục đích',         'Purpose',        120, '',        1, 0),
     ('', 'ctycmh', 13, 'dien_giai',   'Diễn giải',        'Description',    150, '',        1, 0);
 
+-- list of the orders a search found (voucherlib.View: SetGridDefine(Ma_Ct, dmct.m_ph, list))
+INSERT INTO gridcols (ma_ct, grid_id, stt, col_name, caption_v, caption_e, width, format, visible, allow_edit) VALUES
+    ('PO1', 'ph94', 1, 'so_ct',     'Số đơn hàng',  'Order no.',     90, '',        1, 0),
+    ('PO1', 'ph94', 2, 'ngay_ct',   'Ngày',         'Date',          80, '',        1, 0),
+    ('PO1', 'ph94', 3, 'ma_kh',     'Nhà cung cấp', 'Supplier',      80, '',        1, 0),
+    ('PO1', 'ph94', 4, 'ten_kh',    'Tên',          'Name',         180, '',        1, 0),
+    ('PO1', 'ph94', 5, 'ma_nt',     'Ngoại tệ',     'Currency',      60, '',        1, 0),
+    ('PO1', 'ph94', 6, 't_tt_nt',   'Tổng tiền',    'Total',        100, 'TIEN_NT', 1, 0),
+    ('PO1', 'ph94', 7, 'status',    'Trạng thái',   'Status',        60, '',        1, 0),
+    ('PO1', 'ph94', 8, 'dien_giai', 'Diễn giải',    'Description',  200, '',        1, 0);
+
 ------------------------------------------------------------------------------------------------
 -- lookups: LookUpLib ids -> table, key column, name columns (Vietnamese / English), fixed
 -- filter (ANDed with the caller's filter) and order.

@@ -27,6 +27,7 @@ namespace tests
             // A fresh process of the program starts with these.
             voucherlib.voucherlib.FinishedLoad = false;
             voucher.MainApp.IsInitComponent = false;
+            voucherlib.voucherlib.frmSearch = null;
             Thread ui = new Thread(() =>
             {
                 Application.ThreadException += (s, e) => errors.Add(e.Exception.ToString());
@@ -104,5 +105,41 @@ namespace tests
         {
             return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
         }
+
+        #region Dialog controls and user input (search)
+
+        /// <summary>A control of a dialog by its name.</summary>
+        public static T DialogControl<T>(Control dialog, string name) where T : Control
+        {
+            return (T)dialog.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Gives a box a value as a user does: enters it, sets the value, leaves it (Validated).</summary>
+        public static void EnterValue(Control box, object value)
+        {
+            Raise(box, "OnEnter", EventArgs.Empty);
+            box.GetType().GetProperty("Value").SetValue(box, value);
+            Raise(box, "OnValidated", EventArgs.Empty);
+        }
+
+        /// <summary>Presses a key on a control (a form with KeyPreview sees it first, as here).</summary>
+        public static void Key(Control c, Keys key)
+        {
+            Raise(c, "OnKeyDown", new KeyEventArgs(key));
+        }
+
+        /// <summary>The text of a message box (Mono draws it, it is no control's text).</summary>
+        public static string MessageText(Form box)
+        {
+            FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return text != null ? (string)text.GetValue(box) : Texts(box);
+        }
+
+        private static void Raise(Control c, string method, EventArgs e)
+        {
+            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        #endregion
     }
 }
