@@ -104,5 +104,38 @@ namespace tests
         {
             return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
         }
+
+        #region Grid cells, keys and message texts (charges)
+
+        /// <summary>
+        /// Types a value into a cell of a grid as a user does: the cell's editor opens (BeforeEdit),
+        /// takes the text and closes (AfterEdit); typed in the new-row placeholder it adds a row.
+        /// </summary>
+        public static void EditCell(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row, string col, object value)
+        {
+            DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
+            cells.CurrentCell = cells.Rows[row - grid.Rows.Fixed].Cells[col];
+            Assert.True(cells.BeginEdit(true), "the cell " + col + " does not open");
+            cells.EditingControl.Text = Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture);
+            cells.NotifyCurrentCellDirty(true);
+            cells.EndEdit();
+        }
+
+        /// <summary>Presses a key in a grid's cells, as a user does with the grid focused.</summary>
+        public static void Press(C1.Win.C1FlexGrid.C1FlexGridBase grid, Keys key)
+        {
+            DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
+            Message down = Message.Create(cells.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
+            if (!cells.PreProcessMessage(ref down))
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cells, new object[] { down });
+        }
+
+        /// <summary>The text of a message box (drawn by the box, not held by a control).</summary>
+        public static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+        }
+
+        #endregion
     }
 }

@@ -186,8 +186,6 @@ namespace voucher
                 grdDetail.Cols["cp_khac_nt2"].Visible = grdDetail.Cols["cp_vc2"].Visible =
                 grdDetail.Cols["cp_bh2"].Visible = grdDetail.Cols["cp_khac2"].Visible = false;
 
-            // The snapshot is taken after SaveGridCp, so it already contains the "2" columns.
-            DataTable tmptpTable = voucherlib.voucherlib.ListDataTables[1].Copy();
             if (form.ShowDialog(this) == DialogResult.OK)
             {
                 int k = 0;
@@ -232,8 +230,6 @@ namespace voucher
             else
             {
                 RestoreGridCp();
-
-                voucherlib.voucherlib.ListDataTables[1] = tmptpTable;
             }
             // The detail grid is redefined and the header position event is raised again on both
             // OK and Cancel, so the main screen shows the current table.

@@ -99,6 +99,7 @@ namespace voucherlib
                     ListGridDetails[i] = new FAGrid();
                     foreach (string style in new[] { "GIA", "TIEN", "GIA_NT", "TIEN_NT" })
                         GridStyle(ListGridDetails[i], style);
+                    ListGridDetails[i].AfterAddRow += grid_AfterAddRow;
                 }
             }
             bound = false;
@@ -483,6 +484,28 @@ namespace voucherlib
             int index = IndexOf(row);
             if (index >= 0) cmPh.Position = index;
             if (drvPh == null || drvPh.Row != row) cmPh_PositionChanged(null, null);
+        }
+
+        // A line the user adds to a detail grid belongs to the current voucher: its stt_rec, the
+        // line number after the voucher's last one and the voucher code (before the form's own
+        // AfterAddRow handlers run, which the form subscribes later).
+        private static void grid_AfterAddRow(object sender, RowColEventArgs e)
+        {
+            DataRowView line = ((FAGrid)sender).Rows[e.Row].DataSource as DataRowView;
+            if (line == null || drvPh == null) return;
+            line["stt_rec"] = curVoucherID;
+            if (line.Row.Table.Columns.Contains("ln"))
+            {
+                // Deleted lines keep their number until the voucher is saved.
+                int last = 0;
+                foreach (DataRow row in line.Row.Table.Rows)
+                {
+                    DataRowVersion v = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+                    if (Public.Get_String(row["stt_rec", v]) == curVoucherID) last = System.Math.Max(last, Public.Get_Int(row["ln", v]));
+                }
+                line["ln"] = last + 1;
+            }
+            SetColumn(line.Row, "ma_ct", Ma_Ct);
         }
 
         private static void SetColumn(DataRow row, string column, object value)
