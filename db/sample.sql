@@ -438,6 +438,9 @@ INSERT INTO ph77 (stt_rec, ma_ct, ma_dvcs, so_ct, ngay_ct, ma_kh, status) VALUES
     ('PN1000000001', 'PN1', 'CTY', 'PN260001', '2026-03-20', 'NCC01', '1');
 INSERT INTO ct77 (stt_rec, ln, so_ct, ma_vt, dvt, ma_kho, so_luong, stt_rec_dh, stt_rec_po1, ln_po1) VALUES
     ('PN1000000001', 1, 'PN260001', 'VT001', 'KG', 'K1', 600, 'PO1000000001', 'PO1000000001', 1);
+-- ... and its line in ct71 (with the order approved, the delivery schedule is read-only)
+INSERT INTO ct71 (stt_rec, ln, ma_vt, so_luong, stt_rec_po1) VALUES
+    ('PN1000000001', 1, 'VT001', 600, 'PO1000000001');
 
 ------------------------------------------------------------------------------------------------
 -- Derived amounts of the sample orders (same rules as the form with loai_gia, cach_tinh_thue,

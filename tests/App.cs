@@ -104,5 +104,29 @@ namespace tests
         {
             return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
         }
+
+        #region Dialogs and grid cells (schedule)
+
+        /// <summary>A control of a dialog by its field name (private ones too).</summary>
+        public static T Control<T>(System.Windows.Forms.Form dialog, string name) where T : class
+        {
+            return (T)dialog.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+        }
+
+        /// <summary>
+        /// Types a text in a grid cell as a user: the cursor goes to the cell, its editor opens
+        /// (BeforeEdit), takes the text and closes (the value goes to the row, AfterEdit; in the
+        /// new-row placeholder the row is added first, AfterAddRow).
+        /// </summary>
+        public static void EditCell(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row, string col, string text)
+        {
+            DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
+            grid.Select(row, grid.Cols[col].Index);
+            Assert.True(cells.BeginEdit(true), "the cell " + col + " of row " + row + " is read-only");
+            cells.EditingControl.Text = text;
+            cells.EndEdit();
+        }
+
+        #endregion
     }
 }

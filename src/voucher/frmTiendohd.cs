@@ -129,15 +129,15 @@ namespace voucher
             (grid.Rows[e.Row].DataSource as DataRowView)["ma_kh"] = Ma_kh;
             (grid.Rows[e.Row].DataSource as DataRowView)["so_hd"] = Ma_vv;
             // The first data row of a FlexGrid is row 1 because row 0 is the header, so the first
-            // added stage gets ln = -32768 and each later row adds 4 to the ln value already in
-            // its row, leaving gaps between line numbers.
+            // added stage gets ln = -32768 and each later row adds 4 to the ln of the row above
+            // it, leaving gaps between line numbers.
             if (e.Row == 1)
             {
                 (grid.Rows[e.Row].DataSource as DataRowView)["ln"] = -32768;
             }
             else
             {
-                (grid.Rows[e.Row].DataSource as DataRowView)["ln"] = Public.Get_Int((grid.Rows[e.Row].DataSource as DataRowView)["ln"]) + 4;
+                (grid.Rows[e.Row].DataSource as DataRowView)["ln"] = Public.Get_Int((grid.Rows[e.Row - 1].DataSource as DataRowView)["ln"]) + 4;
             }
         }
 

@@ -111,7 +111,9 @@ namespace voucher
             dr["ln_item"] = Public.Get_Int(gridVT.Rows[gridVT.RowSel]["ln"]);
             dr["ma_vt"] = Public.Get_String(gridVT.Rows[gridVT.RowSel]["ma_vt"]);
             // Deliveries created here are always stamped with voucher type PO1, and the header
-            // fields are copied from the current voucher.
+            // fields are copied from the current voucher; ln follows the highest one of the order.
+            dr["stt_rec"] = voucherlib.voucherlib.curVoucherID;
+            dr["ln"] = Public.Get_Int(dvCtkhnh.Table.Compute("MAX(ln)", "")) + 1;
             dr["ma_ct"] = "PO1";
             dr["ma_gd"] = voucherlib.voucherlib.drvPh["ma_gd"];
             dr["so_ct"] = voucherlib.voucherlib.drvPh["so_ct"];

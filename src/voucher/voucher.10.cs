@@ -210,8 +210,8 @@ namespace voucher
             }
 
             // The schedule dialog opens only when at least one line of this voucher has a positive
-            // quantity; otherwise the filter is reset to all lines of the voucher and nothing is
-            // shown.
+            // quantity; otherwise nothing is shown. Either way the filter is reset to all lines of
+            // the voucher afterwards.
             voucherlib.voucherlib.ListDataViews[1].RowFilter = "so_luong > 0 AND stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'";
             if (voucherlib.voucherlib.ListDataViews[1].Count == 0)
             {
@@ -224,6 +224,7 @@ namespace voucher
             {
                 frmgiaohang chang = new frmgiaohang();
                 chang.ShowDialog();
+                voucherlib.voucherlib.ListDataViews[1].RowFilter = "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'";
             }
         }
 
