@@ -167,6 +167,12 @@ namespace tests
                 typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cells, new object[] { down });
         }
 
+        /// <summary>A control of a dialog by its field name (private ones too).</summary>
+        public static T Control<T>(System.Windows.Forms.Form dialog, string name) where T : class
+        {
+            return (T)dialog.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+        }
+
         #endregion
     }
 }
