@@ -104,5 +104,83 @@ namespace tests
         {
             return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
         }
+
+        #region Order lines: a user's edits in a grid, clicks on check boxes, typing in header boxes
+
+        // The cells of a grid stand-in (its DataGridView).
+        private static DataGridView Cells(C1.Win.C1FlexGrid.C1FlexGridBase grid)
+        {
+            return (DataGridView)typeof(C1.Win.C1FlexGrid.C1FlexGridBase).GetProperty("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid, null);
+        }
+
+        // Puts the cursor on a cell: grid row (1 = first line) and field name (null: the first shown column).
+        private static DataGridView Cursor(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row, string col)
+        {
+            DataGridView cells = Cells(grid);
+            DataGridViewColumn column = col == null
+                ? cells.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First()
+                : cells.Columns.Cast<DataGridViewColumn>().Single(c => string.Equals(c.DataPropertyName, col, StringComparison.OrdinalIgnoreCase));
+            cells.CurrentCell = cells.Rows[row - 1].Cells[column.Index];
+            return cells;
+        }
+
+        /// <summary>
+        /// Types a text into a grid cell as a user: the cursor goes to the cell (grid row, 1 = the
+        /// first line; the row after the last line adds one), the editor opens (BeforeEdit), the
+        /// text is typed and the cell is left (AfterEdit). False when the editor did not open.
+        /// </summary>
+        public static bool EditCell(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row, string col, string text)
+        {
+            DataGridView cells = Cursor(grid, row, col);
+            if (!cells.BeginEdit(true)) return false;
+            cells.EditingControl.Text = text;
+            cells.EndEdit();
+            return true;
+        }
+
+        /// <summary>Deletes a line of a grid as a user: the cursor on the row, then the Delete key.</summary>
+        public static void DeleteLine(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row)
+        {
+            Cursor(grid, row, null);
+            typeof(C1.Win.C1FlexGrid.C1FlexGridBase).GetMethod("ProcessGridKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { Keys.Delete });
+        }
+
+        /// <summary>Double-clicks a line of a grid.</summary>
+        public static void DoubleClickLine(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row)
+        {
+            DataGridView cells = Cursor(grid, row, null);
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cells, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Clicks a check box of the form with the mouse (it toggles, then MouseClick).</summary>
+        public static void ClickCheck(string name)
+        {
+            CheckBox box = Control<CheckBox>(name);
+            Assert.True(box.Enabled && box.Visible, name + " cannot be clicked");
+            typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+        }
+
+        /// <summary>Types into a header box as a user: enters it, types the text, leaves it (Validating, Validated).</summary>
+        public static void TypeIn(string name, string text)
+        {
+            C1.Win.C1Input.C1TextBox box = Control<C1.Win.C1Input.C1TextBox>(name);
+            Assert.True(box.Enabled && !box.ReadOnly, name + " cannot be typed in");
+            typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+            box.Text = text;
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { e });
+            Assert.False(e.Cancel, name + " refused " + text);
+            typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>The message of a message box (Mono draws it, no control holds it), else the form's texts.</summary>
+        public static string MessageText(Form box)
+        {
+            FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return text != null ? (string)text.GetValue(box) : Texts(box);
+        }
+
+        #endregion
     }
 }

@@ -415,6 +415,7 @@ namespace voucher
             this.txtPt_Ck_Hd.Tag = null;
             this.txtPt_Ck_Hd.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPt_Ck_Hd.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.None;
+            this.txtPt_Ck_Hd.Validated += new System.EventHandler(this.txtPt_Ck_Hd_Validated);
 
             this.txtPt_Thue_Nk.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.txtPt_Thue_Nk.BackColor = System.Drawing.Color.White;
@@ -429,6 +430,7 @@ namespace voucher
             this.txtPt_Thue_Nk.Tag = null;
             this.txtPt_Thue_Nk.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPt_Thue_Nk.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.None;
+            this.txtPt_Thue_Nk.Validated += new System.EventHandler(this.txtPt_Thue_Nk_Validated);
 
             this.txtPt_Thue_Gt.AcceptsEscape = false;
             this.txtPt_Thue_Gt.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
@@ -443,6 +445,7 @@ namespace voucher
             this.txtPt_Thue_Gt.Tag = null;
             this.txtPt_Thue_Gt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPt_Thue_Gt.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.None;
+            this.txtPt_Thue_Gt.Validated += new System.EventHandler(this.txtPt_Thue_Gt_Validated);
 
             this.faLabel42.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.faLabel42.AutoSize = true;
@@ -480,6 +483,7 @@ namespace voucher
             this.txtT_ck_nt.Tag = null;
             this.txtT_ck_nt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtT_ck_nt.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.None;
+            this.txtT_ck_nt.Validated += new System.EventHandler(this.txtT_ck_nt_Validated);
 
             this.txtT_thue.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.txtT_thue.BackColor = System.Drawing.Color.White;
@@ -543,6 +547,7 @@ namespace voucher
             this.txtT_nk_nt.Tag = null;
             this.txtT_nk_nt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtT_nk_nt.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.None;
+            this.txtT_nk_nt.Validated += new System.EventHandler(this.txtT_nk_nt_Validated);
 
             this.faLabel38.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.faLabel38.AutoSize = true;

@@ -543,6 +543,9 @@ namespace C1.Win.C1FlexGrid
                 || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
                 SyncColumns();
             if (pushing) return;
+            // Other rows: the grid's rows are made anew, without the locks of the old ones.
+            if (e.ListChangedType == ListChangedType.Reset)
+                foreach (DataGridViewRow r in View.Rows) r.ReadOnly = false;
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < View.RowCount)
                 View.InvalidateRow(e.NewIndex);
             else

@@ -11,13 +11,14 @@ namespace Processlib
     public static class CheckEdit
     {
         /// <summary>
-        /// False once a later document that is not a draft (status '0') refers to the order: a goods
-        /// receipt (ct77.stt_rec_dh) or a warehouse receipt (ct74.stt_rec_po1).
+        /// False once a warehouse receipt that is not a draft (status '0') refers to the order
+        /// (ct74.stt_rec_po1). Goods receipts naming the order (ct77.stt_rec_dh) are not counted:
+        /// the form checks them itself where it needs to (Delete's M77; in edit mode they lock
+        /// the lines of their items).
         /// </summary>
         public static bool PoProcess(string stt_rec, string ma_ct)
         {
-            const string sql = "SELECT (SELECT count(*) FROM ct77 a JOIN ph77 b ON b.stt_rec = a.stt_rec WHERE a.stt_rec_dh = @id AND b.status <> '0')"
-                + " + (SELECT count(*) FROM ct74 a JOIN ph74 b ON b.stt_rec = a.stt_rec WHERE a.stt_rec_po1 = @id AND b.status <> '0')";
+            const string sql = "SELECT count(*) FROM ct74 a JOIN ph74 b ON b.stt_rec = a.stt_rec WHERE a.stt_rec_po1 = @id AND b.status <> '0'";
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, Public.cn))
             {
                 cmd.Parameters.AddWithValue("id", stt_rec ?? "");

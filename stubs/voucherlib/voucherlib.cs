@@ -97,6 +97,7 @@ namespace voucherlib
                 for (int i = 0; i < ListGridDetails.Length; i++)
                 {
                     ListGridDetails[i] = new FAGrid();
+                    ListGridDetails[i].AfterAddRow += DetailRowAdded;
                     foreach (string style in new[] { "GIA", "TIEN", "GIA_NT", "TIEN_NT" })
                         GridStyle(ListGridDetails[i], style);
                 }
@@ -483,6 +484,24 @@ namespace voucherlib
             int index = IndexOf(row);
             if (index >= 0) cmPh.Position = index;
             if (drvPh == null || drvPh.Row != row) cmPh_PositionChanged(null, null);
+        }
+
+        // A line added in a detail grid belongs to the current voucher: its stt_rec and the line
+        // number after the voucher's last one (deleted lines counted, so no key comes back). The
+        // engine handles this before the form's own AfterAddRow handlers.
+        private static void DetailRowAdded(object sender, RowColEventArgs e)
+        {
+            DataRowView drv = ((FAGrid)sender).Rows[e.Row].DataSource as DataRowView;
+            if (drv == null || !drv.Row.Table.Columns.Contains("stt_rec")) return;
+            drv["stt_rec"] = curVoucherID;
+            if (!drv.Row.Table.Columns.Contains("ln")) return;
+            int ln = 0;
+            foreach (DataRow row in drv.Row.Table.Rows)
+            {
+                DataRowVersion version = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+                if (Public.Get_String(row["stt_rec", version]) == curVoucherID) ln = System.Math.Max(ln, Public.Get_Int(row["ln", version]));
+            }
+            drv["ln"] = ln + 1;
         }
 
         private static void SetColumn(DataRow row, string column, object value)
