@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -45,7 +46,7 @@ namespace tests
                     done = true;
                     try { steps(Form); }
                     catch (Exception ex) { errors.Add(ex.ToString()); }
-                    Application.Idle -= idle;
+                    // Still answering dialogs: closing validates the boxes, whose handlers may open one.
                     voucherlib.voucherlib.frmVoucher.Close();
                 };
                 Application.Idle += idle;
@@ -104,5 +105,37 @@ namespace tests
         {
             return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
         }
+
+        #region Typing into the header and answering the pick list (header lookups)
+
+        /// <summary>Types a text into a box of the form as a user does: enters it, types, leaves it (Validating, Validated).</summary>
+        public static void Type(string name, string text)
+        {
+            Control box = Control<Control>(name);
+            Call(box, "OnEnter", EventArgs.Empty);
+            box.Text = text;
+            CancelEventArgs validating = new CancelEventArgs();
+            Call(box, "OnValidating", validating);
+            Assert.False(validating.Cancel, name + " refused " + text);
+            Call(box, "OnValidated", EventArgs.Empty);
+        }
+
+        /// <summary>Presses a key in a dialog, as the user does on its focused control.</summary>
+        public static void Key(Form form, Keys key)
+        {
+            Control focused = form;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null) focused = ((ContainerControl)focused).ActiveControl;
+            Message msg = Message.Create(focused.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
+            if (!focused.PreProcessMessage(ref msg)) Call(focused, "OnKeyDown", new KeyEventArgs(key));
+            // The key's release is a message too: it lets a dialog's loop see that the key closed it.
+            form.BeginInvoke(new Action(() => { }));
+        }
+
+        private static void Call(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        #endregion
     }
 }

@@ -286,7 +286,7 @@ namespace voucher
                 // value is put back instead of running the lookup.
                 if (voucherlib.voucherlib.ListDataViews[1].Count > 0)
                 {
-                    this.txtMa_Gd.Value = this.txtMa_Gd.OldValue;
+                    voucherlib.voucherlib.drvPh["ma_gd"] = this.txtMa_Gd.Value = this.txtMa_Gd.OldValue;
                 }
                 else
                 {

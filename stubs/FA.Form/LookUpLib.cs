@@ -1,10 +1,10 @@
 // Stand-in for FA.Form.LookUpLib of the application framework (not available): looks a code up
 // in a catalogue. The catalogue of a list id is defined in the system table lookups(list_id,
 // table_name, key_col, name_col, name_col2, filter, order_col) and read from the data database.
-// Exactly one row with that code (and the filters) is returned at once; otherwise frmList offers
-// the rows whose code or name starts with what was typed. The result is drvReturn (null when
-// nothing was picked). The text-box form does this when the box is left with a new code and
-// writes the code back to the box and the name to the label.
+// Exactly one row with that code (case ignored, and the filters) is returned at once; otherwise
+// frmList offers the rows whose code or name starts with what was typed, or every row when none
+// does. The result is drvReturn (null when nothing was picked). The text-box form does this when
+// the box is left with a new code and writes the code back to the box and the name to the label.
 using System;
 using System.Data;
 using System.Linq;
@@ -80,17 +80,20 @@ namespace FA.Form
             key = (key ?? "").Trim();
             DataTable exact = Rows(false, key);
             if (exact.Rows.Count == 1) return exact.DefaultView[0];
-            return frmList.ShowList(Rows(true, key).DefaultView, listId);
+            DataTable like = Rows(true, key);
+            // Nothing starts with what was typed: the whole catalogue is offered.
+            if (like.Rows.Count == 0) like = Rows(true, "");
+            return frmList.ShowList(like.DefaultView, listId);
         }
 
-        /// <summary>The rows whose code is key, or (like) whose code or name starts with key.</summary>
+        /// <summary>The rows whose code is key, or (like) whose code or name starts with key; case ignored.</summary>
         private DataTable Rows(bool like, string key)
         {
             DataRow def = Definition();
             string keyCol = def["key_col"].ToString(), nameCol = Public.Get_String(def["name_col"]);
             string where = like
-                ? string.Format("({0}::text LIKE @key OR {1}::text LIKE @key)", keyCol, nameCol == "" ? keyCol : nameCol)
-                : string.Format("{0}::text = @key", keyCol);
+                ? string.Format("({0}::text ILIKE @key OR {1}::text ILIKE @key)", keyCol, nameCol == "" ? keyCol : nameCol)
+                : string.Format("upper({0}::text) = upper(@key)", keyCol);
             foreach (string f in new[] { Public.Get_String(def["filter"]), filter ?? "" }.Where(f => f.Trim() != ""))
                 where += " AND (" + f + ")";
             string order = Public.Get_String(def["order_col"]);

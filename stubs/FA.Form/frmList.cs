@@ -31,7 +31,6 @@ namespace FA.Form
             Text = caption;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(640, 400);
-            KeyPreview = true;
             grdLookUp = new FAGrid();
             grdLookUp.Dock = DockStyle.Fill;
             grdLookUp.AllowEditing = false;
@@ -39,7 +38,6 @@ namespace FA.Form
             grdLookUp.SetDataBinding(view, null);
             grdLookUp.RowColChange += delegate { drv = CurrentRow(); };
             grdLookUp.DoubleClick += delegate { PickCurrent(); };
-            KeyDown += frmList_KeyDown;
         }
 
         /// <summary>Shows a view as a pick list; the picked row, or null when the user escapes.</summary>
@@ -47,7 +45,7 @@ namespace FA.Form
         {
             using (frmList list = new frmList(view, caption))
             {
-                list.ShowDialog();
+                if (list.ShowDialog() != DialogResult.OK) drv = null;
                 return drv;
             }
         }
@@ -65,19 +63,21 @@ namespace FA.Form
             DialogResult = DialogResult.OK;
         }
 
-        private void frmList_KeyDown(object sender, KeyEventArgs e)
+        // Enter and Escape are taken before the grid, which would otherwise move its cursor with them.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (e.KeyCode == Keys.Enter)
+            if (keyData == Keys.Enter)
             {
                 PickCurrent();
-                e.Handled = true;
+                return true;
             }
-            else if (e.KeyCode == Keys.Escape)
+            if (keyData == Keys.Escape)
             {
                 drv = null;
                 DialogResult = DialogResult.Cancel;
-                e.Handled = true;
+                return true;
             }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
     }
 }
