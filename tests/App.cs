@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -32,12 +33,15 @@ namespace tests
             {
                 Application.ThreadException += (s, e) => errors.Add(e.Exception.ToString());
                 bool done = false;
+                HashSet<Form> handled = new HashSet<Form>();
                 EventHandler idle = null;
                 idle = (s, e) =>
                 {
-                    Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != voucherlib.voucherlib.frmVoucher && f.Visible);
+                    // A dialog handed to a handler may stay open while its own code runs (it opened another).
+                    Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != voucherlib.voucherlib.frmVoucher && f.Visible && !handled.Contains(f));
                     if (open != null)
                     {
+                        handled.Add(open);
                         if (dialogs.Count > 0) dialogs.Dequeue()(open);
                         else { errors.Add("unexpected dialog: " + open.Text + " " + Texts(open)); open.Close(); }
                         return;
@@ -46,7 +50,7 @@ namespace tests
                     done = true;
                     try { steps(Form); }
                     catch (Exception ex) { errors.Add(ex.ToString()); }
-                    Application.Idle -= idle;
+                    // Still answering dialogs: closing validates the boxes, whose handlers may open one.
                     voucherlib.voucherlib.frmVoucher.Close();
                 };
                 Application.Idle += idle;
@@ -122,13 +126,19 @@ namespace tests
             Raise(box, "OnValidated", EventArgs.Empty);
         }
 
-        /// <summary>Presses a key on a control (a form with KeyPreview sees it first, as here).</summary>
+        /// <summary>Presses a key as the user does on the focused control of a form (or on a control).</summary>
         public static void Key(Control c, Keys key)
         {
-            Raise(c, "OnKeyDown", new KeyEventArgs(key));
+            Control focused = c;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null) focused = ((ContainerControl)focused).ActiveControl;
+            Message msg = Message.Create(focused.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
+            object[] cmd = { msg, key };
+            if (!(bool)typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, cmd) && !focused.PreProcessMessage(ref msg))
+                Raise(focused, "OnKeyDown", new KeyEventArgs(key));
+            // The key's release is a message too: it lets a dialog's loop see that the key closed it.
+            c.BeginInvoke(new Action(() => { }));
         }
 
-        /// <summary>The text of a message box (Mono draws it, it is no control's text).</summary>
         #endregion
 
         #region Order lines: a user's edits in a grid, clicks on check boxes, typing in header boxes
