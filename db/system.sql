@@ -555,6 +555,24 @@ INSERT INTO dmct (ma_ct, ten_ct, ten_ct2, so_ct, m_ph, m_ct, m_sl_ct0, m_ngay_ct
     ('PO1', 'Đơn hàng mua', 'Purchase order', '', 'ph94', 'ct94', 30, 1,
      'ĐƠN ĐẶT HÀNG', 'PURCHASE ORDER', 2, 'VND', 'PO1', 'ngay_ct, so_ct, stt_rec', 'stt_rec, ln');
 
+-- reqcols: the fields a voucher type requires before a save (voucherlib.CheckRowColEmpty), on
+-- its header (table_name = the header table) or on every line (a line table); the caption
+-- names the field in message SYS 035.
+CREATE TABLE reqcols (
+    ma_ct      varchar(8)  NOT NULL,
+    table_name varchar(16) NOT NULL,
+    col_name   varchar(40) NOT NULL,
+    stt        integer     NOT NULL,
+    caption_v  varchar(80),
+    caption_e  varchar(80),
+    PRIMARY KEY (ma_ct, table_name, col_name)
+);
+
+INSERT INTO reqcols (ma_ct, table_name, col_name, stt, caption_v, caption_e) VALUES
+    ('PO1', 'ph94', 'ma_kh',  1, 'Nhà cung cấp', 'Supplier'),
+    ('PO1', 'ct94', 'ma_vt',  2, 'Mã hàng',      'Item'),
+    ('PO1', 'ct94', 'ma_kho', 3, 'Kho',          'Warehouse');
+
 -- Transaction types: 1 domestic purchase, 2 import (with import duty), 3 purchase for another
 -- unit (a selling unit ma_dvcs_ban different from the order's unit is required).
 INSERT INTO dmmagd (ma_ct, ma_gd, ten_gd, ten_gd2, status) VALUES

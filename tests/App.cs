@@ -104,5 +104,48 @@ namespace tests
         {
             return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
         }
+
+        #region Typing in the header and the grids, answering message boxes (add, edit, save, delete)
+
+        /// <summary>Types a value into a header box as a user does: enters it, gives it the value and leaves it (Validating writes the bound row, then Validated).</summary>
+        public static void Type(string name, object value)
+        {
+            Control box = Control<Control>(name);
+            Raise(box, "OnEnter", EventArgs.Empty);
+            box.GetType().GetProperty("Value").SetValue(box, value, null);
+            Raise(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
+            Raise(box, "OnValidated", EventArgs.Empty);
+        }
+
+        /// <summary>Edits a cell of a grid as a user does (row 1 is the first data row, the last row the new-row placeholder): opens its editor, types the text and ends the edit.</summary>
+        public static void Cell(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row, string column, object value)
+        {
+            DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+            view.CurrentCell = view.Rows[row - 1].Cells[column];
+            Assert.True(view.BeginEdit(true), column + " is not editable");
+            view.EditingControl.Text = Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture);
+            view.NotifyCurrentCellDirty(true);
+            Assert.True(view.EndEdit(), column + " took no value");
+        }
+
+        /// <summary>Answers a message box with that result (as its button does), checking that its text holds the expected part.</summary>
+        public static Action<Form> Answer(DialogResult result, string expected = "")
+        {
+            return f =>
+            {
+                // Mono's message box paints its text, kept in a field of its own.
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                string shown = Texts(f) + " " + (text == null ? "" : text.GetValue(f));
+                f.DialogResult = result;
+                Assert.Contains(expected, shown);
+            };
+        }
+
+        private static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        #endregion
     }
 }

@@ -64,7 +64,7 @@ namespace tests
             }
             finally
             {
-                Sql.SQLExecuteNonQuery(Public.cn, "DELETE FROM ct94 WHERE stt_rec = '" + id + "'; DELETE FROM ph94 WHERE stt_rec = '" + id + "'; SELECT postpo('" + id + "')");
+                Sql.SQLExecuteNonQuery(Public.cn, "SELECT updatestatus('ph91','ct91','sl_duyet','ph94','ct94','so_luong','stt_rec_pr0','ln_pr0','" + id + "','DEL','3','4','2'); DELETE FROM ct94 WHERE stt_rec = '" + id + "'; DELETE FROM ph94 WHERE stt_rec = '" + id + "'");
             }
         }
 

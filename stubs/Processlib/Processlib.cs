@@ -11,13 +11,13 @@ namespace Processlib
     public static class CheckEdit
     {
         /// <summary>
-        /// False once a later document that is not a draft (status '0') refers to the order: a goods
-        /// receipt (ct77.stt_rec_dh) or a warehouse receipt (ct74.stt_rec_po1).
+        /// False once a later document of the process takes lines over from the order: a line of
+        /// ct71 or ct72 refers to it (stt_rec_po1). The goods and warehouse receipts (ph77/ct77,
+        /// ph74/ct74) are the form's own checks.
         /// </summary>
         public static bool PoProcess(string stt_rec, string ma_ct)
         {
-            const string sql = "SELECT (SELECT count(*) FROM ct77 a JOIN ph77 b ON b.stt_rec = a.stt_rec WHERE a.stt_rec_dh = @id AND b.status <> '0')"
-                + " + (SELECT count(*) FROM ct74 a JOIN ph74 b ON b.stt_rec = a.stt_rec WHERE a.stt_rec_po1 = @id AND b.status <> '0')";
+            const string sql = "SELECT (SELECT count(*) FROM ct71 WHERE stt_rec_po1 = @id) + (SELECT count(*) FROM ct72 WHERE stt_rec_po1 = @id)";
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, Public.cn))
             {
                 cmd.Parameters.AddWithValue("id", stt_rec ?? "");

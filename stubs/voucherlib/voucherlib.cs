@@ -59,6 +59,8 @@ namespace voucherlib
         private static bool bound;
         // The controls that mode U made read-only or disabled, with the state they had before.
         private static readonly Dictionary<Control, bool> locked = new Dictionary<Control, bool>();
+        // The voucher shown when New was pressed (Cancel shows it again).
+        private static DataRow shownBeforeNew;
 
         public voucherlib()
         {
@@ -99,6 +101,7 @@ namespace voucherlib
                     ListGridDetails[i] = new FAGrid();
                     foreach (string style in new[] { "GIA", "TIEN", "GIA_NT", "TIEN_NT" })
                         GridStyle(ListGridDetails[i], style);
+                    ListGridDetails[i].AfterAddRow += grid_AfterAddRow;
                 }
             }
             bound = false;
@@ -280,10 +283,30 @@ namespace voucherlib
             return Security.CheckRights(right);
         }
 
-        /// <summary>The check of the required header and line fields before a save (the save job).</summary>
+        /// <summary>
+        /// Before a save: the fields that the voucher type requires (system table reqcols) are
+        /// filled, on the current header (table ListTableNames[0]) and on each of its lines (the
+        /// other tables). The first empty one is named in message SYS 035 and gives false.
+        /// </summary>
         public static bool CheckRowColEmpty()
         {
-            throw new NotImplementedException("voucherlib.CheckRowColEmpty");
+            DataTable req = Query(Public.syscn, "SELECT * FROM reqcols WHERE ma_ct = @p0 ORDER BY stt", Ma_Ct);
+            foreach (DataRow dr in req.Rows)
+            {
+                int i = Array.FindIndex(ListTableNames, t => string.Equals(t, Public.Get_String(dr["table_name"]).Trim(), StringComparison.OrdinalIgnoreCase));
+                string column = Public.Get_String(dr["col_name"]).Trim();
+                if (i < 0 || !ListDataTables[i].Columns.Contains(column)) continue;
+                List<DataRowView> rows = new List<DataRowView>();
+                if (i == 0) rows.Add(drvPh);
+                else foreach (DataRowView line in ListDataViews[i]) rows.Add(line);
+                foreach (DataRowView row in rows)
+                {
+                    if (Public.Get_String(row[column]).Trim() != "") continue;
+                    Msg.Alert(string.Format(SysMessage.Str("035"), Public.Get_String(dr[Public.M_LAN == "E" ? "caption_e" : "caption_v"])));
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>Lists the loaded vouchers (view 0, grid id = the header table); the one chosen becomes current.</summary>
@@ -411,6 +434,7 @@ namespace voucherlib
             {
                 case "New":
                     if (M_MODE != 'U') return;
+                    shownBeforeNew = drvPh == null ? null : drvPh.Row;
                     NewVoucher();
                     M_MODE = 'A';
                     CallForm("AddNew");
@@ -432,13 +456,23 @@ namespace voucherlib
                     if (frmVoucher.ActiveControl != null)
                         foreach (Binding b in frmVoucher.ActiveControl.DataBindings) b.WriteValue();
                     if (drvPh != null) drvPh.EndEdit();
-                    if ((bool)CallForm("Save") && !dsVoucher.HasChanges()) M_MODE = 'U';
+                    bool saved = (bool)CallForm("Save");
+                    // The form's Save does not look at a failed write of the data classes.
+                    if (saved && boVoucher.Exception != null) throw boVoucher.Exception;
+                    if (saved && !dsVoucher.HasChanges()) M_MODE = 'U';
                     cmPh_PositionChanged(null, null);
                     break;
                 case "Cancel":
                     if (M_MODE == 'U') return;
                     if (drvPh != null) drvPh.CancelEdit();
                     dsVoucher.RejectChanges();
+                    // The form's Edit released the order's posting on the server (updatestatus
+                    // 'DEL'): the order as it is saved is posted again.
+                    if (M_MODE == 'E') PELDERIX.Data.PostPO.Post();
+                    // A dropped new voucher gives way to the one shown before it.
+                    if (M_MODE == 'A' && shownBeforeNew != null && IndexOf(shownBeforeNew) >= 0) cmPh.Position = IndexOf(shownBeforeNew);
+                    // The boxes show the values as they were again.
+                    if (cmPh.Count > 0) foreach (Binding b in cmPh.Bindings) b.ReadValue();
                     M_MODE = 'U';
                     cmPh_PositionChanged(null, null);
                     break;
@@ -485,6 +519,28 @@ namespace voucherlib
             if (drvPh == null || drvPh.Row != row) cmPh_PositionChanged(null, null);
         }
 
+        // A line the user adds to a detail grid belongs to the current voucher: its stt_rec, the
+        // line number after the voucher's last one and the voucher code (before the form's own
+        // AfterAddRow handlers run, which the form subscribes later).
+        private static void grid_AfterAddRow(object sender, RowColEventArgs e)
+        {
+            DataRowView line = ((FAGrid)sender).Rows[e.Row].DataSource as DataRowView;
+            if (line == null || drvPh == null) return;
+            line["stt_rec"] = curVoucherID;
+            if (line.Row.Table.Columns.Contains("ln"))
+            {
+                // Deleted lines keep their number until the voucher is saved.
+                int last = 0;
+                foreach (DataRow row in line.Row.Table.Rows)
+                {
+                    DataRowVersion v = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+                    if (Public.Get_String(row["stt_rec", v]) == curVoucherID) last = System.Math.Max(last, Public.Get_Int(row["ln", v]));
+                }
+                line["ln"] = last + 1;
+            }
+            SetColumn(line.Row, "ma_ct", Ma_Ct);
+        }
+
         private static void SetColumn(DataRow row, string column, object value)
         {
             if (row.Table.Columns.Contains(column)) row[column] = value;
@@ -492,7 +548,7 @@ namespace voucherlib
 
         // The number after the last one: its trailing digits plus one, the width kept ("PO0009"
         // gives "PO0010"); "1" when there is none.
-        private static string NextNumber(string last)
+        internal static string NextNumber(string last)
         {
             last = (last ?? "").Trim();
             int end = last.Length;

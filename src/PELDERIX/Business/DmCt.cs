@@ -37,14 +37,30 @@ namespace PELDERIX.Business
 
         /// <summary>
         /// True when another voucher of the type (not stt_rec) already has the number so_ct in the
-        /// header table of the type.
+        /// header table of the type; the voucher being saved (voucherlib.drvPh) then takes the
+        /// next number after it that none has, so a number is not given twice (its caller reads
+        /// the number back from the form and does not look at the result).
         /// </summary>
         public static bool CheckDuplVoucherNumber2(string ma_ct, string stt_rec, string so_ct, DateTime ngay_ct)
         {
             DataRow dr = GetRow(ma_ct);
             if (dr == null) return false;
-            string sql = string.Format("SELECT count(*) FROM {0} WHERE ma_ct = @ma_ct AND trim(so_ct) = @so_ct AND stt_rec <> @stt_rec",
-                FA.Global.Public.Get_String(dr["m_ph"]).Trim());
+            string table = FA.Global.Public.Get_String(dr["m_ph"]).Trim();
+            if (!Taken(table, ma_ct, stt_rec, so_ct)) return false;
+            string next = so_ct;
+            do next = voucherlib.voucherlib.NextNumber(next); while (Taken(table, ma_ct, stt_rec, next));
+            DataRowView drvPh = voucherlib.voucherlib.drvPh;
+            if (drvPh == null || FA.Global.Public.Get_String(drvPh["stt_rec"]) != stt_rec) return true;
+            drvPh["so_ct"] = next;
+            // The number box shows it (the form reads the number back from the box).
+            foreach (System.Windows.Forms.Binding b in voucherlib.voucherlib.cmPh.Bindings)
+                if (string.Equals(b.BindingMemberInfo.BindingField, "so_ct", StringComparison.OrdinalIgnoreCase)) b.ReadValue();
+            return true;
+        }
+
+        private static bool Taken(string table, string ma_ct, string stt_rec, string so_ct)
+        {
+            string sql = string.Format("SELECT count(*) FROM {0} WHERE ma_ct = @ma_ct AND trim(so_ct) = @so_ct AND stt_rec <> @stt_rec", table);
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, FA.Global.Public.cn))
             {
                 cmd.Parameters.AddWithValue("ma_ct", ma_ct ?? "");
