@@ -123,8 +123,12 @@ namespace tests
         {
             Raise(box, "OnEnter", EventArgs.Empty);
             box.GetType().GetProperty("Value").SetValue(box, value);
+            Raise(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
             Raise(box, "OnValidated", EventArgs.Empty);
         }
+
+        /// <summary>Gives a header box of the form a value as a user does.</summary>
+        public static void Type(string name, object value) { EnterValue(Control<Control>(name), value); }
 
         /// <summary>Presses a key as the user does on the focused control of a form (or on a control).</summary>
         public static void Key(Control c, Keys key)
@@ -216,6 +220,17 @@ namespace tests
         {
             FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             return text != null ? (string)text.GetValue(box) : Texts(box);
+        }
+
+        /// <summary>Answers a message box with that result (as its button does), checking that its text holds the expected part.</summary>
+        public static Action<Form> Answer(DialogResult result, string expected = "")
+        {
+            return f =>
+            {
+                string shown = MessageText(f);
+                f.DialogResult = result;
+                Assert.Contains(expected, shown);
+            };
         }
 
         private static void Raise(Control c, string method, EventArgs e)

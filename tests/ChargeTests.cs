@@ -215,7 +215,7 @@ namespace tests
             }
         }
 
-        [Fact(Skip = "Save stops before at voucherlib.CheckRowColEmpty, which the Save issue implements")]
+        [Fact]
         public void Save_is_refused_while_the_charges_do_not_add_up_to_t_cp()
         {
             CreateOrder("VND", 1, new object[] { "VT001", 1, 1, 100000 }, new object[] { "VT002", 1, 1, 100000 });

@@ -140,17 +140,25 @@ namespace tests
         [Fact]
         public void The_schedule_of_an_approved_order_with_a_receipt_is_read_only()
         {
-            App.Run(new[] { "PO1", "PO1000000001" }, form =>
+            Execute("INSERT INTO ct71 (stt_rec, ln, ma_vt, so_luong, stt_rec_po1) VALUES ('PN1000000001', 1, 'VT001', 600, 'PO1000000001')");
+            try
             {
-                App.Dialog(f =>
+                App.Run(new[] { "PO1", "PO1000000001" }, form =>
                 {
-                    FAGrid deliveries = Grid(((voucher.frmgiaohang)f).groupGiaohang);
-                    Assert.False(deliveries.AllowEditing || deliveries.AllowAddNew || deliveries.AllowDelete);
-                    Assert.False(App.Control<Button>(f, "btnOK").Enabled);
-                    App.Control<Button>(f, "btnCancel").PerformClick();
+                    App.Dialog(f =>
+                    {
+                        FAGrid deliveries = Grid(((voucher.frmgiaohang)f).groupGiaohang);
+                        Assert.False(deliveries.AllowEditing || deliveries.AllowAddNew || deliveries.AllowDelete);
+                        Assert.False(App.Control<Button>(f, "btnOK").Enabled);
+                        App.Control<Button>(f, "btnCancel").PerformClick();
+                    });
+                    App.Menu("UpdateLichGH");
                 });
-                App.Menu("UpdateLichGH");
-            });
+            }
+            finally
+            {
+                Execute("DELETE FROM ct71 WHERE stt_rec = 'PN1000000001'");
+            }
         }
 
         [Fact]

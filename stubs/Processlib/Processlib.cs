@@ -11,14 +11,13 @@ namespace Processlib
     public static class CheckEdit
     {
         /// <summary>
-        /// False once a warehouse receipt that is not a draft (status '0') refers to the order
-        /// (ct74.stt_rec_po1). Goods receipts naming the order (ct77.stt_rec_dh) are not counted:
-        /// the form checks them itself where it needs to (Delete's M77; in edit mode they lock
-        /// the lines of their items).
+        /// False once a later document of the process takes lines over from the order: a line of
+        /// ct71 or ct72 refers to it (stt_rec_po1). The goods and warehouse receipts (ph77/ct77,
+        /// ph74/ct74) are the form's own checks.
         /// </summary>
         public static bool PoProcess(string stt_rec, string ma_ct)
         {
-            const string sql = "SELECT count(*) FROM ct74 a JOIN ph74 b ON b.stt_rec = a.stt_rec WHERE a.stt_rec_po1 = @id AND b.status <> '0'";
+            const string sql = "SELECT (SELECT count(*) FROM ct71 WHERE stt_rec_po1 = @id) + (SELECT count(*) FROM ct72 WHERE stt_rec_po1 = @id)";
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, Public.cn))
             {
                 cmd.Parameters.AddWithValue("id", stt_rec ?? "");
