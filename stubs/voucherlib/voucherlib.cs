@@ -451,10 +451,9 @@ namespace voucherlib
                     break;
                 case "Save":
                     if (M_MODE == 'U') return;
-                    // The toolbar takes no focus: the box being typed in is validated and written here.
-                    frmVoucher.Validate();
-                    if (frmVoucher.ActiveControl != null)
-                        foreach (Binding b in frmVoucher.ActiveControl.DataBindings) b.WriteValue();
+                    // The current edit of the header ends: every bound box writes its value to the row
+                    // (boxes filled by code, like the bank block, have not been validated).
+                    foreach (Binding b in cmPh.Bindings) b.WriteValue();
                     if (drvPh != null) drvPh.EndEdit();
                     bool saved = (bool)CallForm("Save");
                     // The form's Save does not look at a failed write of the data classes.
