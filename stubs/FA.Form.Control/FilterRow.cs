@@ -34,8 +34,9 @@ namespace FA.Form.Control
         private void LayoutBoxes()
         {
             C1FlexGridBase.GridView view = grid.View;
+            // (Mono leaves a removed column's DataGridView set: the grid's columns tell.)
             foreach (DataGridViewColumn gone in new List<DataGridViewColumn>(boxes.Keys))
-                if (gone.DataGridView != view)
+                if (!view.Columns.Contains(gone))
                 {
                     strip.Controls.Remove(boxes[gone]);
                     boxes.Remove(gone);
@@ -67,7 +68,7 @@ namespace FA.Form.Control
             List<string> conditions = new List<string>();
             foreach (KeyValuePair<DataGridViewColumn, TextBox> pair in boxes)
             {
-                if (pair.Value.Text == "" || pair.Key.DataGridView == null) continue;
+                if (pair.Value.Text == "" || !grid.View.Columns.Contains(pair.Key)) continue;
                 conditions.Add(string.Format("CONVERT([{0}], 'System.String') LIKE '*{1}*'",
                     pair.Key.DataPropertyName.Replace("]", "\\]"), Escape(pair.Value.Text)));
             }
