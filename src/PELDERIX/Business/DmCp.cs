@@ -46,37 +46,6 @@ namespace PELDERIX.Business
 
         public override void SaveData(DataSet dsDataSet)
         {
-            DataTable dt;
-            DataTier p;
-            try
-            {
-                this.Exception = null;
-                if ((dsDataSet != null) && dsDataSet.HasChanges())
-                {
-                    dt = dsDataSet.Tables["dmcp"].GetChanges();
-                    if (dt != null)
-                    {
-                        p = new Table("dmcp");
-                        p.SaveData(dt);
-                        if (p.Exception != null)
-                        {
-                            this.AffectedRecords = 0;
-                            throw (p.Exception);
-                        }
-                        this.AffectedRecords = p.AffectedRecords;
-                        dsDataSet.Tables["dmcp"].AcceptChanges();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                this.Exception = ex;
-            }
-            finally
-            {
-                dt = null;
-                p = null;
-            }
         }
     }
 }
