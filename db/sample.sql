@@ -8,7 +8,7 @@
 --   suppliers    NCC01 'AP' domestic, NCC02 'SM' domestic, NCC03 'OB' foreign (ncc_phanbiet 1),
 --                NCC04 'BM' domestic; customer KH01 (cc_yn 0); salespersons NV01, NV02 (nv_yn 1)
 --   orders       PO1000000001 .. PO1000000006 (stt_rec); PO1000000006 belongs to CN1
---   requests     PR1000000001 .. PR1000000006; goods receipt PN1000000001 locks PO1000000001
+--   requests     PR1000000001 .. PR1000000007; goods receipt PN1000000001 locks PO1000000001
 -- Order amounts are derived below with the same rules as the form (ReCalAllOnRow, UpdateTotal,
 -- AllocateCharge), and postpo() is run for every order at the end.
 
@@ -318,6 +318,24 @@ INSERT INTO ctkhnh (stt_rec, ln, ln_item, ma_ct, ma_gd, so_ct, ngay_ct, ma_vt, s
     ('PR1000000006', 1, 1, 'PR1', 1, 'YC260006', '2026-12-01', 'VT002', 5,   54,  '2026-12-21', '2026-12-21', 'T52', ''),
     ('PR1000000006', 2, 2, 'PR1', 1, 'YC260006', '2026-12-01', 'VT004', 10,  10,  '2026-12-21', '2026-12-21', 'T52', 'Đợt 1'),
     ('PR1000000006', 3, 2, 'PR1', 1, 'YC260006', '2026-12-01', 'VT004', 10,  10,  '2027-01-11', '2027-01-11', 'T03', 'Đợt 2');
+
+-- PR1000000007 CTY SX  approved, nothing ordered, in VND: the requests and requirements of the
+--                      production workshop for a new order (line 2 delivered in two lots)
+INSERT INTO ph91 (stt_rec, ma_ct, ma_dvcs, so_ct, ngay_ct, ma_bp, ma_md, status, ngay_duyet, tag,
+                  ma_nt, ty_gia, dien_giai, user_id0, user_duyet) VALUES
+    ('PR1000000007', 'PR1', 'CTY', 'YC260007', '2026-12-07', 'SX', 'SX', '2', '2026-12-08', 1, 'VND', 1, 'Vật tư sản xuất tháng 1', 1, 1);
+
+INSERT INTO ct91 (stt_rec, ln, ma_ct, ngay_ct, so_ct, ma_vt, dvt, he_so, ma_kho, so_luong, sl_duyet,
+                  app_yn_i, ma_vv, tk_vt, gia_nt, gia, tien_nt, tien, ma_md, muc_dich_sd, dien_giai,
+                  dvt1, so_luong1, so_ct_dhb, dau_tuan, po_khsx) VALUES
+    ('PR1000000007', 1, 'PR1', '2026-12-07', 'YC260007', 'VT001', 'KG', 1, 'K1', 200, 200, 1, NULL, '1521', 18500, 18500, 3700000, 3700000, 'SX', 'Khung máy ép', 'Ống thép', 'KG', 200, 'DHB27-01', 'T53', 'KHSX-13'),
+    ('PR1000000007', 2, 'PR1', '2026-12-07', 'YC260007', 'VT006', 'KG', 1, 'K1', 30,  30,  1, NULL, '1522', 62000, 62000, 1860000, 1860000, 'SX', 'Dầu máy ép',   'Dầu thủy lực', 'KG', 30, 'DHB27-01', 'T52', 'KHSX-13');
+
+INSERT INTO ctkhnh (stt_rec, ln, ln_item, ma_ct, ma_gd, so_ct, ngay_ct, ma_vt, so_luong, weight,
+                    ngay_de_nghi_nh, ngay_hua_nh, dau_tuan, ghi_chu) VALUES
+    ('PR1000000007', 1, 1, 'PR1', 1, 'YC260007', '2026-12-07', 'VT001', 200, 200, '2026-12-28', '2026-12-28', 'T53', ''),
+    ('PR1000000007', 2, 2, 'PR1', 1, 'YC260007', '2026-12-07', 'VT006', 15,  15,  '2026-12-21', '2026-12-21', 'T52', 'Đợt 1'),
+    ('PR1000000007', 3, 2, 'PR1', 1, 'YC260007', '2026-12-07', 'VT006', 15,  15,  '2027-01-04', '2027-01-04', 'T01', 'Đợt 2');
 
 ------------------------------------------------------------------------------------------------
 -- Purchase orders

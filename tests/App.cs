@@ -168,5 +168,26 @@ namespace tests
         }
 
         #endregion
+
+        #region Grid clicks and toolbars of a dialog (import)
+
+        /// <summary>Clicks a cell of a grid with the mouse, as a user does.</summary>
+        public static void Click(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row, string col)
+        {
+            DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
+            System.Drawing.Rectangle r = cells.GetCellDisplayRectangle(cells.Columns[col].Index, row - grid.Rows.Fixed, false);
+            IntPtr at = (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + r.Width / 2));
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (int msg in new[] { 0x201 /* WM_LBUTTONDOWN */, 0x202 /* WM_LBUTTONUP */ })
+                wndProc.Invoke(cells, new object[] { Message.Create(cells.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
+        }
+
+        /// <summary>Clicks a button of a toolbar.</summary>
+        public static void Click(ToolBar bar, ToolBarButton button)
+        {
+            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(button) });
+        }
+
+        #endregion
     }
 }

@@ -449,6 +449,13 @@ namespace voucher
                 // there, so they must be set before it is called.
                 dvImp = ProcessData.dvImp;
                 dvImp1 = ProcessData.dvImp1;
+                // The list stays open, with the handlers that tick, show, import and close.
+                formMain = frmList.FormList;
+                formMain.grdLookUp.KeyUp += grdKeyup;
+                formMain.grdLookUp.MouseClick += grdMouseClick;
+                formMain.grdLookUp.RowColChange += cm_PositionChanged;
+                foreach (MenuItem item in formMain.mnuItems.MenuItems) item.Click += Main_mnuItems_Click;
+                formMain.tbFile.ButtonClick += Main_tbFile_ButtonClick;
                 ImportItem();
             }
         }

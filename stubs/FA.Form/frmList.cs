@@ -1,7 +1,9 @@
 // Stand-in for FA.Form.frmList of the application framework (not available): the pick list of a
 // look-up. It shows a view in its grid grdLookUp; Enter or a double click picks the current row,
 // Escape closes it with nothing picked. The list open last and its view and current row are kept
-// in the static members dv, FormList and drv, which the program reads.
+// in the static members dv, FormList and drv, which the program reads. A list of documents shows
+// their headers over the lines of the current one, with a menu and a toolbar that its caller
+// handles.
 using System;
 using System.Data;
 using System.Drawing;
@@ -78,6 +80,41 @@ namespace FA.Form
                 DialogResult = DialogResult.Cancel;
                 e.Handled = true;
             }
+        }
+
+        /// <summary>The menu of a list of documents: 0 import, 1 a separator, 2 close.</summary>
+        public MenuItem mnuItems;
+
+        /// <summary>The toolbar of a list of documents, its buttons by image: 0 import, 1 a separator, 2 close.</summary>
+        public ToolBar tbFile;
+
+        /// <summary>The lines of a list of documents.</summary>
+        public FAGrid grdDetail;
+
+        /// <summary>
+        /// A list of documents: the headers in grdLookUp over their lines in grdDetail (whose cells
+        /// may be edited); the menu and the toolbar do what the caller joins to them.
+        /// </summary>
+        public frmList(DataView headers, DataView lines, string caption) : this(headers, caption)
+        {
+            bool en = FA.Global.Public.M_LAN == "E";
+            KeyPreview = false;
+            ClientSize = new Size(900, 560);
+            grdLookUp.Dock = DockStyle.Top;
+            grdLookUp.Height = 200;
+            grdDetail = new FAGrid { Name = "grdDetail", Dock = DockStyle.Fill, AllowAddNew = false, AllowDelete = false };
+            grdDetail.SetDataBinding(lines, null);
+            mnuItems = new MenuItem(en ? "Items" : "Chọn");
+            mnuItems.MenuItems.Add(en ? "Import" : "Nhận");
+            mnuItems.MenuItems.Add("-");
+            mnuItems.MenuItems.Add(en ? "Close" : "Đóng");
+            Menu = new MainMenu(new[] { mnuItems });
+            tbFile = new ToolBar { Dock = DockStyle.Top, Appearance = ToolBarAppearance.Flat, TextAlign = ToolBarTextAlign.Right };
+            tbFile.Buttons.Add(new ToolBarButton(en ? "Import" : "Nhận") { ImageIndex = 0 });
+            tbFile.Buttons.Add(new ToolBarButton { Style = ToolBarButtonStyle.Separator, ImageIndex = 1 });
+            tbFile.Buttons.Add(new ToolBarButton(en ? "Close" : "Đóng") { ImageIndex = 2 });
+            Controls.Clear();
+            Controls.AddRange(new System.Windows.Forms.Control[] { grdDetail, new Splitter { Dock = DockStyle.Top }, grdLookUp, tbFile });
         }
     }
 }

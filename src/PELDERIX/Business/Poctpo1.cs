@@ -320,7 +320,7 @@ namespace PELDERIX.Business
             SQL += string.Format(" left join (select * from ct94 where stt_rec = '{0}') ct94 on (ct94.stt_rec_pr0 = ct91.stt_rec and ct94.ln_pr0 = ct91.ln)", SqlText(stt_rec));
             SQL += string.Format(" where ct91.stt_rec in ({0})", stt);
             SQL += string.Format("   and ct91.ma_kho in ({0})", ma_kho_dvcs);
-            SQL += string.Format("   and ct91.so_luong - ct94.so_luong_da_nhap + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
+            SQL += string.Format("   and ct91.so_luong - COALESCE(ct94.so_luong_da_nhap, 0) + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
 
             DataSet ds = new DataSet();
             FA.Global.Sql.SQLRetrieve (FA.Global.Public.cn, SQL, "ct91", ref ds);
