@@ -90,6 +90,9 @@ namespace tests
         [Fact]
         public void The_bank_account_button_fills_the_bank_block_with_the_account_picked_among_the_suppliers()
         {
+            DataTable[] order = VoucherTests.Snapshot("PO1000000005");
+            try
+            {
             App.Run(new[] { "PO1", "PO1000000005" }, form =>
             {
                 App.Toolbar("Edit");
@@ -112,12 +115,23 @@ namespace tests
                         + "Beneficiary’s Bank name : Công ty CP Thép An Phú";
                     Assert.Equal(block, App.Value("txtBank_information"));
                     Assert.Equal(block, App.Value("txtTt_ngan_hang"));
+
+                    // Filled by code, the boxes are saved with the order.
+                    App.Toolbar("Save");
+                    Assert.Equal('U', lib.M_MODE);
+                    Assert.Equal(block, Public.Get_String(Sql.GetValue(Public.cn, "ph94", "bank_information", "stt_rec = 'PO1000000005'")));
+                    Assert.Equal(block, Public.Get_String(Sql.GetValue(Public.cn, "ph94", "tt_ngan_hang", "stt_rec = 'PO1000000005'")));
                 }
                 finally
                 {
-                    App.Toolbar("Cancel");
+                    if (lib.M_MODE != 'U') App.Toolbar("Cancel");
                 }
             });
+            }
+            finally
+            {
+                VoucherTests.Restore("PO1000000005", order);
+            }
         }
 
         [Fact]

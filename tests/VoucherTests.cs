@@ -23,7 +23,7 @@ namespace tests
         }
 
         // The rows of an order in its tables, as they are.
-        private static DataTable[] Snapshot(string id)
+        internal static DataTable[] Snapshot(string id)
         {
             return new[] { "ph94", "ct94", "ctcp30", "ctck30", "ctkhnh" }.Select(table =>
             {
@@ -34,7 +34,7 @@ namespace tests
         }
 
         // Puts the rows of an order back as a snapshot had them, and posts it again.
-        private static void Restore(string id, DataTable[] snapshot)
+        internal static void Restore(string id, DataTable[] snapshot)
         {
             foreach (DataTable dt in snapshot)
             {
