@@ -136,9 +136,7 @@ namespace tests
             Control focused = c;
             while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null) focused = ((ContainerControl)focused).ActiveControl;
             Message msg = Message.Create(focused.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
-            object[] cmd = { msg, key };
-            if (!(bool)typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, cmd) && !focused.PreProcessMessage(ref msg))
-                Raise(focused, "OnKeyDown", new KeyEventArgs(key));
+            if (!focused.PreProcessMessage(ref msg)) Raise(focused, "OnKeyDown", new KeyEventArgs(key));
             // The key's release is a message too: it lets a dialog's loop see that the key closed it.
             c.BeginInvoke(new Action(() => { }));
         }
