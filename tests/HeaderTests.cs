@@ -265,6 +265,40 @@ namespace tests
             });
         }
 
+        [Fact]
+        public void With_the_last_purchase_price_list_a_new_supplier_reprices_the_lines_at_the_items_last_price()
+        {
+            DataTable[] order = VoucherTests.Snapshot("PO1000000004");
+            Action restore = KeepRegister("AP26");
+            try
+            {
+            App.Run(new[] { "PO1", "PO1000000004" }, form =>
+            {
+                App.Toolbar("Edit");
+                try
+                {
+                    Assert.True(App.EditCell(lib.ListGridDetails[0], 1, "gia_mua_nt", "90000"));
+                    App.Type("txtMa_bang_gia", "02");
+                    App.TypeIn("txtMa_Kh", "NCC01");
+                    App.Toolbar("Save");
+                    Assert.Equal('U', lib.M_MODE);
+                }
+                finally
+                {
+                    if (lib.M_MODE != 'U') App.Toolbar("Cancel");
+                }
+            });
+            // The unit prices of dmvt.gia_mua2 (NCC01 has no price rows for these items).
+            Assert.Equal("02 NCC01 VT004 85000 85000 VT006 62000 62000", Public.Get_String(Sql.SQLExecuteScalar(Public.cn,
+                "SELECT p.ma_bang_gia || ' ' || p.ma_kh || ' ' || string_agg(c.ma_vt || ' ' || c.gia_mua_nt::int || ' ' || c.gia_mua::int, ' ' ORDER BY c.ln) FROM ph94 p JOIN ct94 c ON c.stt_rec = p.stt_rec WHERE p.stt_rec = 'PO1000000004' GROUP BY p.ma_bang_gia, p.ma_kh")));
+            }
+            finally
+            {
+                VoucherTests.Restore("PO1000000004", order);
+                restore();
+            }
+        }
+
         // The number register of a prefix as it is now; the action puts it back.
         private static Action KeepRegister(string prefix)
         {

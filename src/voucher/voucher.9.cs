@@ -207,12 +207,12 @@ namespace voucher
                             Thue_nt = Thue = FA.Global.Math.Round((Tien_mua_nt * Thue_suat) / 100, FA.Global.Options.Int("M_ROUND_TIEN"));
                         }
 
-                        // Price list "02" reads gia_mua2 from mainItemPriceDrv, which is assigned
-                        // only for list "01"; only the unit prices are replaced here, and the
-                        // amounts and tax computed above are kept.
+                        // Price list "02" takes the item's last purchase price (dmvt.gia_mua2);
+                        // only the unit prices are replaced here, and the amounts and tax
+                        // computed above are kept.
                         if (priceType == "02")
                         {
-                            Gia_mua_nt = FA.Global.Public.Get_Decimal(mainItemPriceDrv["gia_mua2"]);
+                            Gia_mua_nt = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "gia_mua2", "ma_vt = '" + SqlText(Ma_vt) + "'"));
                             Gia_mua = FA.Global.Math.Round(Gia_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_GIA"));
                             if (voucherlib.voucherlib.Ma_Nt == FA.Global.Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
                             {
