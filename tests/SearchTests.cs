@@ -37,6 +37,7 @@ namespace tests
                 string[] listed = null;
                 Search(dialog =>
                 {
+                    Assert.Equal("", App.DialogControl<FALabel>(dialog, "lblTen_nvbh").Text);   // no purchaser yet
                     App.EnterValue(App.DialogControl<FATextBox>(dialog, "txtMa_Kh"), "NCC01");
                     Dates(dialog, new DateTime(2026, 3, 1), new DateTime(2026, 9, 30));
                 }, list =>
@@ -125,6 +126,31 @@ namespace tests
                 }, list);
 
                 Assert.Equal(orders, lib.ListDataViews[0].Cast<System.Data.DataRowView>().Select(r => Public.Get_String(r["stt_rec"])).OrderBy(id => id));
+            });
+        }
+
+        [Fact]
+        public void The_data_filter_of_the_menu_shows_again_the_request_number_it_was_given()
+        {
+            App.Run(new[] { "PO1" }, form =>
+            {
+                App.Dialog(dialog =>
+                {
+                    App.EnterValue(App.DialogControl<FATextBox>(dialog, "txtSo_phieu_yc"), "YC260003");
+                    App.DialogControl<Button>(dialog, "btnOk").PerformClick();
+                });
+                App.Menu("frmDataFilter");
+                string shown = null, unit = null;
+                App.Dialog(dialog =>
+                {
+                    shown = Public.Get_String(App.DialogControl<FATextBox>(dialog, "txtSo_phieu_yc").Value);
+                    unit = App.DialogControl<FALabel>(dialog, "lblTen_dvcs").Text;
+                    dialog.Close();
+                });
+                App.Menu("frmDataFilter");
+
+                Assert.Equal("YC260003", shown);
+                Assert.Equal("Công ty TNHH Cơ khí Phương Nam", unit);   // the session's unit, CTY
             });
         }
     }

@@ -54,8 +54,8 @@ namespace FA.Form
             {
                 DataTable rows = Rows(false, lastKey);
                 drvReturn = rows.Rows.Count == 1 ? rows.DefaultView[0] : null;
-                ShowName();
             }
+            ShowName();
             txt.Validated += textBox_Validated;
         }
 
