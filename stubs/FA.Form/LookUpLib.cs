@@ -3,8 +3,9 @@
 // table_name, key_col, name_col, name_col2, filter, order_col) and read from the data database.
 // Exactly one row with that code (case ignored, and the filters) is returned at once; otherwise
 // frmList offers the rows whose code or name starts with what was typed, or every row when none
-// does. The result is drvReturn (null when nothing was picked). The text-box form does this when
-// the box is left with a new code and writes the code back to the box and the name to the label.
+// does. The result is drvReturn (null when nothing was picked). The text-box form shows the name
+// of the box's code (or nothing) in the label once attached, and when the box is left with a new
+// code looks it up and writes the code back to the box and the name to the label.
 using System;
 using System.Data;
 using System.Linq;
