@@ -288,9 +288,9 @@ namespace tests
                     if (lib.M_MODE != 'U') App.Toolbar("Cancel");
                 }
             });
-            // The unit prices of dmvt.gia_mua2 (NCC01 has no price rows for these items).
-            Assert.Equal("02 NCC01 VT004 85000 85000 VT006 62000 62000", Public.Get_String(Sql.SQLExecuteScalar(Public.cn,
-                "SELECT p.ma_bang_gia || ' ' || p.ma_kh || ' ' || string_agg(c.ma_vt || ' ' || c.gia_mua_nt::int || ' ' || c.gia_mua::int, ' ' ORDER BY c.ln) FROM ph94 p JOIN ct94 c ON c.stt_rec = p.stt_rec WHERE p.stt_rec = 'PO1000000004' GROUP BY p.ma_bang_gia, p.ma_kh")));
+            // The unit prices of dmvt.gia_mua2 (NCC01 has no price rows for these items), and the amounts and VAT at them.
+            Assert.Equal("02 NCC01 VT004 85000 85000 2550000 127500 VT006 62000 62000 3100000 310000", Public.Get_String(Sql.SQLExecuteScalar(Public.cn,
+                "SELECT p.ma_bang_gia || ' ' || p.ma_kh || ' ' || string_agg(c.ma_vt || ' ' || c.gia_mua_nt::int || ' ' || c.gia_mua::int || ' ' || c.tien_mua::int || ' ' || c.thue::int, ' ' ORDER BY c.ln) FROM ph94 p JOIN ct94 c ON c.stt_rec = p.stt_rec WHERE p.stt_rec = 'PO1000000004' GROUP BY p.ma_bang_gia, p.ma_kh")));
             }
             finally
             {

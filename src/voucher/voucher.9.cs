@@ -188,6 +188,19 @@ namespace voucher
 
                         }
 
+                        // Price list "02" takes the item's last purchase price (dmvt.gia_mua2)
+                        // before the amounts and tax below are computed from it.
+                        if (priceType == "02")
+                        {
+                            Gia_mua_nt = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "gia_mua2", "ma_vt = '" + SqlText(Ma_vt) + "'"));
+                            Gia_mua = FA.Global.Math.Round(Gia_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_GIA"));
+                            if (voucherlib.voucherlib.Ma_Nt == FA.Global.Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
+                            {
+                                Gia_mua = Gia_mua_nt;
+                            }
+
+                        }
+
                         // Amounts are recomputed even when no price row was found, so a changed
                         // exchange rate or quantity still reaches every line.
                         Tien_mua_nt = FA.Global.Math.Round(Gia_mua_nt * So_luong, FA.Global.Options.Int("M_ROUND_TIEN_NT"));
@@ -205,20 +218,6 @@ namespace voucher
                             Gia_mua = Gia_mua_nt;
                             Tien_mua_nt = Tien_mua = FA.Global.Math.Round(Gia_mua_nt * So_luong, FA.Global.Options.Int("M_ROUND_TIEN"));
                             Thue_nt = Thue = FA.Global.Math.Round((Tien_mua_nt * Thue_suat) / 100, FA.Global.Options.Int("M_ROUND_TIEN"));
-                        }
-
-                        // Price list "02" takes the item's last purchase price (dmvt.gia_mua2);
-                        // only the unit prices are replaced here, and the amounts and tax
-                        // computed above are kept.
-                        if (priceType == "02")
-                        {
-                            Gia_mua_nt = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "gia_mua2", "ma_vt = '" + SqlText(Ma_vt) + "'"));
-                            Gia_mua = FA.Global.Math.Round(Gia_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_GIA"));
-                            if (voucherlib.voucherlib.Ma_Nt == FA.Global.Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
-                            {
-                                Gia_mua = Gia_mua_nt;
-                            }
-
                         }
 
                         // Import tax code and rate from the price row are read but not written
