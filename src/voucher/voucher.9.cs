@@ -170,7 +170,7 @@ namespace voucher
                         // Get main customer price of material, size if exists
                         DataRowView mainItemPriceDrv = null;
                         // Only price list "01" looks up a supplier-specific price; with any other
-                        // list the line keeps its own gia_mua_nt, ma_thue and thue_suat.
+                        // list the line keeps its own ma_thue and thue_suat (list "02" takes its price below).
                         if (priceType == "01")
                             mainItemPriceDrv = PELDERIX.Business.Poctpo1.GetMainItemPrice(Ma_dvcs, Ma_vt, Dvt, So_luong, Ma_kh, voucherlib.voucherlib.Ma_Nt);
 
