@@ -25,7 +25,8 @@ namespace tests
         {
             dialogs.Clear();
             errors.Clear();
-            // A fresh process of the program starts with these.
+            // A fresh process of the program starts with these (and with no connection open).
+            FA.Global.Public.CloseConnection();
             voucherlib.voucherlib.FinishedLoad = false;
             voucher.MainApp.IsInitComponent = false;
             voucherlib.voucherlib.frmSearch = null;
