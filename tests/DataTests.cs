@@ -68,10 +68,12 @@ namespace tests
             }
         }
 
-        [Fact]
-        public void SaveData_stores_a_change_of_the_delivery_schedule_alone()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]      // the order's business class for printing
+        public void SaveData_stores_a_change_of_the_delivery_schedule_alone(bool print)
         {
-            Poctpo1 bo = Order("stt_rec = 'PO1000000001'");
+            BusinessTier bo = print ? new Poctpo1Print { PhWhere = "stt_rec = 'PO1000000001'", PhOrder = "stt_rec", CtOrder = "stt_rec, ln", First = -1 } : (BusinessTier)Order("stt_rec = 'PO1000000001'");
             DataSet ds = bo.ReadData();
             DataRow nh = ds.Tables["ctkhnh"].Select("ln = 3")[0];
             string note = Public.Get_String(nh["ghi_chu"]);
@@ -104,6 +106,37 @@ namespace tests
             Assert.NotNull(bo.Exception);
             Assert.Equal(0, bo.AffectedRecords);
             Assert.Equal("AP260001", Public.Get_String(Sql.GetValue(Public.cn, "ph94", "so_ct", "stt_rec = 'PO1000000001'")));
+
+            // A line saved while its header is refused is not posted: PR1000000004's line 1 keeps
+            // the 100 that PO1000000006 ordered.
+            bo = Order("stt_rec = 'PO1000000006'");
+            ds = bo.ReadData();
+            ds.Tables["ph94"].Rows[0]["so_ct"] = "BM260002-TOO-LONG";
+            ds.Tables["ct94"].Rows[0]["so_luong"] = 40m;
+            voucherlib.voucherlib.curVoucherID = "PO1000000006";
+            try
+            {
+                bo.SaveData(ds);
+
+                Assert.NotNull(bo.Exception);
+                Assert.Equal(100m, Public.Get_Decimal(Sql.GetValue(Public.cn, "ct91", "sl_dat", "stt_rec = 'PR1000000004' AND ln = 1")));
+            }
+            finally
+            {
+                Sql.SQLExecuteNonQuery(Public.cn, "UPDATE ct94 SET so_luong = 100 WHERE stt_rec = 'PO1000000006'; SELECT postpo('PO1000000006')");
+            }
+        }
+
+        [Fact]
+        public void The_business_class_for_printing_lists_the_requirement_lines_of_a_new_order_as_the_orders_class_does()
+        {
+            Func<DataView, string[]> lines = v => v.Cast<DataRowView>().Select(r => r["stt_rec"] + ":" + r["ln"] + ":" + r["so_luong_da_nhap"]).ToArray();
+            DateTime day = new DateTime(2026, 12, 14);
+
+            string[] listed = lines(Poctpo1Print.GetPurchRequiment("PO1TEST000002", "CTY", "SX", day));
+
+            Assert.Equal(new[] { "PR1000000007:1:0", "PR1000000007:2:0" }, listed);
+            Assert.Equal(lines(Poctpo1.GetPurchRequiment("PO1TEST000002", "CTY", "SX", day)), listed);
         }
     }
 }

@@ -105,17 +105,19 @@ namespace tests
             NewOrder(() =>
             {
                 App.EnterValue(App.Control<FATextBox>("txtMa_bp"), "SX");
-                object[] listed = null;
+                object[] listed = null, ordered = null;
                 App.Dialog(dialog =>
                 {
                     FAGrid grid = dialog.Controls.OfType<FAGrid>().Single();
                     listed = Column(grid, "ma_vt");
+                    ordered = Column(grid, "so_luong_da_nhap");
                     if (listed.Length == 2) App.EditCell(grid, 2, "tag", 1);
                     dialog.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
                 });
                 App.Menu("ExtractFromOtherVoucher");
 
                 Assert.Equal(new object[] { "VT001", "VT006" }, listed);
+                Assert.Equal(new object[] { 0m, 0m }, ordered);     // what orders took of the request lines
                 DataRowView line = lib.ListDataViews[1].Cast<DataRowView>().Single();
                 Assert.Equal("VT006", line["ma_vt"]);
                 Assert.Equal(30m, line["so_luong"]);

@@ -68,7 +68,7 @@ namespace PELDERIX.Business
                                                         odtCt.Columns["STT_REC"]);
                 odsPOCreate.Relations.Add(odPh_Ct);
                 odsPOCreate.AcceptChanges();
-                AffectedRecords = odoPh.AffectedRecords;
+                AffectedRecords = odsPOCreate.Tables["POCreate"].Rows.Count;
 
                 return odsPOCreate;
 

@@ -234,7 +234,7 @@ namespace PELDERIX.Business
                             if (dtCtNh != null)
                                 ptCtNh.SaveData(dtCtNh);
 
-                            if (!PostPO.Post())
+                            if (p.Exception == null && ptCt.Exception == null && ptCp.Exception == null && ptCk.Exception == null && ptCtNh.Exception == null && !PostPO.Post())
                             {
                                 this.AffectedRecords = 0;
                                 return;
@@ -311,8 +311,8 @@ namespace PELDERIX.Business
 
             string SQL = string.Format("select 0 as tag, ct91.stt_rec, ct91.ln, ct91.ngay_ct, ct91.so_ct, ct91.ma_vt, ct91.dvt, ct91.ma_kho, ", new object[0]);
             SQL += string.Format(" ct91.so_luong, ct91.sl_duyet, ct91.he_so, ct91.ma_vv,", new object[0]);
-            SQL += string.Format(" ct94.so_luong - COALESCE(ct94.so_luong, 0) as so_luong_da_nhap, ", new object[0]);
-            SQL += string.Format(" ct94.so_luong0 - COALESCE(ct94.so_luong0, 0) as so_luong0_da_nhap, ", new object[0]);
+            SQL += string.Format(" ct91.sl_dat as so_luong_da_nhap, ", new object[0]);
+            SQL += string.Format(" ct91.sl_dat * ct91.he_so as so_luong0_da_nhap, ", new object[0]);
             SQL += string.Format(" ct91.tk_vt, ", new object[0]);
             SQL += string.Format(" ct91.gia_nt, ct91.gia, ct91.tien_nt, ct91.tien, ", new object[0]);
             SQL += string.Format(" COALESCE(dmvt.ten_vt, '') as ten_vt, COALESCE(dmvt.ten_vt2, '') as ten_vt2, COALESCE(dmvt.weight, 0) as weight, COALESCE(dmvt.volume, 0) as volume ", new object[0]);

@@ -249,7 +249,7 @@ namespace PELDERIX.Business
                     odt_ck = dsDataSet.Tables["Ctck30"].GetChanges();
                     DataTable odt_Khnh = dsDataSet.Tables["ctkhnh"].GetChanges();
 
-                    if ((odt_ct != null) || (odt_ph != null) || (odt_cp != null) || (odt_ck != null))
+                    if ((odt_ct != null) || (odt_ph != null) || (odt_cp != null) || (odt_ck != null) || (odt_Khnh != null))
                     {
                         odoCt = new PELDERIX.Data.Table("ct94");
                         odoPh = new PELDERIX.Data.Table("ph94");
@@ -267,7 +267,7 @@ namespace PELDERIX.Business
                             odoCk.SaveData(odt_ck);
 						if (odt_Khnh != null)
 							odoCH.SaveData(odt_Khnh);
-                        if (!PELDERIX.Data.PostPO.Post())
+                        if (odoPh.Exception == null && odoCt.Exception == null && odoCp.Exception == null && odoCk.Exception == null && odoCH.Exception == null && !PELDERIX.Data.PostPO.Post())
                         { 
                             AffectedRecords =0;
 						    return;
@@ -352,8 +352,8 @@ namespace PELDERIX.Business
 
             string sql = string.Format("select 0 as tag, ct91.stt_rec, ct91.ln, ct91.ngay_ct, ct91.so_ct, ct91.ma_vt, ct91.dvt, ct91.ma_kho, ", new object[0]);
             sql += string.Format(" ct91.so_luong, ct91.sl_duyet, ct91.he_so, ct91.ma_vv,", new object[0]);
-            sql += string.Format(" ct94.so_luong - COALESCE(ct94.so_luong, 0) as so_luong_da_nhap, ", new object[0]);
-            sql += string.Format(" ct94.so_luong0 - COALESCE(ct94.so_luong0, 0) as so_luong0_da_nhap, ", new object[0]);
+            sql += string.Format(" ct91.sl_dat as so_luong_da_nhap, ", new object[0]);
+            sql += string.Format(" ct91.sl_dat * ct91.he_so as so_luong0_da_nhap, ", new object[0]);
             sql += string.Format(" ct91.tk_vt, ", new object[0]);
             sql += string.Format(" ct91.gia_nt, ct91.gia, ct91.tien_nt, ct91.tien, ", new object[0]);
             sql += string.Format(" COALESCE(dmvt.ten_vt, '') as ten_vt, COALESCE(dmvt.ten_vt2, '') as ten_vt2, COALESCE(dmvt.weight, 0) as weight, COALESCE(dmvt.volume, 0) as volume ", new object[0]);
@@ -361,7 +361,7 @@ namespace PELDERIX.Business
             sql += string.Format(" left join (select * from ct94 where stt_rec = '{0}') ct94 on (ct94.stt_rec_pr0 = ct91.stt_rec and ct94.ln_pr0 = ct91.ln)", SqlText(stt_rec));
             sql += string.Format(" where ct91.stt_rec in ({0})", sql1);
             sql += string.Format("   and ct91.ma_kho in ({0})", sql2);
-            sql += string.Format("   and ct91.so_luong - ct94.so_luong_da_nhap + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
+            sql += string.Format("   and ct91.so_luong - COALESCE(ct94.so_luong_da_nhap, 0) + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
 
             DataSet ds = new DataSet();
             FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "ct91", ref ds);

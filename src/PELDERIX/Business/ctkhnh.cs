@@ -100,7 +100,7 @@ namespace PELDERIX.Business
                                 this.AffectedRecords = 0;
                                 throw (p1.Exception);
                             }
-                            this.AffectedRecords = p1.AffectedRecords;
+                            this.AffectedRecords += p1.AffectedRecords;
                             dsDataSet.Tables["ctkhnh"].AcceptChanges();
                         }
                     }
