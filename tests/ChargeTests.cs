@@ -85,7 +85,8 @@ namespace tests
                     DataRowView charge = lib.ListDataViews[2][0];
                     Assert.Equal("Chi phí bốc xếp", charge["ten_cp"]);
                     Assert.Equal(2300000m, Public.Get_Decimal(charge["tien_cp"]));
-                    Assert.Equal(0m, Header("t_cp"));
+                    // spread as soon as it is entered, and F9 spreads it again
+                    Assert.Equal(2300000m, Header("t_cp"));
 
                     App.Press(lib.ListGridDetails[1], Keys.F9);
 
@@ -181,6 +182,38 @@ namespace tests
                     Assert.Equal(new[] { 60m, 40m }, Lines("ck2"));
                     Assert.Equal(100m, Header("t_ck"));
                     Assert.Equal(900m, Header("t_tt"));
+                }));
+            }
+            finally
+            {
+                DeleteOrder();
+            }
+        }
+
+        [Fact]
+        public void In_a_foreign_currency_a_charge_or_a_discount_brought_to_zero_takes_its_home_amount_to_zero()
+        {
+            CreateOrder("USD", 23000, new object[] { "VT001", 1, 1, 600 }, new object[] { "VT002", 1, 1, 400 });
+            try
+            {
+                App.Run(new[] { "PO1", Id }, form => Editing(() =>
+                {
+                    AddCharge("BX", 100);
+                    App.EditCell(lib.ListGridDetails[1], 1, "tien_cp_nt", 0);
+                    Assert.Equal(0m, Public.Get_Decimal(lib.ListDataViews[2][0]["tien_cp"]));
+
+                    FAGrid grid = lib.ListGridDetails[2];
+                    App.EditCell(grid, grid.Rows.Count - 1, "ma_loai_ck", "CKTM");
+                    App.EditCell(grid, 1, "pt_ck", 10);
+                    DataRowView discount = lib.ListDataViews[3][0];
+                    Assert.Equal(2300000m, Public.Get_Decimal(discount["tien_ck"]));     // 100 USD at 23,000
+                    App.EditCell(grid, 1, "pt_ck", 0);
+                    Assert.Equal(0m, Public.Get_Decimal(discount["tien_ck"]));
+                    App.EditCell(grid, 1, "tien_ck_nt", 50);
+                    Assert.Equal(1150000m, Public.Get_Decimal(discount["tien_ck"]));
+                    App.EditCell(grid, 1, "tien_ck_nt", 0);
+                    Assert.Equal(0m, Public.Get_Decimal(discount["tien_ck"]));
+                    Assert.Equal(0m, Header("t_ck"));
                 }));
             }
             finally

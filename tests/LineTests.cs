@@ -239,6 +239,23 @@ namespace tests
         }
 
         [Fact]
+        public void With_the_last_purchase_price_list_an_item_picked_on_a_line_is_priced_and_amounted_at_its_last_price()
+        {
+            App.Run(new[] { "PO1", "PO1000000005" }, form =>      // VND, VT001 200 x 18,500
+            {
+                App.Toolbar("Edit");
+                App.Type("txtMa_bang_gia", "02");
+                Enter(1, "ma_vt", "VT004");
+                DataRowView line = Line(1);
+                Assert.Equal(85000m, Dec(line, "gia_mua_nt"));
+                Assert.Equal(17000000m, Dec(line, "tien_mua_nt"));
+                Assert.Equal(17000000m, Dec(line, "tien_mua"));
+                Assert.Equal(17000000m, Header("t_tien_mua_nt"));
+                App.Toolbar("Cancel");
+            });
+        }
+
+        [Fact]
         public void Leaving_a_cell_unchanged_keeps_a_typed_VAT_amount()
         {
             App.Run(new[] { "PO1", "PO1000000005" }, form =>      // VND, VT001 200 x 18,500
@@ -267,7 +284,7 @@ namespace tests
             App.Run(new[] { "PO1", UsdOrder }, form =>             // import (ma_gd 2)
             {
                 App.Toolbar("Edit");
-                Assert.True(Items.Cols["ma_thue_nk"].Visible && Items.Cols["thue_suat_nk"].Visible);
+                Assert.True(Items.Cols["ma_thue_nk"].Visible && Items.Cols["thue_suat_nk"].Visible && Items.Cols["nk_nt"].Visible);
                 Assert.False(App.EditCell(Items, 1, "thue_nt", "0"));
                 Enter(1, "thue_suat_nk", "10");
                 DataRowView line = Line(1);
@@ -275,6 +292,12 @@ namespace tests
                 Assert.Equal(1168400m, Dec(line, "nk"));
                 Assert.Equal(50.60m, Dec(line, "thue_nt"));         // (460 + 46) x 10%
                 Assert.Equal(46m, Header("t_nk_nt"));
+                // With its VAT code cleared (the pick list closed), a line given an item that the
+                // supplier has no price for takes the VAT code of import orders, at its rate.
+                App.Dialog(f => f.Close());
+                Enter(1, "ma_thue", "", "ma_vt", "VT001");
+                Assert.Equal("00", Public.Get_String(line["ma_thue"]).Trim());
+                Assert.Equal(0m, Dec(line, "thue_suat"));
                 App.Toolbar("Cancel");
             });
         }

@@ -58,24 +58,27 @@ namespace tests
 
         // 748.90 has no exact float: narrowed to one, its cents were lost.
         [Theory]
-        [InlineData("1234.50", "One thousand, two hundred thirty-four dollars and fifty cents")]
-        [InlineData("748.90", "Seven hundred forty-eight dollars and ninety cents")]
-        public void Template_009_writes_the_amount_in_English_words_with_the_English_names(string amount, string words)
+        [InlineData("USD", "1234.50", "en-US", "US dollar", "One thousand, two hundred thirty-four dollars and fifty cents")]
+        [InlineData("USD", "748.90", "en-US", "US dollar", "Seven hundred forty-eight dollars and ninety cents")]
+        [InlineData("USD", "20.50", "vi-VN", "US dollar", "Twenty dollars and fifty cents")]      // a decimal comma
+        [InlineData("VND", "5000000", "en-US", "Vietnamese dong", "Five million only")]
+        public void Template_009_writes_the_amount_in_English_words_with_the_English_names(string ma_nt, string amount, string culture, string currency, string words)
         {
             string file = Output("poctpo1_009", "PO1000000003");
             File.Delete(file);
             decimal total = Public.Get_Decimal(Sql.GetValue(Public.cn, "ph94", "t_tt_nt", "stt_rec = 'PO1000000003'"));
-            Sql.SQLExecuteNonQuery(Public.cn, "UPDATE ph94 SET t_tt_nt = " + amount + " WHERE stt_rec = 'PO1000000003'");
+            Sql.SQLExecuteNonQuery(Public.cn, "UPDATE ph94 SET t_tt_nt = " + amount + ", ma_nt = '" + ma_nt + "' WHERE stt_rec = 'PO1000000003'");
             try
             {
                 App.Run(new[] { "PO1", "PO1000000003" }, form =>
                 {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
                     App.Dialog(Answer("009", "Print"));
                     App.Toolbar("Print");
                     Assert.Equal("V", Public.M_LAN);
                 });
                 string report = File.ReadAllText(file);
-                Assert.Equal("In words (US dollar): " + words, Var(report, "s_byword"));
+                Assert.Equal("In words (" + currency + "): " + words, Var(report, "s_byword"));
                 Assert.Equal("P.O. No.: OB260001", Var(report, "t_Number"));
                 Assert.Equal("NCC03 - Orion Bearings Co., Ltd.", Var(report, "f_kh"));
                 Assert.Equal("Prepared by", Var(report, "ky_ten1"));
@@ -85,7 +88,7 @@ namespace tests
             }
             finally
             {
-                Sql.SQLExecuteNonQuery(Public.cn, "UPDATE ph94 SET t_tt_nt = " + total.ToString(CultureInfo.InvariantCulture) + " WHERE stt_rec = 'PO1000000003'");
+                Sql.SQLExecuteNonQuery(Public.cn, "UPDATE ph94 SET t_tt_nt = " + total.ToString(CultureInfo.InvariantCulture) + ", ma_nt = 'USD' WHERE stt_rec = 'PO1000000003'");
                 File.Delete(file);
             }
         }

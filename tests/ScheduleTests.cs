@@ -19,12 +19,14 @@ namespace tests
 
         private static FAGrid Grid(Control box) { return box.Controls.OfType<FAGrid>().Single(); }
 
-        [Fact]
-        public void A_stage_of_30_percent_stores_its_amount_and_the_orders_dates()
+        [Theory]
+        [InlineData("PO1000000002", "3750000 3750000", "2026-04-29")]     // VND: 30 % of 12,500,000
+        [InlineData("PO1000000003", "5204460 204.90", "2026-07-06")]      // USD: 30 % of 683 at 25,400
+        public void A_stage_of_30_percent_stores_its_amount_and_the_orders_dates(string id, string amounts, string ngay_nh)
         {
             try
             {
-                App.Run(new[] { "PO1", "PO1000000002" }, form =>
+                App.Run(new[] { "PO1", id }, form =>
                 {
                     App.Dialog(f =>
                     {
@@ -40,13 +42,13 @@ namespace tests
                     Assert.Equal(new DateTime(2026, 4, 27), App.Control<FADateTime>("txtNgay_Nh").Value);
                 });
 
-                Assert.Equal("D1 Tạm ứng 3750000 3750000", Scalar("SELECT ma_dot_tt || ' ' || ten_dot_tt || ' ' || tien_tt || ' ' || tien_tt_nt FROM cttdhd WHERE stt_rec = 'PO1000000002'"));
-                Assert.Equal("2026-04-20 2026-04-27 2026-04-27", Scalar("SELECT ngay_ship || ' ' || ngay_ve || ' ' || ngay_nh FROM ph94 WHERE stt_rec = 'PO1000000002'"));
+                Assert.Equal("D1 Tạm ứng " + amounts, Scalar("SELECT ma_dot_tt || ' ' || ten_dot_tt || ' ' || tien_tt || ' ' || tien_tt_nt FROM cttdhd WHERE stt_rec = '" + id + "'"));
+                Assert.Equal("2026-04-20 2026-04-27 2026-04-27", Scalar("SELECT ngay_ship || ' ' || ngay_ve || ' ' || ngay_nh FROM ph94 WHERE stt_rec = '" + id + "'"));
             }
             finally
             {
-                Execute("DELETE FROM cttdhd WHERE stt_rec = 'PO1000000002'");
-                Execute("UPDATE ph94 SET ngay_ship = NULL, ngay_ve = NULL, ngay_nh = '2026-04-29' WHERE stt_rec = 'PO1000000002'");
+                Execute("DELETE FROM cttdhd WHERE stt_rec = '" + id + "'");
+                Execute("UPDATE ph94 SET ngay_ship = NULL, ngay_ve = NULL, ngay_nh = '" + ngay_nh + "' WHERE stt_rec = '" + id + "'");
             }
         }
 

@@ -174,10 +174,10 @@ namespace voucher
                     try
                     {
                         // The amount is the voucher's foreign-currency total times the percentage
-                        // over 100; a total of 50,000,000 at tl_tt 30 gives 15,000,000, written to
-                        // both tien_tt_nt and tien_tt.
+                        // over 100; a total of 50,000,000 at tl_tt 30 gives 15,000,000 in tien_tt_nt,
+                        // and tien_tt is that amount at the voucher's rate.
                         r["tien_tt_nt"] = tien_tt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt"]) * tl_tt / 100;
-                        r["tien_tt"] = tien_tt;
+                        r["tien_tt"] = FA.Global.Math.Round(tien_tt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
                     }
                     catch (Exception)
                     {

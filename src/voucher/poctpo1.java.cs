@@ -66,10 +66,11 @@ namespace voucher
                 {
                     // Template 009 forces the session language to English while it builds the
                     // report, and the saved value is restored once showing or printing has
-                    // finished. Any Message.Str text or number-to-words output produced in between
-                    // follows "E", not the user's setting.
+                    // finished or failed. Any Message.Str text or number-to-words output produced
+                    // in between follows "E", not the user's setting.
                     string keepLan = Public.M_LAN;
                     Public.M_LAN = "E";
+                    try {
 
                     //Tao Dataset
                     DataSet ds = new DataSet();
@@ -138,7 +139,7 @@ namespace voucher
                     }
                     else
                     {
-                        s_byword = string.Format(s_byword, f_ten_tien, Num2WordsWrapper(Public.Get_Single(t_Money_By_Word), f_ma_tien));
+                        s_byword = string.Format(s_byword, f_ten_tien, Num2WordsWrapper((double)t_Money_By_Word, f_ma_tien));
                     }
 
                     // Các biến in tổng khác
@@ -208,18 +209,16 @@ namespace voucher
                         reportlib.ShowReport();
                     else
                         reportlib.PrintReport(nSoLien);//Print ra máy in.
-                    // This restore runs only if nothing above throws. An exception while reading
-                    // data or printing leaves Public.M_LAN set to "E".
-                    Public.M_LAN = keepLan;
+                    } finally { Public.M_LAN = keepLan; }
 
                 }
                 else if (Rep_Cd == "010")
                 {
-                    // Template 010 forces Vietnamese in the same way, and line 300 restores the
-                    // saved language. Both lines must stay paired, or the rest of the session
-                    // keeps the forced language.
+                    // Template 010 forces Vietnamese in the same way, and restores the saved
+                    // language at the end, whether printing finished or failed.
                     string keepLan = Public.M_LAN;
                     Public.M_LAN = "V";
+                    try {
 
                     //Tao Dataset
                     DataSet ds = new DataSet();
@@ -269,11 +268,11 @@ namespace voucher
                     {
                         try
                         {
-                            s_byword = string.Format(s_byword, f_ten_tien, NumWordsWrapper(Public.Get_Single(t_Money_By_Word), f_ma_tien));
+                            s_byword = string.Format(s_byword, f_ten_tien, NumWordsWrapper((double)t_Money_By_Word, f_ma_tien));
                         }
                         catch
                         {
-                            s_byword = string.Format(s_byword, f_ten_tien, Num2WordsWrapper(Public.Get_Single(t_Money_By_Word), f_ma_tien));
+                            s_byword = string.Format(s_byword, f_ten_tien, Num2WordsWrapper((double)t_Money_By_Word, f_ma_tien));
                         }
                     }
                     else
@@ -340,7 +339,7 @@ namespace voucher
                     else
                         reportlib.PrintReport(nSoLien);//Print ra máy in.
 
-                    Public.M_LAN = keepLan;
+                    } finally { Public.M_LAN = keepLan; }
                 }
                 else
                 {

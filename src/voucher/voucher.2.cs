@@ -176,7 +176,7 @@ namespace voucher
                     decimal tien_nt = Math.Round(so_luong_ct * Gia_nt, Options.Int("M_ROUND_TIEN_NT"));
                     drNew["tien_mua_nt"] = tien_nt;
                     //-- Tự tính Giá và tiền--
-                    decimal tien = Math.Round(so_luong_ct * Gia, Options.Int("M_ROUND_TIEN_NT"));
+                    decimal tien = Math.Round(so_luong_ct * Gia, Options.Int("M_ROUND_TIEN"));
                     decimal thue_nt = Math.Round((tien_nt * Thue_suat / 100), Options.Int("M_ROUND_TIEN_NT"));
                     decimal thue = Math.Round((thue_nt * voucherlib.voucherlib.Ty_Gia), Options.Int("M_ROUND_TIEN"));
                     decimal ck_nt = Math.Round((tien_nt * Pt_Ck / 100), Options.Int("M_ROUND_TIEN_NT"));
@@ -331,7 +331,7 @@ namespace voucher
             poCreate.Ngay_ct2 = DateTime.Now;
             frmOMenual.ds = poCreate.ReadData();
 
-            frmOMenual f = new frmOMenual();
+            using (frmOMenual f = new frmOMenual())
             if (f.ShowDialog() != DialogResult.OK)
                 return;
 
@@ -418,6 +418,7 @@ namespace voucher
                 frm.Text = Message.Str("074");
 
                 frm.ShowDialog();
+                frm.Dispose();
             }
             else
             {
@@ -534,6 +535,7 @@ namespace voucher
                     ln += 256;
                 }
             }
+            frmGetData.Dispose();
             // The grid layout is reapplied and the header position change is raised so the detail
             // grid shows the new rows. This runs even when the dialog is cancelled.
             voucherlib.voucherlib.SetGridDefine(voucherlib.voucherlib.Ma_Ct,

@@ -28,7 +28,7 @@ namespace voucher
                     if (Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]) == Options.Str("M_MA_NT0"))
                         voucherlib.voucherlib.ListGridDetails[0].Cols["nk_nt"].Visible = false;
                     else
-                        voucherlib.voucherlib.ListGridDetails[0].Cols["nk_nt"].Visible = false;
+                        voucherlib.voucherlib.ListGridDetails[0].Cols["nk_nt"].Visible = true;
 
                     voucherlib.voucherlib.ListGridDetails[0].Cols["nk"].Visible = true;
                     voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue_nk"].Visible = true;
@@ -231,6 +231,7 @@ namespace voucher
             {
                 RestoreGridCp();
             }
+            form.Dispose();
             // The detail grid is redefined and the header position event is raised again on both
             // OK and Cancel, so the main screen shows the current table.
             voucherlib.voucherlib.SetGridDefine(voucherlib.voucherlib.Ma_Ct, "ct94", voucherlib.voucherlib.ListGridDetails[0]);

@@ -116,9 +116,7 @@ namespace voucher
             // count of 0 or 2+ leaves it editable.
             for (int i = 1; i < voucherlib.voucherlib.ListGridDetails[0].Rows.Count - 1; i++)
             {
-                // The item code goes into the filter expression unescaped, so a code holding a
-                // single quote makes Compute throw.
-                if (FA.Global.Public.Get_Int(dtListExists.Compute("COUNT(ma_vt)", "ma_vt = '" + voucherlib.voucherlib.ListGridDetails[0].Rows[i]["ma_vt"].ToString() + "'")) == 1)
+                if (FA.Global.Public.Get_Int(dtListExists.Compute("COUNT(ma_vt)", "ma_vt = '" + EscapeSqlLiteral(voucherlib.voucherlib.ListGridDetails[0].Rows[i]["ma_vt"].ToString()) + "'")) == 1)
                 {
                     voucherlib.voucherlib.ListGridDetails[0].Rows[i].AllowEditing = false;
                 }
@@ -168,7 +166,7 @@ namespace voucher
             string loai_gia = FA.Global.Public.Get_String(((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bang_gia.SelectedValue);
             // slCurrent sums quantities in table 4 for this item; the value is not used by any
             // branch below.
-            decimal slCurrent = FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[4].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and ma_vt = '" + ma_vt + "'"));
+            decimal slCurrent = FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[4].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and ma_vt = '" + EscapeSqlLiteral(ma_vt) + "'"));
             switch (gridCt.Cols[e.Col].Name.ToLower())
             {
                 case "ma_vt":
@@ -220,9 +218,7 @@ namespace voucher
                             drvGrid["ma_thue"] = ma_thue = df.ma_thue;
                             if (FA.Global.Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]) == 2)
                                 drvGrid["ma_thue"] = ma_thue = "00";
-                            // The rate is looked up with df.ma_thue even when ma_gd = 2 forced the
-                            // code to "00", so the stored rate may not match code "00".
-                            drvGrid["thue_suat"] = thue_suat = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmthue", "thue_suat", "ma_thue ='" + EscapeSqlLiteral(df.ma_thue) + "'"));
+                            drvGrid["thue_suat"] = thue_suat = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmthue", "thue_suat", "ma_thue ='" + EscapeSqlLiteral(ma_thue) + "'"));
                         }
                         // Price list "01" prices the line from GetMainItemPrice for the unit,
                         // customer, quantity and currency. When that returns a row, it also
@@ -241,6 +237,18 @@ namespace voucher
                             ma_thue_nk = FA.Global.Public.Get_String(item["ma_thue_nk"]);
                             thue_suat_nk = FA.Global.Public.Get_Decimal(item["thue_suat_nk"]);
                         }
+                        // Price list "02" uses the item's last purchase price (gia_mua2) as the
+                        // foreign price, before the amounts and tax below are worked out from it.
+                        if (loai_gia == "02")
+                        {
+                            drvGrid["gia_mua_nt"] = gia_mua_nt = FA.Global.Public.Get_Decimal(_lookupitem.drvReturn["gia_mua2"]);
+
+                            drvGrid["gia_mua"] = gia_mua = FA.Global.Math.Round(gia_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_GIA"));
+                            if (voucherlib.voucherlib.Ma_Nt == FA.Global.Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
+                            {
+                                gia_mua = gia_mua_nt;
+                            }
+                        }
                         tien_mua_nt = FA.Global.Math.Round(gia_mua_nt * so_luong, FA.Global.Options.Int("M_ROUND_TIEN_NT"));
                         tien_mua = FA.Global.Math.Round(tien_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_TIEN"));
                         thue_nt = FA.Global.Math.Round(tien_mua_nt * thue_suat / 100, FA.Global.Options.Int("M_ROUND_TIEN_NT"));
@@ -254,19 +262,6 @@ namespace voucher
                             gia_mua = gia_mua_nt;
                             tien_mua_nt = tien_mua = FA.Global.Math.Round(gia_mua_nt * so_luong, FA.Global.Options.Int("M_ROUND_TIEN"));
                             thue_nt = thue = FA.Global.Math.Round(tien_mua_nt * thue_suat / 100, FA.Global.Options.Int("M_ROUND_TIEN"));
-                        }
-                        // Price list "02" uses the item's last purchase price (gia_mua2) as the
-                        // foreign price. The amount was already worked out above from the earlier
-                        // price and is not recomputed here.
-                        if (loai_gia == "02")
-                        {
-                            drvGrid["gia_mua_nt"] = gia_mua_nt = FA.Global.Public.Get_Decimal(_lookupitem.drvReturn["gia_mua2"]);
-
-                            drvGrid["gia_mua"] = gia_mua = FA.Global.Math.Round(gia_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_GIA"));
-                            if (voucherlib.voucherlib.Ma_Nt == FA.Global.Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
-                            {
-                                gia_mua = gia_mua_nt;
-                            }
                         }
                         drvGrid["gia_mua_nt"] = gia_mua_nt;
                         drvGrid["gia_mua"] = gia_mua;
@@ -401,9 +396,7 @@ namespace voucher
                 case "tien_mua_nt":
                     if (tien_mua_nt == FA.Global.Public.Get_Decimal(gridCt.Tag))
                         return;
-                    // The local amount is rounded with the price setting M_ROUND_GIA, not
-                    // M_ROUND_TIEN.
-                    tien_mua = FA.Global.Math.Round(tien_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_GIA"));
+                    tien_mua = FA.Global.Math.Round(tien_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_TIEN"));
                     if (voucherlib.voucherlib.Ma_Nt == FA.Global.Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
                     {
                         tien_mua = tien_mua_nt;

@@ -59,7 +59,7 @@ namespace voucher
                         }
                         row["tien_ck_nt"] = num4;
                         // A zero rate leaves the local discount as it was rather than zeroing it.
-                        if ((num4 * voucherlib.voucherlib.Ty_Gia) != 0M)
+                        if (voucherlib.voucherlib.Ty_Gia != 0M)
                         {
                             row["tien_ck"] = num3 = Math.Round((decimal) (num4 * voucherlib.voucherlib.Ty_Gia), FA.Global.Options.Int("M_ROUND_TIEN"));
                         }
@@ -78,7 +78,7 @@ namespace voucher
                 case "tien_ck_nt":
                     if (num4 != Public.Get_Decimal(sender2.Tag))
                     {
-                        if ((num4 * voucherlib.voucherlib.Ty_Gia) != 0M)
+                        if (voucherlib.voucherlib.Ty_Gia != 0M)
                         {
                             row["tien_ck"] = num3 = Math.Round((decimal) (num4 * voucherlib.voucherlib.Ty_Gia), FA.Global.Options.Int("M_ROUND_TIEN"));
                         }
@@ -125,7 +125,7 @@ namespace voucher
                 case "tien_cp_nt":
                     if (num2 != Public.Get_Decimal(sender2.Tag))
                     {
-                        if ((num2 * voucherlib.voucherlib.Ty_Gia) != 0M)
+                        if (voucherlib.voucherlib.Ty_Gia != 0M)
                         {
                             // Unlike discount lines, the charge conversion here is not rounded, so
                             // tien_cp may carry more decimals than the money rounding option
@@ -136,6 +136,11 @@ namespace voucher
                         {
                             row["tien_cp"] = num = num2;
                         }
+                        // As when a charge is deleted, the charges are spread again and the lines
+                        // and totals follow.
+                        this.AllocateCharge();
+                        this.ReCalAllOnRows();
+                        this.UpdateTotal();
                     }
                     break;
 
@@ -152,6 +157,9 @@ namespace voucher
                         {
                             row["ma_cp"] = str = Public.Get_String(lib.drvReturn["ma_loai"]);
                             row["ten_cp"] = Public.Get_String(lib.drvReturn["ten_cp"]);
+                            this.AllocateCharge();
+                            this.ReCalAllOnRows();
+                            this.UpdateTotal();
                         }
                     }
                     break;

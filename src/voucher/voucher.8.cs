@@ -88,9 +88,9 @@ namespace voucher
                     // its own earlier saved rows are not counted twice. Example: requisition 100,
                     // others 60, this row 50 gives 110, which is rejected.
                     decimal sum_so_luong_po0 = FA.Global.Public.Get_Decimal(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, "select sum(so_luong) from ct94 where stt_rec_pr0 = '" + SqlQuote(stt_rec_pr0) + "' and ln_pr0 = " + ln_pr0 + " and stt_rec IN (SELECT stt_rec from ph94 where status <> '0')" + "and stt_rec <> '" + SqlQuote(voucherlib.voucherlib.curVoucherID) + "'"));
-                    // Adds only this row's quantity; two rows of the same voucher pointing at the
-                    // same requisition line are each checked alone, not together.
-                    sum_so_luong_po0 = sum_so_luong_po0 + sl;
+                    // Adds the quantities of every row of this voucher that points at the same
+                    // requisition line, this row's among them.
+                    sum_so_luong_po0 = sum_so_luong_po0 + FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("SUM(so_luong)", "stt_rec = '" + SqlQuote(voucherlib.voucherlib.curVoucherID) + "' AND stt_rec_pr0 = '" + SqlQuote(stt_rec_pr0) + "' AND ln_pr0 = " + ln_pr0));
                     if (sum_so_luong_po0 > so_luong_pr0)
                     {
                         FA.Global.Msg.Alert("Mã vật tư " + FA.Global.Public.Get_String(drvCt["ma_vt"]) + " đang có số lượng lớn hơn số lượng trên phiếu yêu cầu đặt hàng! Hãy kiểm tra lại!");
@@ -360,9 +360,8 @@ namespace voucher
        
 
         /// <summary>
-        /// Vietnamese text form. The number is split on its string form at '.', so the split
-        /// depends on the current culture's decimal separator; if parsing fails the whole value is
-        /// kept as the integer part.
+        /// Vietnamese text form. The number is split on its invariant string form at '.'; if
+        /// parsing fails the whole value is kept as the integer part.
         /// </summary>
         private static string Num2WordsWrapper(double n, string ma_nt)
         {
@@ -376,7 +375,7 @@ namespace voucher
 			try
 			{
 				// Convert the input into a string to get around the rounding issue
-				string[] numParts = n.ToString().Split('.');
+				string[] numParts = n.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.');
 
 				intPortion = double.Parse(numParts[0]);
 
@@ -460,7 +459,7 @@ namespace voucher
             try
             {
                 // Convert the input into a string to get around the rounding issue
-                string[] numParts = n.ToString().Split('.');
+                string[] numParts = n.ToString(System.Globalization.CultureInfo.InvariantCulture).Split('.');
 
                 intPortion = double.Parse(numParts[0]);
 
@@ -526,10 +525,11 @@ namespace voucher
                 else
                 {
                     if (soText != "") soText += " and ";
+                    soText += NumWords(fraction) + " hundredths";
                 }
             }
             else
-                soText += " dollars only";
+                soText += (ma_nt == "USD" ? " dollars" : "") + " only";
 
             return UppercaseFirst(soText);
         }
