@@ -216,8 +216,8 @@ namespace voucher
                 // This filter leaves dvCtkhnh showing only the last item line checked when the
                 // loop ends, so the lower grid no longer follows the selected row until it changes
                 // again.
-                dvCtkhnh.RowFilter = "stt_rec='" + voucherlib.voucherlib.curVoucherID + "' and ma_vt='" + vAvt + "' and ln_item = " + lineGH;
-                decimal vslgKH = Math.Round(Public.Get_Decimal(dvCtkhnh.ToTable().Compute("SUM(so_luong)", "stt_rec='" + voucherlib.voucherlib.curVoucherID + "' and ln_item = " + lineGH + " and ma_vt='" + vAvt + "'")), Options.Int("M_ROUND_SL"));
+                dvCtkhnh.RowFilter = "stt_rec='" + voucherlib.voucherlib.curVoucherID + "' and ma_vt='" + vAvt.Replace("'", "''") + "' and ln_item = " + lineGH;
+                decimal vslgKH = Math.Round(Public.Get_Decimal(dvCtkhnh.ToTable().Compute("SUM(so_luong)", "stt_rec='" + voucherlib.voucherlib.curVoucherID + "' and ln_item = " + lineGH + " and ma_vt='" + vAvt.Replace("'", "''") + "'")), Options.Int("M_ROUND_SL"));
                 // The plan is accepted only when every item line's planned total equals its
                 // ordered quantity exactly after rounding. Over- and under-planning both block the
                 // save, and a line with no deliveries sums to zero.
