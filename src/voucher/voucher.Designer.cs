@@ -885,10 +885,10 @@ namespace voucher
             this.faLabel17.Name = "faLabel17";
             this.faLabel17.Size = new System.Drawing.Size(54, 13);
             this.faLabel17.TabIndex = 88;
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.InitializeHeaderComponents();
+            this.InitializeDeliveryComponents();
+            this.InitializeTotalsComponents();
+            this.InitializePriceListComponents();
         }
 
     }

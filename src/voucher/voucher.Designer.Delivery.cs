@@ -2,7 +2,7 @@ namespace voucher
 {
     public partial class voucher : FA.Form.Control.FAForm
     {
-        private void InitializeComponentPart3()
+        private void InitializeDeliveryComponents()
         {
             // 
             // faLabel54

@@ -18,7 +18,7 @@ namespace voucher
         /// <summary>
         /// Sets layout and wires handlers for the header fields and both tab pages.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeHeaderComponents()
         {
             C1.Win.C1List.Style style1 = new C1.Win.C1List.Style();
             C1.Win.C1List.Style style2 = new C1.Win.C1List.Style();

@@ -8,7 +8,7 @@ namespace voucher
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializePriceListComponents()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(voucher));
             FA.Form.Control.FAList faListItem29 = new FA.Form.Control.FAList();

@@ -11,7 +11,7 @@ namespace voucher
 {
     public partial class voucher : FA.Form.Control.FAForm
     {
-        private void InitializeComponentPart4()
+        private void InitializeTotalsComponents()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(voucher));
             C1.Win.C1List.Style captionStyle1 = new C1.Win.C1List.Style();
