@@ -12,20 +12,19 @@ namespace voucher
     {
         private void GridCk_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            FAGrid sender2 = sender as FAGrid;
-            DataRowView row = sender2.Rows[e.Row].DataSource as DataRowView;
-            string str = Public.Get_String(row["ma_loai_ck"]);
-            decimal decimal2 = Public.Get_Decimal(row["pt_ck"]);
-            decimal num3 = Public.Get_Decimal(row["tien_ck"]);
-            decimal num4 = Public.Get_Decimal(row["tien_ck_nt"]);
-            switch (sender2.Cols[e.Col].Name.ToLower())
+            FAGrid grid = sender as FAGrid;
+            DataRowView row = grid.Rows[e.Row].DataSource as DataRowView;
+            string ma_loai_ck = Public.Get_String(row["ma_loai_ck"]);
+            decimal pt_ck = Public.Get_Decimal(row["pt_ck"]);
+            decimal tien_ck_nt = Public.Get_Decimal(row["tien_ck_nt"]);
+            switch (grid.Cols[e.Col].Name.ToLower())
             {
                 case "ma_loai_ck":
                     // The grid Tag holds the cell value from before the edit; comparing to it
                     // skips the lookup when the code was not changed.
-                    if (str != Public.Get_String(sender2.Tag))
+                    if (ma_loai_ck != Public.Get_String(grid.Tag))
                     {
-                        LookUpLib lib = new LookUpLib(str, false, true, "dmloaick");
+                        LookUpLib lib = new LookUpLib(ma_loai_ck, false, true, "dmloaick");
                         // If the lookup returns nothing, the typed code stays in the row and the
                         // related type and account fields keep their old values.
                         if (lib.drvReturn != null)
@@ -42,33 +41,33 @@ namespace voucher
                     break;
 
                 case "pt_ck":
-                    if (decimal2 != Public.Get_Decimal(sender2.Tag))
+                    if (pt_ck != Public.Get_Decimal(grid.Tag))
                     {
                         // The discount percent applies to the header foreign total t_tien_nt0,
                         // which is only as current as the last UpdateTotal.
-                        decimal num5 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt0"]);
+                        decimal t_tien_nt0 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt0"]);
                         // A zero product means either no order total or no percent, and the
                         // discount is cleared to zero instead of rounded.
-                        if ((num5 * decimal2) != 0M)
+                        if ((t_tien_nt0 * pt_ck) != 0M)
                         {
-                            num4 = Math.Round(((num5 * decimal2) / 100M), FA.Global.Options.Int("M_ROUND_TIEN_NT"));
+                            tien_ck_nt = Math.Round(((t_tien_nt0 * pt_ck) / 100M), FA.Global.Options.Int("M_ROUND_TIEN_NT"));
                         }
                         else
                         {
-                            num4 = 0M;
+                            tien_ck_nt = 0M;
                         }
-                        row["tien_ck_nt"] = num4;
+                        row["tien_ck_nt"] = tien_ck_nt;
                         // A zero rate leaves the local discount as it was rather than zeroing it.
                         if (voucherlib.voucherlib.Ty_Gia != 0M)
                         {
-                            row["tien_ck"] = num3 = Math.Round((decimal) (num4 * voucherlib.voucherlib.Ty_Gia), FA.Global.Options.Int("M_ROUND_TIEN"));
+                            row["tien_ck"] = Math.Round(tien_ck_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_TIEN"));
                         }
                         // When the voucher currency is the base currency, the local amount equals
                         // the foreign one with no conversion or extra rounding, overriding the
                         // line above.
                         if (voucherlib.voucherlib.Ma_Nt == Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
                         {
-                            row["tien_ck"] = num3 = num4;
+                            row["tien_ck"] = tien_ck_nt;
                         }
                         this.ReCalAllOnRows();
                         this.UpdateTotal();
@@ -76,15 +75,15 @@ namespace voucher
                     break;
 
                 case "tien_ck_nt":
-                    if (num4 != Public.Get_Decimal(sender2.Tag))
+                    if (tien_ck_nt != Public.Get_Decimal(grid.Tag))
                     {
                         if (voucherlib.voucherlib.Ty_Gia != 0M)
                         {
-                            row["tien_ck"] = num3 = Math.Round((decimal) (num4 * voucherlib.voucherlib.Ty_Gia), FA.Global.Options.Int("M_ROUND_TIEN"));
+                            row["tien_ck"] = Math.Round(tien_ck_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_TIEN"));
                         }
                         if (voucherlib.voucherlib.Ma_Nt == Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
                         {
-                            row["tien_ck"] = num3 = num4;
+                            row["tien_ck"] = tien_ck_nt;
                         }
                         this.ReCalAllOnRows();
                         this.UpdateTotal();
@@ -115,26 +114,25 @@ namespace voucher
 
         private void GridCp_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            FAGrid sender2 = sender as FAGrid;
-            DataRowView row = sender2.Rows[e.Row].DataSource as DataRowView;
-            decimal num = Public.Get_Decimal(row["tien_cp"]);
-            string str = Public.Get_String(row["ma_cp"]);
-            decimal num2 = Public.Get_Decimal(row["tien_cp_nt"]);
-            switch (sender2.Cols[e.Col].Name.ToLower())
+            FAGrid grid = sender as FAGrid;
+            DataRowView row = grid.Rows[e.Row].DataSource as DataRowView;
+            string ma_cp = Public.Get_String(row["ma_cp"]);
+            decimal tien_cp_nt = Public.Get_Decimal(row["tien_cp_nt"]);
+            switch (grid.Cols[e.Col].Name.ToLower())
             {
                 case "tien_cp_nt":
-                    if (num2 != Public.Get_Decimal(sender2.Tag))
+                    if (tien_cp_nt != Public.Get_Decimal(grid.Tag))
                     {
                         if (voucherlib.voucherlib.Ty_Gia != 0M)
                         {
                             // Unlike discount lines, the charge conversion here is not rounded, so
                             // tien_cp may carry more decimals than the money rounding option
                             // allows.
-                            row["tien_cp"] = num = num2 * voucherlib.voucherlib.Ty_Gia;
+                            row["tien_cp"] = tien_cp_nt * voucherlib.voucherlib.Ty_Gia;
                         }
                         if (voucherlib.voucherlib.Ma_Nt == Public.Get_String(FA.Global.Options.Str("M_MA_NT0")))
                         {
-                            row["tien_cp"] = num = num2;
+                            row["tien_cp"] = tien_cp_nt;
                         }
                         // As when a charge is deleted, the charges are spread again and the lines
                         // and totals follow.
@@ -150,12 +148,12 @@ namespace voucher
                     return;
 
                 case "ma_cp":
-                    if (str != Public.Get_String(sender2.Tag))
+                    if (ma_cp != Public.Get_String(grid.Tag))
                     {
-                        LookUpLib lib = new LookUpLib(str, false, true, "po_yn = 1", "dmcp");
+                        LookUpLib lib = new LookUpLib(ma_cp, false, true, "po_yn = 1", "dmcp");
                         if (lib.drvReturn != null)
                         {
-                            row["ma_cp"] = str = Public.Get_String(lib.drvReturn["ma_loai"]);
+                            row["ma_cp"] = Public.Get_String(lib.drvReturn["ma_loai"]);
                             row["ten_cp"] = Public.Get_String(lib.drvReturn["ten_cp"]);
                             this.AllocateCharge();
                             this.ReCalAllOnRows();
@@ -187,20 +185,18 @@ namespace voucher
 
         private void UpdateQtyBaseAndOutstanding(DataRowView currentRow)
         {
-            decimal num = Public.Get_Decimal(currentRow["so_luong"]);
-            decimal num2 = Public.Get_Decimal(currentRow["so_luong0"]);
-            decimal num3 = Public.Get_Decimal(currentRow["he_so"]);
-            decimal num4 = Public.Get_Decimal(currentRow["so_luong_con_lai"]);
-            decimal num5 = Public.Get_Decimal(currentRow["so_luong0_con_lai"]);
-            decimal num6 = Public.Get_Decimal(currentRow["so_luong_da_nhap"]);
-            decimal num7 = Public.Get_Decimal(currentRow["so_luong0_da_nhap"]);
+            decimal so_luong = Public.Get_Decimal(currentRow["so_luong"]);
+            decimal so_luong0 = Public.Get_Decimal(currentRow["so_luong0"]);
+            decimal he_so = Public.Get_Decimal(currentRow["he_so"]);
+            decimal so_luong_da_nhap = Public.Get_Decimal(currentRow["so_luong_da_nhap"]);
+            decimal so_luong0_da_nhap = Public.Get_Decimal(currentRow["so_luong0_da_nhap"]);
             // The base quantity is quantity times the conversion factor, rounded; for example 3
             // boxes with factor 12 give 36.
-            currentRow["so_luong0"] = num2 = Math.Round((decimal) (num * num3), FA.Global.Options.Int("M_ROUND_SL"));
+            currentRow["so_luong0"] = so_luong0 = Math.Round(so_luong * he_so, FA.Global.Options.Int("M_ROUND_SL"));
             // Outstanding quantities are ordered minus already received and can become negative if
             // the order is cut below what was received.
-            currentRow["so_luong_con_lai"] = num4 = num - num6;
-            currentRow["so_luong0_con_lai"] = num5 = num2 - num7;
+            currentRow["so_luong_con_lai"] = so_luong - so_luong_da_nhap;
+            currentRow["so_luong0_con_lai"] = so_luong0 - so_luong0_da_nhap;
         }
 
         /// <summary>
@@ -209,45 +205,42 @@ namespace voucher
         /// </summary>
         public void UpdateTotal()
         {
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_So_Luong as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_so_luong"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_tien_mua as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tien_mua"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_mua)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_tien_mua_nt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tien_mua_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_mua_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tien0 as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tien0"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien0)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tien_Nt0 as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tien_nt0"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_nt0)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Cp as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_cp"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(cp)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Cp_Nt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_cp_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(cp_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_nk as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_nk"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(nk)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_nk_nt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_nk_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(nk_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_So_Luong.Value = voucherlib.voucherlib.drvPh["t_so_luong"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_tien_mua.Value = voucherlib.voucherlib.drvPh["t_tien_mua"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_mua)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_tien_mua_nt.Value = voucherlib.voucherlib.drvPh["t_tien_mua_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_mua_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tien0.Value = voucherlib.voucherlib.drvPh["t_tien0"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien0)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tien_Nt0.Value = voucherlib.voucherlib.drvPh["t_tien_nt0"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_nt0)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_Cp.Value = voucherlib.voucherlib.drvPh["t_cp"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(cp)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_Cp_Nt.Value = voucherlib.voucherlib.drvPh["t_cp_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(cp_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_nk.Value = voucherlib.voucherlib.drvPh["t_nk"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(nk)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_nk_nt.Value = voucherlib.voucherlib.drvPh["t_nk_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(nk_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
             // These two header totals are written to the record only; no text box on the form
             // shows them.
             voucherlib.voucherlib.drvPh["t_tien"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
             voucherlib.voucherlib.drvPh["t_tien_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(tien_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_thue as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_thue"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_thue_nt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_thue_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
-            decimal num = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'"));
-            decimal num2 = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'"));
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_thue.Value = voucherlib.voucherlib.drvPh["t_thue"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_thue_nt.Value = voucherlib.voucherlib.drvPh["t_thue_nt"] = voucherlib.voucherlib.ListDataTables[1].Compute("SUM(thue_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'");
+            decimal ck = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'"));
+            decimal ck_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("SUM(ck_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'"));
             // Only discount lines whose loai_ck is 1 or 3 reduce the order total; lines of any
             // other type are kept in the grid but ignored here.
-            decimal num3 = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[3].Compute("SUM(tien_ck)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and (loai_ck = 1 or loai_ck = 3)"));
-            decimal num4 = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[3].Compute("SUM(tien_ck_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and (loai_ck = 1 or loai_ck = 3)"));
+            decimal tien_ck = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[3].Compute("SUM(tien_ck)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and (loai_ck = 1 or loai_ck = 3)"));
+            decimal tien_ck_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[3].Compute("SUM(tien_ck_nt)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and (loai_ck = 1 or loai_ck = 3)"));
             // The header discount is the per-item discounts summed from the detail table plus the
             // qualifying discount lines, kept separately for local and foreign currency.
-            decimal num5 = num + num3;
-            decimal num6 = num2 + num4;
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_ck as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_ck"] = num5;
-            ((voucherlib.voucherlib.frmVoucher as voucher).txtT_ck_nt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_ck_nt"] = num6;
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_ck.Value = voucherlib.voucherlib.drvPh["t_ck"] = ck + tien_ck;
+            (voucherlib.voucherlib.frmVoucher as voucher).txtT_ck_nt.Value = voucherlib.voucherlib.drvPh["t_ck_nt"] = ck_nt + tien_ck_nt;
             // Price type 0 adds tax into the payable total; any other value leaves tax out, so
             // t_tt is purchases plus charges minus discount only.
-            int num7 = Public.Get_Int(voucherlib.voucherlib.drvPh["loai_gia"]);
-            if (num7 == 0)
+            if (Public.Get_Int(voucherlib.voucherlib.drvPh["loai_gia"]) == 0)
             {
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tt"] = ((Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp"])) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"])) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck"]);
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt_Nt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tt_nt"] = ((Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"])) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"])) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt.Value = voucherlib.voucherlib.drvPh["t_tt"] = ((Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp"])) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"])) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck"]);
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt_Nt.Value = voucherlib.voucherlib.drvPh["t_tt_nt"] = ((Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"])) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"])) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
             }
             else
             {
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tt"] = (Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp"])) + -Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck"]);
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt_Nt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tt_nt"] = (Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"])) + -Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt.Value = voucherlib.voucherlib.drvPh["t_tt"] = (Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp"])) + -Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck"]);
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt_Nt.Value = voucherlib.voucherlib.drvPh["t_tt_nt"] = (Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"])) + -Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
             }
         }
 
@@ -289,22 +282,22 @@ namespace voucher
             // value, so re-entering the same rate leaves rounded amounts untouched.
             if ((voucherlib.voucherlib.txtTy_Gia as C1.Win.C1Input.C1TextBox).Value != (voucherlib.voucherlib.txtTy_Gia as FANumeric).OldValue)
             {
-                decimal num = Public.Get_Decimal((voucherlib.voucherlib.txtTy_Gia as C1.Win.C1Input.C1TextBox).Value);
+                decimal ty_gia = Public.Get_Decimal((voucherlib.voucherlib.txtTy_Gia as C1.Win.C1Input.C1TextBox).Value);
                 for (int i = 0; i < voucherlib.voucherlib.ListDataViews[1].Count; i++)
                 {
                     DataRowView view = voucherlib.voucherlib.ListDataViews[1][i];
-                    decimal num3 = Public.Get_Decimal(view["gia_mua_nt"]);
-                    decimal num4 = Public.Get_Decimal(view["tien_mua_nt"]);
-                    decimal num5 = Public.Get_Decimal(view["gia_nt0"]);
-                    decimal num6 = Public.Get_Decimal(view["tien_nt0"]);
-                    decimal num7 = Public.Get_Decimal(view["nk_nt"]);
-                    decimal num8 = Public.Get_Decimal(view["cp_vc_nt"]);
-                    decimal num9 = Public.Get_Decimal(view["cp_bh_nt"]);
-                    decimal num10 = Public.Get_Decimal(view["cp_khac_nt"]);
-                    decimal num11 = Public.Get_Decimal(view["cp_nt"]);
-                    decimal num12 = Public.Get_Decimal(view["ck_nt"]);
-                    decimal num13 = Public.Get_Decimal(view["thue_nt"]);
-                    decimal num14 = Public.Get_Decimal(view["so_luong"]);
+                    decimal gia_mua_nt = Public.Get_Decimal(view["gia_mua_nt"]);
+                    decimal tien_mua_nt = Public.Get_Decimal(view["tien_mua_nt"]);
+                    decimal gia_nt0 = Public.Get_Decimal(view["gia_nt0"]);
+                    decimal tien_nt0 = Public.Get_Decimal(view["tien_nt0"]);
+                    decimal nk_nt = Public.Get_Decimal(view["nk_nt"]);
+                    decimal cp_vc_nt = Public.Get_Decimal(view["cp_vc_nt"]);
+                    decimal cp_bh_nt = Public.Get_Decimal(view["cp_bh_nt"]);
+                    decimal cp_khac_nt = Public.Get_Decimal(view["cp_khac_nt"]);
+                    decimal cp_nt = Public.Get_Decimal(view["cp_nt"]);
+                    decimal ck_nt = Public.Get_Decimal(view["ck_nt"]);
+                    decimal thue_nt = Public.Get_Decimal(view["thue_nt"]);
+                    decimal so_luong = Public.Get_Decimal(view["so_luong"]);
                     // In the base currency the line amount is rounded with the local money
                     // precision, otherwise with the foreign precision, because the same value is
                     // shown as local money.
@@ -313,49 +306,49 @@ namespace voucher
                         // The foreign line amount is recomputed from quantity times foreign price
                         // first, and that new value feeds the local amount below, so the order of
                         // these steps matters.
-                        view["tien_mua_nt"] = num4 = Math.Round((decimal) (num14 * num3), FA.Global.Options.Int("M_ROUND_TIEN_NT"));
+                        view["tien_mua_nt"] = tien_mua_nt = Math.Round(so_luong * gia_mua_nt, FA.Global.Options.Int("M_ROUND_TIEN_NT"));
                     }
                     else
                     {
-                        view["tien_mua_nt"] = num4 = Math.Round((decimal) (num14 * num3), FA.Global.Options.Int("M_ROUND_TIEN"));
+                        view["tien_mua_nt"] = tien_mua_nt = Math.Round(so_luong * gia_mua_nt, FA.Global.Options.Int("M_ROUND_TIEN"));
                     }
-                    view["ck"] = Math.Round((decimal) (num12 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["thue"] = Math.Round((decimal) (num13 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["nk"] = Math.Round((decimal) (num7 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["cp_vc"] = Math.Round((decimal) (num8 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["cp_bh"] = Math.Round((decimal) (num9 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["cp_khac"] = Math.Round((decimal) (num10 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["cp"] = Math.Round((decimal) (num11 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["gia_mua"] = Math.Round((decimal) (num3 * num), FA.Global.Options.Int("M_ROUND_GIA"));
+                    view["ck"] = Math.Round(ck_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["thue"] = Math.Round(thue_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["nk"] = Math.Round(nk_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["cp_vc"] = Math.Round(cp_vc_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["cp_bh"] = Math.Round(cp_bh_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["cp_khac"] = Math.Round(cp_khac_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["cp"] = Math.Round(cp_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["gia_mua"] = Math.Round(gia_mua_nt * ty_gia, FA.Global.Options.Int("M_ROUND_GIA"));
                     // Each local amount is the foreign amount times the new rate, rounded; for
                     // example 12.50 at a rate of 23000 gives 287500.
-                    view["tien_mua"] = Math.Round((decimal) (num4 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                    view["gia0"] = Math.Round((decimal) (num5 * num), FA.Global.Options.Int("M_ROUND_GIA"));
-                    view["tien0"] = Math.Round((decimal) (num6 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["tien_mua"] = Math.Round(tien_mua_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                    view["gia0"] = Math.Round(gia_nt0 * ty_gia, FA.Global.Options.Int("M_ROUND_GIA"));
+                    view["tien0"] = Math.Round(tien_nt0 * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
                 }
                 for (int i = 0; i < voucherlib.voucherlib.ListDataViews[2].Count; i++)
                 {
                     DataRowView view = voucherlib.voucherlib.ListDataViews[2][i];
-                    decimal num15 = Public.Get_Decimal(view["tien_cp_nt"]);
-                    view["tien_cp"] = Math.Round((decimal) (num15 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
+                    decimal tien_cp_nt = Public.Get_Decimal(view["tien_cp_nt"]);
+                    view["tien_cp"] = Math.Round(tien_cp_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
                 }
                 // Header totals are converted from their stored foreign totals instead of
                 // re-summing the rounded lines, so a header total can differ by rounding from the
                 // sum of its lines.
-                decimal num16 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]);
-                decimal num17 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt0"]);
-                decimal num18 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"]);
-                decimal num19 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_nk_nt"]);
-                decimal num20 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]);
-                decimal num21 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
-                decimal num22 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt_nt"]);
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_tien_mua as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tien_mua"] = Math.Round((decimal) (num16 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tien0 as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tien0"] = Math.Round((decimal) (num17 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Cp as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_cp"] = Math.Round((decimal) (num18 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_nk as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_nk"] = Math.Round((decimal) (num19 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_ck as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_ck"] = Math.Round((decimal) (num21 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_thue as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_thue"] = Math.Round((decimal) (num20 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
-                ((voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt as C1.Win.C1Input.C1TextBox).Value = voucherlib.voucherlib.drvPh["t_tt"] = Math.Round((decimal) (num22 * num), FA.Global.Options.Int("M_ROUND_TIEN"));
+                decimal t_tien_mua_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]);
+                decimal t_tien_nt0 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt0"]);
+                decimal t_cp_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"]);
+                decimal t_nk_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_nk_nt"]);
+                decimal t_thue_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]);
+                decimal t_ck_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
+                decimal t_tt_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt_nt"]);
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_tien_mua.Value = voucherlib.voucherlib.drvPh["t_tien_mua"] = Math.Round(t_tien_mua_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tien0.Value = voucherlib.voucherlib.drvPh["t_tien0"] = Math.Round(t_tien_nt0 * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_Cp.Value = voucherlib.voucherlib.drvPh["t_cp"] = Math.Round(t_cp_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_nk.Value = voucherlib.voucherlib.drvPh["t_nk"] = Math.Round(t_nk_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_ck.Value = voucherlib.voucherlib.drvPh["t_ck"] = Math.Round(t_ck_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_thue.Value = voucherlib.voucherlib.drvPh["t_thue"] = Math.Round(t_thue_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
+                (voucherlib.voucherlib.frmVoucher as voucher).txtT_Tt.Value = voucherlib.voucherlib.drvPh["t_tt"] = Math.Round(t_tt_nt * ty_gia, FA.Global.Options.Int("M_ROUND_TIEN"));
             }
             // Row recalculation runs even when the rate is unchanged, so dependent row values are
             // always refreshed.
