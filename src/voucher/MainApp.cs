@@ -23,18 +23,18 @@ namespace voucher
             FA.Global.Public.CreatePublic();
 			voucherlib.voucherlib vlib = new voucherlib.voucherlib();
             string ma_ct = "";
-            string stt_rect0 = "";
+            string stt_rec = "";
 			
             // Expected arguments are the voucher code, then an optional record id; with zero or
             // three or more arguments both stay empty.
             if(args.Length==2)
             {
-                stt_rect0 = args[1];
+                stt_rec = args[1];
                 ma_ct = args[0];
             }
             else if(args.Length==1)
             {
-                stt_rect0 = ""; ma_ct = args[0];
+                stt_rec = ""; ma_ct = args[0];
             }
 			
 			System.Windows.Forms.Application.CurrentCulture = Public.ci;
@@ -55,15 +55,15 @@ namespace voucher
                     string dvcsListAllowed = SmRightsLib.VoucherRights.GetBranchRights();
                     // A given record id loads that one voucher, still limited to the allowed
                     // units; quotes in it are doubled so it stays one literal.
-                    if (stt_rect0 != string.Empty)
+                    if (stt_rec != string.Empty)
                     {
-                        where = string.Format("status <> '*' AND stt_rec = '{0}'", stt_rect0.Replace("'", "''"));
+                        where = string.Format("status <> '*' AND stt_rec = '{0}'", stt_rec.Replace("'", "''"));
                         where += string.Format(" AND inlist(ma_dvcs,'{0}')", dvcsListAllowed);
                         
                     }
                     else
                     {
-                        where = string.Format("status <> '*'");
+                        where = "status <> '*'";
                         where += string.Format(" AND ma_dvcs = '{0}'", FA.Global.Session.DfUnit);
                         // Without read rights, the default-unit list only shows rows the current
                         // user entered.

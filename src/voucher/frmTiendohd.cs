@@ -53,9 +53,9 @@ namespace voucher
             InitializeComponent();
         }
 
-        private void insd10_Load(object sender, EventArgs e)
+        private void frmTiendohd_Load(object sender, EventArgs e)
         {
-            binding_cobobox();
+            binding_combobox();
             this.txtMa_kh.Value = Ma_kh;
             this.txtSo_hd.Value = Ma_vv;
             this.lblTen_hd.Value = Ten_vv;
@@ -88,14 +88,14 @@ namespace voucher
             gridCttdhd.Cols["tinh_trang"].DataMap = mcdic;
             // The handlers are attached only after binding, so loading the existing rows does not
             // run them.
-            this.gridCttdhd.AfterAddRow += new RowColEventHandler(gridCttdhd_AferAddRow);
-            this.gridCttdhd.AfterEdit += new RowColEventHandler(this.gridCttdhd_AferEdit);
+            this.gridCttdhd.AfterAddRow += new RowColEventHandler(gridCttdhd_AfterAddRow);
+            this.gridCttdhd.AfterEdit += new RowColEventHandler(this.gridCttdhd_AfterEdit);
         }
 
         /// <summary>
         /// Value "0" stands for sales and "1" for purchase.
         /// </summary>
-        private void binding_cobobox()
+        private void binding_combobox()
         {
             DataTable dt = new DataTable();
             dt.Columns.Add("id", typeof(String));
@@ -111,8 +111,8 @@ namespace voucher
 
         public void SetDBindings()
         {
-            Cttdhd Cttdhd = new Cttdhd();
-            dsCttdhd = Cttdhd.ReadData();
+            Cttdhd cttdhd = new Cttdhd();
+            dsCttdhd = cttdhd.ReadData();
             dvCttdhd = dsCttdhd.Tables["Cttdhd"].DefaultView;
             // Limits the shared DataSet view to the stages of this voucher, contract and customer;
             // the static fields must be set before the form loads.
@@ -122,7 +122,7 @@ namespace voucher
             voucherlib.voucherlib.SetGridDefine(voucherlib.voucherlib.Ma_Ct, "cttdhd", gridCttdhd);
         }
 
-        private void gridCttdhd_AferAddRow(object sender, RowColEventArgs e)
+        private void gridCttdhd_AfterAddRow(object sender, RowColEventArgs e)
         {
             FAGrid grid = sender as FAGrid;
             (grid.Rows[e.Row].DataSource as DataRowView)["stt_rec"] = Stt_rec;
@@ -141,12 +141,12 @@ namespace voucher
             }
         }
 
-        private void gridCttdhd_AferEdit(object sender, RowColEventArgs e)
+        private void gridCttdhd_AfterEdit(object sender, RowColEventArgs e)
         {
             FAGrid grid = sender as FAGrid;
             DataRowView r = (grid.Rows[e.Row].DataSource as DataRowView);
             string ma_dot_tt = Public.Get_String(r["ma_dot_tt"]);
-            decimal tien_tt = Public.Get_Decimal(r["tien_tt"]);
+            decimal tien_tt_nt = Public.Get_Decimal(r["tien_tt_nt"]);
             decimal tl_tt = Public.Get_Decimal(r["tl_tt"]);
             switch (grid.Cols[e.Col].Name.ToLower())
             {
@@ -176,8 +176,8 @@ namespace voucher
                         // The amount is the voucher's foreign-currency total times the percentage
                         // over 100; a total of 50,000,000 at tl_tt 30 gives 15,000,000 in tien_tt_nt,
                         // and tien_tt is that amount at the voucher's rate.
-                        r["tien_tt_nt"] = tien_tt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt"]) * tl_tt / 100;
-                        r["tien_tt"] = FA.Global.Math.Round(tien_tt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
+                        r["tien_tt_nt"] = tien_tt_nt = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_nt"]) * tl_tt / 100;
+                        r["tien_tt"] = FA.Global.Math.Round(tien_tt_nt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
                     }
                     catch (Exception)
                     {
@@ -189,10 +189,10 @@ namespace voucher
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            Cttdhd Cttdhd = new Cttdhd();
+            Cttdhd cttdhd = new Cttdhd();
             // The stages are saved before the voucher dates are updated, so a failed save leaves
             // the dates unchanged.
-            Cttdhd.SaveData(dsCttdhd);
+            cttdhd.SaveData(dsCttdhd);
             // The arrival date is written to both ngay_ve and ngay_nh, so the two always match
             // after saving; dates are converted to en-US text before going into the statement.
             string strSql = "UPDATE ph94 SET ngay_ship = '" + Public.Convert_to_en_US(txtngay_ship.Value) 
@@ -516,7 +516,7 @@ namespace voucher
             this.Name = "frmTiendohd";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "insd10";
-            this.Load += new System.EventHandler(this.insd10_Load);
+            this.Load += new System.EventHandler(this.frmTiendohd_Load);
             this.tabCt.ResumeLayout(false);
             this.tabPageCt.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.lblTen_kh)).EndInit();

@@ -58,8 +58,8 @@ namespace voucher
             gridGH.Dock = DockStyle.Fill;
             groupGiaohang.Controls.Add(gridGH);
             gridGH.BringToFront();
-            gridGH.AfterAddRow += new RowColEventHandler(frmgiaohang_AfterAddRow);
-            gridGH.AfterEdit += new RowColEventHandler(frmgiaohang_AfterEdit);
+            gridGH.AfterAddRow += new RowColEventHandler(gridGH_AfterAddRow);
+            gridGH.AfterEdit += new RowColEventHandler(gridGH_AfterEdit);
             // Bindings are set up after both grids are added and their events attached, and
             // editability is applied last because SetDBindings does not set it.
             SetDBindings();
@@ -101,7 +101,7 @@ namespace voucher
             }
         }
         private static string ma_vt = "";
-        private void frmgiaohang_AfterAddRow(object sender, RowColEventArgs e)
+        private void gridGH_AfterAddRow(object sender, RowColEventArgs e)
         {
             FAGrid grd = sender as FAGrid;
             DataRowView dr; 
@@ -125,7 +125,7 @@ namespace voucher
             // ToTable, not just the filtered view.
             dr["so_luong"] = (Public.Get_Decimal(gridVT.Rows[gridVT.RowSel]["so_luong"]) - Math.Round(Public.Get_Decimal( dvCtkhnh.ToTable().Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' AND ln_item = " + Public.Get_Int(dr["ln_item"]))), Options.Int("M_ROUND_SL")));
         }
-        private void frmgiaohang_AfterEdit(object sender, RowColEventArgs e)
+        private void gridGH_AfterEdit(object sender, RowColEventArgs e)
         {
             FAGrid grd = sender as FAGrid;
             DataRowView drv;
@@ -173,12 +173,12 @@ namespace voucher
                     string day = Public.Convert_to_en_US(drv["ngay_de_nghi_nh"]);
                     // Year part of the week code: the last two characters of the yearly period
                     // that contains the requested date.
-                    string tuan = Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "SELECT RIGHT(period_name,2) FROM date WHERE '" + day + "' BETWEEN period_start AND period_end AND period_type = 'Y';"));
+                    string nam = Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "SELECT RIGHT(period_name,2) FROM date WHERE '" + day + "' BETWEEN period_start AND period_end AND period_type = 'Y';"));
                     // Week part, padded to two digits, so the combined tuan_gh is four characters,
                     // for example "24" + "07" gives "2407". If no period matches, the part is
                     // empty.
-                    string ngay = Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "SELECT RIGHT('00'||period_name,2) FROM date WHERE '" + day + "' BETWEEN period_start AND period_end AND period_type = 'W';"));
-                    drv["tuan_gh"] = tuan + ngay;
+                    string tuan = Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "SELECT RIGHT('00'||period_name,2) FROM date WHERE '" + day + "' BETWEEN period_start AND period_end AND period_type = 'W';"));
+                    drv["tuan_gh"] = nam + tuan;
                     break;
                 default:
                     break;
