@@ -32,15 +32,15 @@ namespace voucher
             {
                 // "00" is the placeholder entry, used when the header has no ma_bang_gia or
                 // reading it throws.
-                string str = "00";
+                string ma_bang_gia = "00";
                 try
                 {
-                    str = FA.Global.Public.Get_String(voucherlib.voucherlib.drvPh["ma_bang_gia"]);
+                    ma_bang_gia = FA.Global.Public.Get_String(voucherlib.voucherlib.drvPh["ma_bang_gia"]);
                 }
                 catch { }
-                if (str == "")
+                if (ma_bang_gia == "")
                 {
-                    str = "00";
+                    ma_bang_gia = "00";
                 }
                 DataTable table = new DataTable();
                 table.Columns.Add("id", typeof(string));
@@ -94,14 +94,14 @@ namespace voucher
                 {
                     ma_kho = "#";
                 }
-                string format = FA.Global.Public.Convert_to_en_US(dataSource["ngay_nh"]);
+                string ngay_nh = FA.Global.Public.Convert_to_en_US(dataSource["ngay_nh"]);
                 // "1900-01-01" is what Convert_to_en_US yields for an unset date here; it is
                 // replaced rather than passed on.
-                if (format == "1900-01-01")
+                if (ngay_nh == "1900-01-01")
                 {
-                    format = "#";
+                    ngay_nh = "#";
                 }
-                object[] args = new object[] { ma_vt, ma_kho, format };
+                object[] args = new object[] { ma_vt, ma_kho, ngay_nh };
                 string fileName = "insd5.exe";
                 if (FA.Global.Public.FileExists(FA.Global.Public.AppPath + fileName))
                 {
@@ -125,12 +125,12 @@ namespace voucher
                 {
                     return;
                 }
-                string format = FA.Global.Public.Convert_to_en_US(dataSource["ngay_nh"]);
-                if (format == "1900-01-01")
+                string ngay_nh = FA.Global.Public.Convert_to_en_US(dataSource["ngay_nh"]);
+                if (ngay_nh == "1900-01-01")
                 {
-                    format = "#";
+                    ngay_nh = "#";
                 }
-                object[] args = new object[] { ma_vt, format };
+                object[] args = new object[] { ma_vt, ngay_nh };
                 string fileName = "insd6.exe";
                 if (FA.Global.Public.FileExists(FA.Global.Public.AppPath + fileName))
                 {
@@ -148,7 +148,7 @@ namespace voucher
             string ma_vt = "";
             string dvt = "";
             string he_so = "";
-            string format = "";
+            string ngay_nh = "";
             foreach (DataRowView view in voucherlib.voucherlib.ListDataViews[1])
             {
                 ma_vt = ma_vt + FA.Global.Public.Get_String(view["ma_vt"]) + ",";
@@ -158,11 +158,11 @@ namespace voucher
                 // entry per line.
                 if (FA.Global.Public.Get_DateTime(view["ngay_nh"]) == FA.Global.Public.GetEmptyDate())
                 {
-                    format = format + FA.Global.Public.Convert_to_en_US(DateTime.Now) + ",";
+                    ngay_nh = ngay_nh + FA.Global.Public.Convert_to_en_US(DateTime.Now) + ",";
                 }
                 else
                 {
-                    format = format + FA.Global.Public.Convert_to_en_US(view["ngay_nh"]) + ",";
+                    ngay_nh = ngay_nh + FA.Global.Public.Convert_to_en_US(view["ngay_nh"]) + ",";
                 }
             }
             // The trailing comma from the loop is trimmed from all four lists; with no lines they
@@ -172,7 +172,7 @@ namespace voucher
                 ma_vt = ma_vt.Substring(0, ma_vt.Length - 1);
                 dvt = dvt.Substring(0, dvt.Length - 1);
                 he_so = he_so.Substring(0, he_so.Length - 1);
-                format = format.Substring(0, format.Length - 1);
+                ngay_nh = ngay_nh.Substring(0, ngay_nh.Length - 1);
             }
             string fileName = "insd7.exe";
             if (FA.Global.Public.FileExists(FA.Global.Public.AppPath + fileName))
@@ -180,7 +180,7 @@ namespace voucher
                 System.Diagnostics.Process process = new System.Diagnostics.Process();
                 process.StartInfo.FileName = FA.Global.Public.AppPath + fileName;
                 process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
-                process.StartInfo.Arguments = string.Format("{0} {1} {2} {3}", new object[] { ma_vt, dvt, he_so, format });
+                process.StartInfo.Arguments = string.Format("{0} {1} {2} {3}", new object[] { ma_vt, dvt, he_so, ngay_nh });
                 process.Start();
             }
         }
@@ -222,8 +222,8 @@ namespace voucher
             }
             else
             {
-                frmgiaohang chang = new frmgiaohang();
-                chang.ShowDialog();
+                frmgiaohang form = new frmgiaohang();
+                form.ShowDialog();
                 voucherlib.voucherlib.ListDataViews[1].RowFilter = "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'";
             }
         }
@@ -240,17 +240,17 @@ namespace voucher
         {
             if (voucherlib.voucherlib.FinishedLoad)
             {
-                string str = FA.Global.Public.Get_String(this.txtMa_bp.Value);
-                string matchstr = FA.Global.Public.Get_String(this.txtMa_bp.OldValue);
+                string value = FA.Global.Public.Get_String(this.txtMa_bp.Value);
+                string oldValue = FA.Global.Public.Get_String(this.txtMa_bp.OldValue);
                 // Because of the "||", the lookup runs whenever the value is non-empty, even if
                 // unchanged; only an empty value that was also empty before skips it.
-                if ((string.Compare(str, matchstr) != 0) || (str != string.Empty))
+                if ((string.Compare(value, oldValue) != 0) || (value != string.Empty))
                 {
-                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(str, false, true, "dmbp");
+                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(value, false, true, "dmbp");
                     if (lib.drvReturn != null)
                     {
-                        str = FA.Global.Public.Get_String(lib.drvReturn["ma_bp"]);
-                        voucherlib.voucherlib.drvPh["ma_bp"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bp.Value = str;
+                        value = FA.Global.Public.Get_String(lib.drvReturn["ma_bp"]);
+                        voucherlib.voucherlib.drvPh["ma_bp"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bp.Value = value;
                         // The name is taken from ten_bp in Vietnamese mode and from ten_bp2
                         // otherwise.
                         voucherlib.voucherlib.drvPh["ten_bp"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_bp.Value = (FA.Global.Public.M_LAN == "V") ? FA.Global.Public.Get_String(lib.drvReturn["ten_bp"]) : FA.Global.Public.Get_String(lib.drvReturn["ten_bp2"]);
@@ -263,15 +263,15 @@ namespace voucher
         {
             if (voucherlib.voucherlib.FinishedLoad)
             {
-                string str = FA.Global.Public.Get_String(this.txtMa_dvcs_ban.Value);
-                string matchstr = FA.Global.Public.Get_String(this.txtMa_dvcs_ban.OldValue);
-                if ((string.Compare(str, matchstr) != 0) || (str != string.Empty))
+                string value = FA.Global.Public.Get_String(this.txtMa_dvcs_ban.Value);
+                string oldValue = FA.Global.Public.Get_String(this.txtMa_dvcs_ban.OldValue);
+                if ((string.Compare(value, oldValue) != 0) || (value != string.Empty))
                 {
-                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(str, false, true, "dmdvcs");
+                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(value, false, true, "dmdvcs");
                     if (lib.drvReturn != null)
                     {
-                        str = FA.Global.Public.Get_String(lib.drvReturn["ma_dvcs"]);
-                        voucherlib.voucherlib.drvPh["ma_dvcs_ban"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_dvcs_ban.Value = str;
+                        value = FA.Global.Public.Get_String(lib.drvReturn["ma_dvcs"]);
+                        voucherlib.voucherlib.drvPh["ma_dvcs_ban"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_dvcs_ban.Value = value;
                     }
                 }
             }
@@ -281,8 +281,8 @@ namespace voucher
         {
             if (voucherlib.voucherlib.M_MODE != 'U')
             {
-                string str = FA.Global.Public.Get_String(this.txtMa_Gd.Value);
-                string matchstr = FA.Global.Public.Get_String(this.txtMa_Gd.OldValue);
+                string value = FA.Global.Public.Get_String(this.txtMa_Gd.Value);
+                string oldValue = FA.Global.Public.Get_String(this.txtMa_Gd.OldValue);
                 // The transaction type cannot change once the voucher has detail lines; the old
                 // value is put back instead of running the lookup.
                 if (voucherlib.voucherlib.ListDataViews[1].Count > 0)
@@ -292,13 +292,13 @@ namespace voucher
                 else
                 {
                     // The lookup on dmgd is limited to rows whose ma_ct matches the current
-                    // voucher's Ma_Ct; both language branches select the same column.
-                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(str, false, true, string.Format("{0} = '{1}'", FA.Global.Public.M_LAN == "V" ? "ma_ct" : "ma_ct", voucherlib.voucherlib.Ma_Ct), "dmgd");
+                    // voucher's Ma_Ct.
+                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(value, false, true, string.Format("ma_ct = '{0}'", voucherlib.voucherlib.Ma_Ct), "dmgd");
                     if (lib.drvReturn != null)
                     {
-                        str = FA.Global.Public.Get_String(lib.drvReturn["ma_gd"]);
+                        value = FA.Global.Public.Get_String(lib.drvReturn["ma_gd"]);
                         string ten_gd = FA.Global.Public.Get_String(lib.drvReturn["ten_gd"]);
-                        voucherlib.voucherlib.drvPh["ma_gd"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_Gd.Value = str;
+                        voucherlib.voucherlib.drvPh["ma_gd"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_Gd.Value = value;
                         voucherlib.voucherlib.drvPh["ten_gd"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_gd.Value = ten_gd;
                     }
                     // Ma_gd_refresh runs even when the lookup returns nothing, so dependent state
@@ -312,18 +312,18 @@ namespace voucher
         {
             if (voucherlib.voucherlib.M_MODE != 'U')
             {
-                string str = FA.Global.Public.Get_String(this.txtMa_httt.Value);
-                string matchstr = FA.Global.Public.Get_String(this.txtMa_httt.OldValue);
+                string value = FA.Global.Public.Get_String(this.txtMa_httt.Value);
+                string oldValue = FA.Global.Public.Get_String(this.txtMa_httt.OldValue);
                 // Unlike the other lookups, this one also fires on an empty value, so clearing the
                 // payment method opens the picker rather than leaving the field blank.
-                if ((string.Compare(str, matchstr) != 0) || (str == string.Empty))
+                if ((string.Compare(value, oldValue) != 0) || (value == string.Empty))
                 {
-                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(str, false, true, "dmhttt");
+                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(value, false, true, "dmhttt");
                     if (lib.drvReturn != null)
                     {
-                        str = FA.Global.Public.Get_String(lib.drvReturn["ma_httt"]);
+                        value = FA.Global.Public.Get_String(lib.drvReturn["ma_httt"]);
                         string ten_httt = FA.Global.Public.Get_String(lib.drvReturn["ten_httt"]);
-                        voucherlib.voucherlib.drvPh["ma_httt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_httt.Value = str;
+                        voucherlib.voucherlib.drvPh["ma_httt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_httt.Value = value;
                         voucherlib.voucherlib.drvPh["ten_httt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_httt.Value = ten_httt;
                     }
                 }
@@ -334,16 +334,16 @@ namespace voucher
         {
             if (voucherlib.voucherlib.FinishedLoad)
             {
-                string str = FA.Global.Public.Get_String(this.txtMa_huyen.Value);
-                string matchstr = FA.Global.Public.Get_String(this.txtMa_huyen.OldValue);
+                string value = FA.Global.Public.Get_String(this.txtMa_huyen.Value);
+                string oldValue = FA.Global.Public.Get_String(this.txtMa_huyen.OldValue);
                 string ma_tinh = FA.Global.Public.Get_String(this.txtMa_tinh.Value);
-                if ((string.Compare(str, matchstr) != 0) || (str != string.Empty))
+                if ((string.Compare(value, oldValue) != 0) || (value != string.Empty))
                 {
                     // The search matches the typed text anywhere in the code or in the name column
                     // for the current language, case-insensitively, and is restricted to districts
                     // whose ma_tinh starts with the chosen province.
-                    string tryExpression = "(upper(ma_huyen) like '%" + str.Replace("'", "''").ToUpper().ToString() + "%'";
-                    tryExpression = (tryExpression + " or " + (FA.Global.Public.M_LAN == "V" ? "upper(ten_huyen)" : "upper(ten_huyen2)") + " like '%") + str.Replace("'", "''").ToUpper().ToString() + "%'";
+                    string tryExpression = "(upper(ma_huyen) like '%" + value.Replace("'", "''").ToUpper() + "%'";
+                    tryExpression = (tryExpression + " or " + (FA.Global.Public.M_LAN == "V" ? "upper(ten_huyen)" : "upper(ten_huyen2)") + " like '%") + value.Replace("'", "''").ToUpper() + "%'";
                     tryExpression = tryExpression + ") and ma_tinh like '" + FA.Global.Strings.Trim(ma_tinh.Replace("'", "''")) + "%'";
                     // If the text search finds nothing, the filter falls back to every district of
                     // the province so the picker still shows a usable list.
@@ -351,13 +351,13 @@ namespace voucher
                     {
                         tryExpression = " ma_tinh like '" + FA.Global.Strings.Trim(ma_tinh.Replace("'", "''")) + "%'";
                     }
-                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(str, false, true, tryExpression, "dmhuyen");
+                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(value, false, true, tryExpression, "dmhuyen");
                     if (lib.drvReturn != null)
                     {
-                        str = FA.Global.Public.Get_String(lib.drvReturn["ma_huyen"]);
+                        value = FA.Global.Public.Get_String(lib.drvReturn["ma_huyen"]);
                         string ten_huyen = FA.Global.Public.Get_String(lib.drvReturn["ten_huyen"]);
                         decimal so_km = FA.Global.Public.Get_Decimal(lib.drvReturn["so_km"]);
-                        voucherlib.voucherlib.drvPh["ma_huyen"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_huyen.Value = str;
+                        voucherlib.voucherlib.drvPh["ma_huyen"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_huyen.Value = value;
                         voucherlib.voucherlib.drvPh["so_km"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtSo_km.Value = so_km;
                     }
                 }
@@ -366,18 +366,18 @@ namespace voucher
 
         private void txtMa_Loai_Vc_Validated(object sender, EventArgs e)
         {
-            string str = FA.Global.Public.Get_String(this.txtMa_Loai_Vc.Value);
-            string matchstr = FA.Global.Public.Get_String(this.txtMa_Loai_Vc.OldValue);
+            string value = FA.Global.Public.Get_String(this.txtMa_Loai_Vc.Value);
+            string oldValue = FA.Global.Public.Get_String(this.txtMa_Loai_Vc.OldValue);
             // This lookup runs regardless of FinishedLoad or mode, but only when the value
             // actually changed.
-            if (string.Compare(str, matchstr) != 0)
+            if (string.Compare(value, oldValue) != 0)
             {
-                FA.Form.LookUpLib lib = new FA.Form.LookUpLib(str, false, true, "dmloaivc");
+                FA.Form.LookUpLib lib = new FA.Form.LookUpLib(value, false, true, "dmloaivc");
                 if (lib.drvReturn != null)
                 {
-                    str = FA.Global.Public.Get_String(lib.drvReturn["ma_loai"]);
+                    value = FA.Global.Public.Get_String(lib.drvReturn["ma_loai"]);
                     string ten_loai = FA.Global.Public.Get_String(lib.drvReturn["ten_loai"]);
-                    voucherlib.voucherlib.drvPh["ma_loai_vc"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_Loai_Vc.Value = str;
+                    voucherlib.voucherlib.drvPh["ma_loai_vc"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_Loai_Vc.Value = value;
                 }
             }
         }
@@ -386,12 +386,12 @@ namespace voucher
         {
             if (voucherlib.voucherlib.FinishedLoad)
             {
-                string str = FA.Global.Public.Get_String(this.txtMa_tinh.Value);
-                string matchstr = FA.Global.Public.Get_String(this.txtMa_tinh.OldValue);
-                if ((string.Compare(str, matchstr) != 0) || (str != string.Empty))
+                string value = FA.Global.Public.Get_String(this.txtMa_tinh.Value);
+                string oldValue = FA.Global.Public.Get_String(this.txtMa_tinh.OldValue);
+                if ((string.Compare(value, oldValue) != 0) || (value != string.Empty))
                 {
-                    string tryExpression = "(upper(ma_tinh) like '%" + str.Replace("'", "''").ToUpper().ToString() + "%'";
-                    tryExpression = (tryExpression + " or " + (FA.Global.Public.M_LAN == "V" ? "upper(ten_tinh)" : "upper(ten_tinh2)") + " like '%") + str.Replace("'", "''").ToUpper().ToString() + "%'";
+                    string tryExpression = "(upper(ma_tinh) like '%" + value.Replace("'", "''").ToUpper() + "%'";
+                    tryExpression = (tryExpression + " or " + (FA.Global.Public.M_LAN == "V" ? "upper(ten_tinh)" : "upper(ten_tinh2)") + " like '%") + value.Replace("'", "''").ToUpper() + "%'";
                     tryExpression = tryExpression + ")";
                     // With no province matching the text, "1=1" lets the picker list all
                     // provinces.
@@ -399,12 +399,12 @@ namespace voucher
                     {
                         tryExpression = "1=1";
                     }
-                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(str, false, true, tryExpression, "dmtinh");
+                    FA.Form.LookUpLib lib = new FA.Form.LookUpLib(value, false, true, tryExpression, "dmtinh");
                     if (lib.drvReturn != null)
                     {
-                        str = FA.Global.Public.Get_String(lib.drvReturn["ma_tinh"]);
+                        value = FA.Global.Public.Get_String(lib.drvReturn["ma_tinh"]);
                         string ten_tinh = FA.Global.Public.Get_String(lib.drvReturn["ten_tinh"]);
-                        voucherlib.voucherlib.drvPh["ma_tinh"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_tinh.Value = str;
+                        voucherlib.voucherlib.drvPh["ma_tinh"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_tinh.Value = value;
                     }
                 }
             }
@@ -412,29 +412,28 @@ namespace voucher
 
         private void txtNgay_hua_nh_Validated(object sender, EventArgs e)
         {
-            DateTime time = FA.Global.Public.Get_DateTime(this.txtNgay_hua_nh.Value);
-            DateTime oldTime = FA.Global.Public.Get_DateTime(this.txtNgay_hua_nh.OldValue);
-            if (time.CompareTo(oldTime) != 0)
+            DateTime value = FA.Global.Public.Get_DateTime(this.txtNgay_hua_nh.Value);
+            DateTime oldValue = FA.Global.Public.Get_DateTime(this.txtNgay_hua_nh.OldValue);
+            if (value.CompareTo(oldValue) != 0)
             {
                 // Changing the promised receipt date asks first (message "063"); only answer 1
                 // pushes the date onto every line.
-                int num = FA.Global.Msg.Question(FA.Global.Message.Str("063"), 2);
-                if (num == 1)
+                if (FA.Global.Msg.Question(FA.Global.Message.Str("063"), 2) == 1)
                 {
                     foreach (DataRowView view in voucherlib.voucherlib.ListDataViews[1])
                     {
                         view.BeginEdit();
                         // An empty promised date is stored as DBNull on the lines, while ngay_nh
                         // keeps its existing value instead of being cleared.
-                        if (time == FA.Global.Public.GetEmptyDate())
+                        if (value == FA.Global.Public.GetEmptyDate())
                         {
                             view["ngay_hua_nh"] = DBNull.Value;
                         }
                         else
                         {
-                            view["ngay_hua_nh"] = time;
+                            view["ngay_hua_nh"] = value;
                         }
-                        view["ngay_nh"] = (time == FA.Global.Public.GetEmptyDate()) ? view["ngay_nh"] : ((object)time);
+                        view["ngay_nh"] = (value == FA.Global.Public.GetEmptyDate()) ? view["ngay_nh"] : value;
                         view.EndEdit();
                     }
                     // UpdateItemsShipAndDeliveryDate only acts for "ngay_ct", so passing "ngay_nh"
@@ -446,19 +445,18 @@ namespace voucher
 
         private void txtNgay_Nh_Validated(object sender, EventArgs e)
         {
-            DateTime time = FA.Global.Public.Get_DateTime(this.txtNgay_Nh.Value);
-            DateTime oldTime = FA.Global.Public.Get_DateTime(this.txtNgay_Nh.OldValue);
-            if (time.CompareTo(oldTime) != 0)
+            DateTime value = FA.Global.Public.Get_DateTime(this.txtNgay_Nh.Value);
+            DateTime oldValue = FA.Global.Public.Get_DateTime(this.txtNgay_Nh.OldValue);
+            if (value.CompareTo(oldValue) != 0)
             {
                 // After confirmation ("065") every line's receipt date is overwritten, including
                 // when the new header value is the empty date.
-                int num = FA.Global.Msg.Question(FA.Global.Message.Str("065"), 2);
-                if (num == 1)
+                if (FA.Global.Msg.Question(FA.Global.Message.Str("065"), 2) == 1)
                 {
                     foreach (DataRowView view in voucherlib.voucherlib.ListDataViews[1])
                     {
                         view.BeginEdit();
-                        view["ngay_nh"] = time;
+                        view["ngay_nh"] = value;
                         view.EndEdit();
                     }
                 }
@@ -582,19 +580,19 @@ namespace voucher
 
         private void UpdateItemsShipAndDeliveryDate(string colChanged)
         {
-            string str3;
-            DateTime time;
+            string thoi_gian_ch;
+            DateTime ngay_nh;
             if (colChanged == "ngay_ct")
             {
                 foreach (DataRowView view in voucherlib.voucherlib.ListDataViews[1])
                 {
                     // thoi_gian_ch holds a formula that Get_DateTimeFromFormula applies to the
                     // line's document date, passed by ref, to give the receipt date.
-                    str3 = FA.Global.Public.Get_String(view["thoi_gian_ch"]);
+                    thoi_gian_ch = FA.Global.Public.Get_String(view["thoi_gian_ch"]);
                     view.BeginEdit();
-                    time = FA.Global.Public.Get_DateTime(view["ngay_ct"]);
-                    FA.Global.Public.Get_DateTimeFromFormula(str3, ref time);
-                    view["ngay_nh"] = time;
+                    ngay_nh = FA.Global.Public.Get_DateTime(view["ngay_ct"]);
+                    FA.Global.Public.Get_DateTimeFromFormula(thoi_gian_ch, ref ngay_nh);
+                    view["ngay_nh"] = ngay_nh;
                     view.EndEdit();
                 }
             }
@@ -607,14 +605,14 @@ namespace voucher
             voucherlib.voucherlib.ListDataViews[1].RowFilter = "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'";
             foreach (DataRowView view in voucherlib.voucherlib.ListDataViews[1])
             {
-                string str;
-                DateTime time;
-                str = "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' AND ma_vt = '" + view["ma_vt"] + "'" + "AND ln_item = '" + view["ln"] + "'";
+                string filter;
+                DateTime ngay_nh;
+                filter = "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' AND ma_vt = '" + view["ma_vt"] + "'" + "AND ln_item = '" + view["ln"] + "'";
                 // Each line takes the earliest requested receipt date among rows in
                 // ListDataTables[4] matching this voucher, item code and line number.
-                time = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.ListDataTables[4].Compute("min(ngay_de_nghi_nh)", str));
+                ngay_nh = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.ListDataTables[4].Compute("min(ngay_de_nghi_nh)", filter));
                 view.BeginEdit();
-                view["ngay_nh"] = time;
+                view["ngay_nh"] = ngay_nh;
                 view.EndEdit();
             }
         }
