@@ -12,15 +12,6 @@ namespace voucher
     public partial class voucher : FA.Form.Control.FAForm
     {
         /// <summary>
-        /// Doubles each single quote so the value can sit inside a quoted SQL literal. A null value
-        /// becomes an empty string, so callers never pass null into the query text.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Replaces the order lines (view 1) and delivery schedule rows (view 4) with the lines of
         /// every tagged purchase request in the list, then recalculates and totals the voucher.
         /// </summary>

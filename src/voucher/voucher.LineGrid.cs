@@ -15,15 +15,6 @@ namespace voucher
 {
     public partial class voucher : FA.Form.Control.FAForm
     {
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a quoted SQL literal; null becomes an
-        /// empty string.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
         #region ------------ Hàm phục vụ lưới ------------
         private void GridCt_AfterAddRow(object sender, RowColEventArgs e)
         {
@@ -116,7 +107,7 @@ namespace voucher
             // count of 0 or 2+ leaves it editable.
             for (int i = 1; i < voucherlib.voucherlib.ListGridDetails[0].Rows.Count - 1; i++)
             {
-                if (FA.Global.Public.Get_Int(dtListExists.Compute("COUNT(ma_vt)", "ma_vt = '" + EscapeSqlLiteral(voucherlib.voucherlib.ListGridDetails[0].Rows[i]["ma_vt"].ToString()) + "'")) == 1)
+                if (FA.Global.Public.Get_Int(dtListExists.Compute("COUNT(ma_vt)", "ma_vt = '" + SqlText(voucherlib.voucherlib.ListGridDetails[0].Rows[i]["ma_vt"].ToString()) + "'")) == 1)
                 {
                     voucherlib.voucherlib.ListGridDetails[0].Rows[i].AllowEditing = false;
                 }
@@ -166,7 +157,7 @@ namespace voucher
             string loai_gia = FA.Global.Public.Get_String(((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bang_gia.SelectedValue);
             // slCurrent sums quantities in table 4 for this item; the value is not used by any
             // branch below.
-            decimal slCurrent = FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[4].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and ma_vt = '" + EscapeSqlLiteral(ma_vt) + "'"));
+            decimal slCurrent = FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[4].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and ma_vt = '" + SqlText(ma_vt) + "'"));
             switch (gridCt.Cols[e.Col].Name.ToLower())
             {
                 case "ma_vt":
@@ -185,7 +176,7 @@ namespace voucher
                         // The unit factor comes from dmqddvt for the item and its default unit.
                         // When there is no conversion row it reads as 0 and is stored as 1, so
                         // quantity times factor never comes out as zero.
-                        drvGrid["he_so"] = he_so = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmqddvt", "he_so", "ma_vt ='" + EscapeSqlLiteral(ma_vt) + "' and dvt = '" + EscapeSqlLiteral(dvt) + "'"));
+                        drvGrid["he_so"] = he_so = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmqddvt", "he_so", "ma_vt ='" + SqlText(ma_vt) + "' and dvt = '" + SqlText(dvt) + "'"));
                         drvGrid["he_so"] = he_so == 0 ? 1 : he_so;
                         drvGrid["tk_vt"] = _lookupitem.drvReturn["tk_vt"];
                         drvGrid["mss"] = _lookupitem.drvReturn["mss"];
@@ -211,14 +202,14 @@ namespace voucher
                         if (ma_ck == "")
                         {
                             drvGrid["ma_ck"] = ma_ck = df.ma_ck;
-                            drvGrid["pt_ck"] = pt_ck = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmmack", "pt_ck", "ma_ck ='" + EscapeSqlLiteral(df.ma_ck) + "'"));
+                            drvGrid["pt_ck"] = pt_ck = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmmack", "pt_ck", "ma_ck ='" + SqlText(df.ma_ck) + "'"));
                         }
                         if (ma_thue == "")
                         {
                             drvGrid["ma_thue"] = ma_thue = df.ma_thue;
                             if (FA.Global.Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]) == 2)
                                 drvGrid["ma_thue"] = ma_thue = "00";
-                            drvGrid["thue_suat"] = thue_suat = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmthue", "thue_suat", "ma_thue ='" + EscapeSqlLiteral(ma_thue) + "'"));
+                            drvGrid["thue_suat"] = thue_suat = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmthue", "thue_suat", "ma_thue ='" + SqlText(ma_thue) + "'"));
                         }
                         // Price list "01" prices the line from GetMainItemPrice for the unit,
                         // customer, quantity and currency. When that returns a row, it also
@@ -282,7 +273,7 @@ namespace voucher
                 case "dvt":
                     if (dvt == FA.Global.Public.Get_String(gridCt.Tag))
                         return;
-                    FA.Form.LookUpLib lookup = new LookUpLib(dvt, false, true, "ma_vt = '" + EscapeSqlLiteral(ma_vt) + "'", "dmqddvt");
+                    FA.Form.LookUpLib lookup = new LookUpLib(dvt, false, true, "ma_vt = '" + SqlText(ma_vt) + "'", "dmqddvt");
                     if (lookup.drvReturn != null)
                     {
                         drvGrid["dvt"] = dvt = FA.Global.Public.Get_String(lookup.drvReturn["dvt"]);
@@ -301,7 +292,7 @@ namespace voucher
                 case "so_luong":
                     if (so_luong == FA.Global.Public.Get_Decimal(gridCt.Tag))
                         return;
-                    decimal _weight = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "weight", "ma_vt ='" + EscapeSqlLiteral(ma_vt) + "'"));
+                    decimal _weight = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "weight", "ma_vt ='" + SqlText(ma_vt) + "'"));
 
                     // A new quantity also resets the approved quantity to match, and the line
                     // weight becomes quantity × item unit weight.

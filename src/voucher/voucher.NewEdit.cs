@@ -200,17 +200,17 @@ namespace voucher
                 Msg.Alert("Da co phieu nhap kho!");
                 return false;
             }
-            string key2 = Public.Get_String(drvPh["stt_rec"]);
+            string stt_rec = Public.Get_String(drvPh["stt_rec"]);
             // Goods receipts raised against this order (by stt_rec) lock it, because changing
             // quantities or prices here would no longer match what was received.
-            if (isExistsPR1(key2))
+            if (isExistsPR1(stt_rec))
             {
                 Msg.Alert("Đã có phát sinh trên Phiếu nhập hàng ", "Thông báo");
                 return false;
             }
             // Stock entries raised against this order lock it for the same reason as goods
             // receipts.
-            if (isExistsPND(key2))
+            if (isExistsPND(stt_rec))
             {
                 Msg.Alert("Đã có phát sinh trên Phiếu nhập kho ", "Thông báo");
                 return false;

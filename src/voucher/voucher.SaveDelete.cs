@@ -69,9 +69,9 @@ namespace voucher
                 // These three lookups copy item flags from the item catalog into the detail row on
                 // every save, so they follow the catalog at save time; an unknown item gives each
                 // lookup's empty result.
-                drvCt["qc_yn"] = FA.Global.Public.Get_Int(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "qc_yn", "ma_vt='" + SqlQuote(ma_vt) + "'"));
-                drvCt["mss"] = FA.Global.Public.Get_String(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "mss", "ma_vt='" + SqlQuote(ma_vt) + "'"));
-                drvCt["xcolor"] = FA.Global.Public.Get_String(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "xcolor", "ma_vt='" + SqlQuote(ma_vt) + "'"));
+                drvCt["qc_yn"] = FA.Global.Public.Get_Int(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "qc_yn", "ma_vt='" + SqlText(ma_vt) + "'"));
+                drvCt["mss"] = FA.Global.Public.Get_String(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "mss", "ma_vt='" + SqlText(ma_vt) + "'"));
+                drvCt["xcolor"] = FA.Global.Public.Get_String(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "xcolor", "ma_vt='" + SqlText(ma_vt) + "'"));
 
                 // A zero quantity stops the save; negative quantities are not rejected here.
                 if (sl == 0)
@@ -82,15 +82,15 @@ namespace voucher
 
                 if (stt_rec_pr0 != "")
                 {
-                    decimal so_luong_pr0 = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "ct91", "so_luong", "stt_rec = '" + SqlQuote(stt_rec_pr0) + "' and ln = " + ln_pr0));
+                    decimal so_luong_pr0 = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "ct91", "so_luong", "stt_rec = '" + SqlText(stt_rec_pr0) + "' and ln = " + ln_pr0));
                     // Sums the quantity already ordered against this requisition line by other
                     // posted orders (status other than '0'), leaving out the current voucher so
                     // its own earlier saved rows are not counted twice. Example: requisition 100,
                     // others 60, this row 50 gives 110, which is rejected.
-                    decimal sum_so_luong_po0 = FA.Global.Public.Get_Decimal(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, "select sum(so_luong) from ct94 where stt_rec_pr0 = '" + SqlQuote(stt_rec_pr0) + "' and ln_pr0 = " + ln_pr0 + " and stt_rec IN (SELECT stt_rec from ph94 where status <> '0')" + "and stt_rec <> '" + SqlQuote(voucherlib.voucherlib.curVoucherID) + "'"));
+                    decimal sum_so_luong_po0 = FA.Global.Public.Get_Decimal(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, "select sum(so_luong) from ct94 where stt_rec_pr0 = '" + SqlText(stt_rec_pr0) + "' and ln_pr0 = " + ln_pr0 + " and stt_rec IN (SELECT stt_rec from ph94 where status <> '0')" + "and stt_rec <> '" + SqlText(voucherlib.voucherlib.curVoucherID) + "'"));
                     // Adds the quantities of every row of this voucher that points at the same
                     // requisition line, this row's among them.
-                    sum_so_luong_po0 = sum_so_luong_po0 + FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("SUM(so_luong)", "stt_rec = '" + SqlQuote(voucherlib.voucherlib.curVoucherID) + "' AND stt_rec_pr0 = '" + SqlQuote(stt_rec_pr0) + "' AND ln_pr0 = " + ln_pr0));
+                    sum_so_luong_po0 = sum_so_luong_po0 + FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[1].Compute("SUM(so_luong)", "stt_rec = '" + SqlText(voucherlib.voucherlib.curVoucherID) + "' AND stt_rec_pr0 = '" + SqlText(stt_rec_pr0) + "' AND ln_pr0 = " + ln_pr0));
                     if (sum_so_luong_po0 > so_luong_pr0)
                     {
                         FA.Global.Msg.Alert("Mã vật tư " + FA.Global.Public.Get_String(drvCt["ma_vt"]) + " đang có số lượng lớn hơn số lượng trên phiếu yêu cầu đặt hàng! Hãy kiểm tra lại!");
@@ -199,8 +199,8 @@ namespace voucher
                 // The date goes to the query in en-US form so the database reads it the same way
                 // whatever the client culture.
                 string p = FA.Global.Public.Convert_to_en_US(row["ngay_de_nghi_nh"]);
-                string query1 = "SELECT RIGHT(period_name,2) FROM date WHERE '" + SqlQuote(p) + "' BETWEEN period_start AND period_end AND period_type = 'Y';";
-                string query2 = "SELECT RIGHT('00'||period_name,2) FROM date WHERE '" + SqlQuote(p) + "' BETWEEN period_start AND period_end AND period_type = 'W';";
+                string query1 = "SELECT RIGHT(period_name,2) FROM date WHERE '" + SqlText(p) + "' BETWEEN period_start AND period_end AND period_type = 'Y';";
+                string query2 = "SELECT RIGHT('00'||period_name,2) FROM date WHERE '" + SqlText(p) + "' BETWEEN period_start AND period_end AND period_type = 'W';";
                 string year = FA.Global.Public.Get_String(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, query1));
                 string tuan = FA.Global.Public.Get_String(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, query2));
                 // tuan_gh is the last two characters of the year period name followed by the week
@@ -244,7 +244,7 @@ namespace voucher
             {
                 // Requisition status is reverted on the database before the voucher rows are
                 // removed, so the update can still find this voucher's detail lines.
-                string strSql = "SELECT updatestatus('ph91','ct91','sl_duyet','ph94','ct94','so_luong','stt_rec_pr0','ln_pr0','" + SqlQuote(voucherlib.voucherlib.curVoucherID) + "','DEL','3','4','2');";
+                string strSql = "SELECT updatestatus('ph91','ct91','sl_duyet','ph94','ct94','so_luong','stt_rec_pr0','ln_pr0','" + SqlText(voucherlib.voucherlib.curVoucherID) + "','DEL','3','4','2');";
                 FA.Global.Sql.SQLExecuteNonQuery(FA.Global.Public.cn, strSql);
                 voucherlib.voucherlib.SetNotify(FA.Global.Options.Str("m_process"));
                 voucherlib.voucherlib.cmPh.RemoveAt(voucherlib.voucherlib.posPh);
@@ -262,15 +262,6 @@ namespace voucher
             return true;
 		}
 
-        /// <summary>
-        /// Doubles single quotes so values fit inside SQL string literals; null gives an empty
-        /// string.
-        /// </summary>
-        private static string SqlQuote(string value)
-        {
-            return value == null ? string.Empty : value.Replace("'", "''");
-        }
-     
 		// Định dạng số kiểu chữ
         private static string NumWords(double n)  //converts double to words
         {
