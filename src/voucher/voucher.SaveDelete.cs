@@ -60,7 +60,7 @@ namespace voucher
             int ln_pr0 = 0;
             foreach (DataRowView drvCt in voucherlib.voucherlib.ListDataViews[1])
             {
-                string ma_vt = FA.Global.Public.Get_String((object)drvCt["ma_vt"]);
+                string ma_vt = FA.Global.Public.Get_String(drvCt["ma_vt"]);
                 DateTime ngay_nh = FA.Global.Public.Get_DateTime(drvCt["ngay_nh"]);
                 decimal sl = FA.Global.Public.Get_Decimal(drvCt["so_luong"]);
                 int lnct = FA.Global.Public.Get_Int(drvCt["ln"]);

@@ -29,7 +29,7 @@ namespace voucher
                 // The lookup is limited to rows with cc_yn=1 in dmkh; drvReturn stays null when
                 // nothing is chosen, and then no field changes.
                 FA.Form.LookUpLib lu =
-                    new FA.Form.LookUpLib(newKeyValue, false, true, string.Format("cc_yn=1"), "dmkh");
+                    new FA.Form.LookUpLib(newKeyValue, false, true, "cc_yn=1", "dmkh");
 
                 if (lu.drvReturn != null)
                 {

@@ -18,7 +18,7 @@ namespace PELDERIX.Business
         {
             DataSet dsDataSet = new DataSet("poctpo1");
             DataRelation drRelation1, drRelation2;
-            DataTable ddCt, ddCp, ddCk, ddCtNh,ddCt2;
+            DataTable ddCt, ddCp, ddCk, ddCtNh,ddPh;
             DataTier ptPh, ptCt, ptCp, ptCk,ptCtNh;
             try
             {
@@ -38,8 +38,8 @@ namespace PELDERIX.Business
                 ptPh.SetDataRelation("ten_gd, ten_gd2", "ten_gd, ten_gd2", "dmmagd", "ma_gd, ma_ct", "dmmagd", "ma_gd, ma_ct", "Ph94",string.Concat("ma_ct = '", voucherlib.voucherlib.Ma_Ct, "'"),null,true);
                 ptPh.SetDataRelation("ten_bp","ten_bp", "dmbp", "ma_bp", "dmbp", "ma_bp", "Ph94");
 
-                ddCt2 = ptPh.ReadData();
-                ddCt2.PrimaryKey = new DataColumn[] { ddCt2.Columns["Stt_Rec"] };
+                ddPh = ptPh.ReadData();
+                ddPh.PrimaryKey = new DataColumn[] { ddPh.Columns["Stt_Rec"] };
                 #endregion
 
                 #region Ct
@@ -146,15 +146,15 @@ namespace PELDERIX.Business
 
 
                 dsDataSet.Tables.Add(ddCt);
-                dsDataSet.Tables.Add(ddCt2);
+                dsDataSet.Tables.Add(ddPh);
                 dsDataSet.Tables.Add(ddCp);
                 dsDataSet.Tables.Add(ddCk);
                 dsDataSet.Tables.Add(ddCtNh);
                 // Tao quan he trong Du lieu.
-                drRelation1 = new DataRelation("Ph_Ct", ddCt2.Columns["stt_rec"], ddCt.Columns["stt_rec"]);
-                drRelation2 = new DataRelation("Ph_Cp", ddCt2.Columns["stt_rec"], ddCp.Columns["stt_rec"]);
-                DataRelation drRelation3 = new DataRelation("Ph_Ck", ddCt2.Columns["stt_rec"], ddCk.Columns["stt_rec"]);
-                DataRelation drRelation4 = new DataRelation("Ct_Nh", ddCt2.Columns["stt_rec"], ddCtNh.Columns["stt_rec"]);
+                drRelation1 = new DataRelation("Ph_Ct", ddPh.Columns["stt_rec"], ddCt.Columns["stt_rec"]);
+                drRelation2 = new DataRelation("Ph_Cp", ddPh.Columns["stt_rec"], ddCp.Columns["stt_rec"]);
+                DataRelation drRelation3 = new DataRelation("Ph_Ck", ddPh.Columns["stt_rec"], ddCk.Columns["stt_rec"]);
+                DataRelation drRelation4 = new DataRelation("Ct_Nh", ddPh.Columns["stt_rec"], ddCtNh.Columns["stt_rec"]);
                 dsDataSet.Relations.Add(drRelation1);
                 dsDataSet.Relations.Add(drRelation2);
                 dsDataSet.Relations.Add(drRelation3);
@@ -178,7 +178,7 @@ namespace PELDERIX.Business
                 ddCp = null; ptCp = null; 
                 ddCk = null; ptCk = null;
                 ddCtNh = null; ptCtNh = null;
-                ddCt2 = null;
+                ddPh = null;
             }
         }
 
@@ -309,18 +309,18 @@ namespace PELDERIX.Business
             string ma_kho_dvcs = string.Format("select ma_kho from dmkho where ma_dvcs = '{0}'",
                   SqlText(ma_dvcs));
 
-            string SQL = string.Format("select 0 as tag, ct91.stt_rec, ct91.ln, ct91.ngay_ct, ct91.so_ct, ct91.ma_vt, ct91.dvt, ct91.ma_kho, ", new object[0]);
-            SQL += string.Format(" ct91.so_luong, ct91.sl_duyet, ct91.he_so, ct91.ma_vv,", new object[0]);
-            SQL += string.Format(" ct91.sl_dat as so_luong_da_nhap, ", new object[0]);
-            SQL += string.Format(" ct91.sl_dat * ct91.he_so as so_luong0_da_nhap, ", new object[0]);
-            SQL += string.Format(" ct91.tk_vt, ", new object[0]);
-            SQL += string.Format(" ct91.gia_nt, ct91.gia, ct91.tien_nt, ct91.tien, ", new object[0]);
-            SQL += string.Format(" COALESCE(dmvt.ten_vt, '') as ten_vt, COALESCE(dmvt.ten_vt2, '') as ten_vt2, COALESCE(dmvt.weight, 0) as weight, COALESCE(dmvt.volume, 0) as volume ", new object[0]);
-            SQL += string.Format(" from  ct91 left join dmvt on (ct91.ma_vt = dmvt.ma_vt) ", new object[0]);
+            string SQL = "select 0 as tag, ct91.stt_rec, ct91.ln, ct91.ngay_ct, ct91.so_ct, ct91.ma_vt, ct91.dvt, ct91.ma_kho, ";
+            SQL += " ct91.so_luong, ct91.sl_duyet, ct91.he_so, ct91.ma_vv,";
+            SQL += " ct91.sl_dat as so_luong_da_nhap, ";
+            SQL += " ct91.sl_dat * ct91.he_so as so_luong0_da_nhap, ";
+            SQL += " ct91.tk_vt, ";
+            SQL += " ct91.gia_nt, ct91.gia, ct91.tien_nt, ct91.tien, ";
+            SQL += " COALESCE(dmvt.ten_vt, '') as ten_vt, COALESCE(dmvt.ten_vt2, '') as ten_vt2, COALESCE(dmvt.weight, 0) as weight, COALESCE(dmvt.volume, 0) as volume ";
+            SQL += " from  ct91 left join dmvt on (ct91.ma_vt = dmvt.ma_vt) ";
             SQL += string.Format(" left join (select * from ct94 where stt_rec = '{0}') ct94 on (ct94.stt_rec_pr0 = ct91.stt_rec and ct94.ln_pr0 = ct91.ln)", SqlText(stt_rec));
             SQL += string.Format(" where ct91.stt_rec in ({0})", stt);
             SQL += string.Format("   and ct91.ma_kho in ({0})", ma_kho_dvcs);
-            SQL += string.Format("   and ct91.so_luong - COALESCE(ct94.so_luong_da_nhap, 0) + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
+            SQL += "   and ct91.so_luong - COALESCE(ct94.so_luong_da_nhap, 0) + COALESCE(ct94.so_luong, 0) <> 0";
 
             DataSet ds = new DataSet();
             FA.Global.Sql.SQLRetrieve (FA.Global.Public.cn, SQL, "ct91", ref ds);
@@ -337,8 +337,7 @@ namespace PELDERIX.Business
             DataView dv = new DataView(ds.Tables["dmctdf"]);
             for (int i = 0; i < dv.Count; i++)
             {
-                DataRowView dr = dv[i];
-                rv = dr;
+                rv = dv[i];
             }
             return rv;
         }
@@ -363,8 +362,7 @@ namespace PELDERIX.Business
             DataView dv = new DataView(ds.Tables["vdmgiamua"]);
             for (int i = 0; i < dv.Count; i++)
             {
-                DataRowView dr = dv[i];
-                rv = dr;
+                rv = dv[i];
             }
             return rv;
         }
@@ -394,8 +392,7 @@ namespace PELDERIX.Business
                                   
             try
             {
-                string strCon = FA.Global.Public.ConnectionString.ToString();
-                _imgConnection = new NpgsqlConnection(strCon);
+                _imgConnection = new NpgsqlConnection(FA.Global.Public.ConnectionString);
                 _imgConnection.Open();
                 _imgConnection.Close();                
             }

@@ -347,21 +347,21 @@ namespace PELDERIX.Business
         public static DataView GetPurchRequiment(string stt_rec, string ma_dvcs, string dept_id, DateTime ngay_duyet)
         {
             DataView owDataView;
-            string sql1 = string.Format("select stt_rec from ph91 where ma_bp = '{0}' and inlist(status, '2') and ngay_duyet <= '{1}' and tag = 1", SqlText(dept_id), FA.Global.Public.Convert_to_en_US(ngay_duyet));
-            string sql2 = string.Format("select ma_kho from dmkho where ma_dvcs = '{0}'", SqlText(ma_dvcs));
+            string stt = string.Format("select stt_rec from ph91 where ma_bp = '{0}' and inlist(status, '2') and ngay_duyet <= '{1}' and tag = 1", SqlText(dept_id), FA.Global.Public.Convert_to_en_US(ngay_duyet));
+            string ma_kho_dvcs = string.Format("select ma_kho from dmkho where ma_dvcs = '{0}'", SqlText(ma_dvcs));
 
-            string sql = string.Format("select 0 as tag, ct91.stt_rec, ct91.ln, ct91.ngay_ct, ct91.so_ct, ct91.ma_vt, ct91.dvt, ct91.ma_kho, ", new object[0]);
-            sql += string.Format(" ct91.so_luong, ct91.sl_duyet, ct91.he_so, ct91.ma_vv,", new object[0]);
-            sql += string.Format(" ct91.sl_dat as so_luong_da_nhap, ", new object[0]);
-            sql += string.Format(" ct91.sl_dat * ct91.he_so as so_luong0_da_nhap, ", new object[0]);
-            sql += string.Format(" ct91.tk_vt, ", new object[0]);
-            sql += string.Format(" ct91.gia_nt, ct91.gia, ct91.tien_nt, ct91.tien, ", new object[0]);
-            sql += string.Format(" COALESCE(dmvt.ten_vt, '') as ten_vt, COALESCE(dmvt.ten_vt2, '') as ten_vt2, COALESCE(dmvt.weight, 0) as weight, COALESCE(dmvt.volume, 0) as volume ", new object[0]);
-            sql += string.Format(" from  ct91 left join dmvt on (ct91.ma_vt = dmvt.ma_vt) ", new object[0]);
+            string sql = "select 0 as tag, ct91.stt_rec, ct91.ln, ct91.ngay_ct, ct91.so_ct, ct91.ma_vt, ct91.dvt, ct91.ma_kho, ";
+            sql += " ct91.so_luong, ct91.sl_duyet, ct91.he_so, ct91.ma_vv,";
+            sql += " ct91.sl_dat as so_luong_da_nhap, ";
+            sql += " ct91.sl_dat * ct91.he_so as so_luong0_da_nhap, ";
+            sql += " ct91.tk_vt, ";
+            sql += " ct91.gia_nt, ct91.gia, ct91.tien_nt, ct91.tien, ";
+            sql += " COALESCE(dmvt.ten_vt, '') as ten_vt, COALESCE(dmvt.ten_vt2, '') as ten_vt2, COALESCE(dmvt.weight, 0) as weight, COALESCE(dmvt.volume, 0) as volume ";
+            sql += " from  ct91 left join dmvt on (ct91.ma_vt = dmvt.ma_vt) ";
             sql += string.Format(" left join (select * from ct94 where stt_rec = '{0}') ct94 on (ct94.stt_rec_pr0 = ct91.stt_rec and ct94.ln_pr0 = ct91.ln)", SqlText(stt_rec));
-            sql += string.Format(" where ct91.stt_rec in ({0})", sql1);
-            sql += string.Format("   and ct91.ma_kho in ({0})", sql2);
-            sql += string.Format("   and ct91.so_luong - COALESCE(ct94.so_luong_da_nhap, 0) + COALESCE(ct94.so_luong, 0) <> 0", new object[0]);
+            sql += string.Format(" where ct91.stt_rec in ({0})", stt);
+            sql += string.Format("   and ct91.ma_kho in ({0})", ma_kho_dvcs);
+            sql += "   and ct91.so_luong - COALESCE(ct94.so_luong_da_nhap, 0) + COALESCE(ct94.so_luong, 0) <> 0";
 
             DataSet ds = new DataSet();
             FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "ct91", ref ds);
@@ -423,8 +423,7 @@ namespace PELDERIX.Business
             DataView dv_temp = new DataView(ds.Tables["vdmgiamua"]);
             for (int i = 0; i < dv_temp.Count; i++)
             {
-                DataRowView drowTemp = dv_temp[i];
-                _result = drowTemp;
+                _result = dv_temp[i];
                 break;
             }
             return _result;
@@ -439,8 +438,7 @@ namespace PELDERIX.Business
                 DataSet ds = new DataSet();
                 FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, sql, "ctkhnh", ref ds);
 
-                DataTable _result = ds.Tables["ctkhnh"];
-                return _result;
+                return ds.Tables["ctkhnh"];
             }
             catch
             {
@@ -452,7 +450,6 @@ namespace PELDERIX.Business
         {
             try
             {
-                DataTable _Result = new DataTable();
                 string psql =
 								" Select distinct ma_vt, trim(so_ct) as so_ct"
 								+ " FROM ct77 a"
@@ -462,7 +459,7 @@ namespace PELDERIX.Business
 
                 DataSet ds = new DataSet();
                 FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, psql, "ListExists", ref ds);
-                return _Result = ds.Tables["ListExists"];
+                return ds.Tables["ListExists"];
             }
             catch
             {
@@ -474,7 +471,6 @@ namespace PELDERIX.Business
         {
             try
             {
-                DataTable _Result = null;
                 string psql =
                     "SELECT a.sysorder, a.stt_rec, a.ma_vt, c.ten_vt, b.ma_nhan_dien, b.xcolor, c.chat_lieu, c.tieu_chuan, c.uv, a.so_luong, a.ngay_de_nghi_nh, a.ngay_hua_nh, a.ghi_chu, a.ln_item, a.dau_tuan, a.tuan_gh,\n" +
                     "(CASE WHEN '" + SqlText(_rep_id) + "' = '003' THEN round(c.duong_kinh,1)||'mm' ELSE round(c.length,1)||'mm*'||round(c.width,1)||'mm*'||round(c.height,1)||'mm' END)::character varying AS kich_thuoc\n" +
@@ -499,7 +495,7 @@ namespace PELDERIX.Business
 
                 DataSet ds = new DataSet();
                 FA.Global.Sql.SQLRetrieve(FA.Global.Public.cn, pnntsql, "ctkhnntemp", ref ds);
-                return _Result = ds.Tables["ctkhnntemp"];
+                return ds.Tables["ctkhnntemp"];
             }
             catch
             {
@@ -519,8 +515,7 @@ namespace PELDERIX.Business
         {
             try
             {
-                string strConnect = FA.Global.Public.ConnectionString.ToString();
-                _imgConnection = new Npgsql.NpgsqlConnection(strConnect);
+                _imgConnection = new Npgsql.NpgsqlConnection(FA.Global.Public.ConnectionString);
                 _imgConnection.Open();
                 _imgConnection.Close();
 
