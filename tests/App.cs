@@ -74,7 +74,7 @@ namespace tests
             ToolBar bar = voucherlib.voucherlib.frmVoucher.Controls.OfType<ToolBar>().Single();
             ToolBarButton button = bar.Buttons.Cast<ToolBarButton>().Single(b => (string)b.Tag == action);
             Assert.True(button.Enabled, action + " is disabled");
-            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(button) });
+            Click(bar, button);
         }
 
         /// <summary>Clicks the menu item that calls the form's method of that name.</summary>
@@ -217,8 +217,8 @@ namespace tests
         /// <summary>The message of a message box (Mono draws it, no control holds it), else the form's texts.</summary>
         public static string MessageText(Form box)
         {
-            FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            return text != null ? (string)text.GetValue(box) : Texts(box);
+            FieldInfo textField = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return textField != null ? (string)textField.GetValue(box) : Texts(box);
         }
 
         /// <summary>Answers a message box with that result (as its button does), checking that its text holds the expected part.</summary>
@@ -263,7 +263,7 @@ namespace tests
         /// <summary>Clicks a cell of a grid with the mouse, as a user does.</summary>
         public static void Click(C1.Win.C1FlexGrid.C1FlexGridBase grid, int row, string col)
         {
-            DataGridView cells = grid.Controls.OfType<DataGridView>().Single();
+            DataGridView cells = Cells(grid);
             System.Drawing.Rectangle r = cells.GetCellDisplayRectangle(cells.Columns[col].Index, row - grid.Rows.Fixed, false);
             IntPtr at = (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + r.Width / 2));
             MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -55,7 +55,7 @@ namespace FA.Form
         private DataRowView CurrentRow()
         {
             int row = grdLookUp.Row;
-            return row >= 1 && row < grdLookUp.Rows.Count ? grdLookUp.Rows[row].DataSource as DataRowView : null;
+            return row >= grdLookUp.Rows.Fixed && row < grdLookUp.Rows.Count ? grdLookUp.Rows[row].DataSource as DataRowView : null;
         }
 
         private void PickCurrent()

@@ -100,8 +100,6 @@ namespace FA.Global
 
         public static int Get_Int(object value) { return Convert.ToInt32(System.Math.Round(Get_Decimal(value))); }
 
-        public static float Get_Single(object value) { return (float)Get_Decimal(value); }
-
         public static DateTime Get_DateTime(object value)
         {
             if (value is DateTime) return (DateTime)value;
