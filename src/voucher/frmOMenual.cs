@@ -520,7 +520,7 @@ namespace voucher
 			try
 			{
 				DataRowView drh = this.grdFilter.Rows[e.Row].DataSource as DataRowView;
-				if(this.grdFilter.Cols["sl_dat_hang"].Index == e.Col) e.Cancel = false; else e.Cancel = true;
+				e.Cancel = this.grdFilter.Cols["sl_dat_hang"].Index != e.Col;
 			}
 			catch{}
 		}

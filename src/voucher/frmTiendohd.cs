@@ -72,10 +72,9 @@ namespace voucher
             gridCttdhd.AllowDelete = true;
             grpGrid.Controls.Add(gridCttdhd);
             gridCttdhd.BringToFront();
-            DataTable rptInfo = new DataTable();
             DataSet dsinfo = new DataSet("sysrpoptions");
             Sql.SQLRetrieve(FA.Global.Public.syscn, "SELECT form_id, form_name FROM sysrpoptions WHERE form = 'Cttdhd'", "sysrpoptions", ref dsinfo);
-            rptInfo = dsinfo.Tables["sysrpoptions"];
+            DataTable rptInfo = dsinfo.Tables["sysrpoptions"];
             SetDBindings();
             // Above two rows means stages already exist for this voucher, so the sales/purchase
             // choice is locked.
