@@ -25,28 +25,21 @@ namespace voucher
 				}
 				else // mua nhap khau
                 {
-                    if (Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]) == Options.Str("M_MA_NT0"))
-                        voucherlib.voucherlib.ListGridDetails[0].Cols["nk_nt"].Visible = false;
-                    else
-                        voucherlib.voucherlib.ListGridDetails[0].Cols["nk_nt"].Visible = true;
+                    voucherlib.voucherlib.ListGridDetails[0].Cols["nk_nt"].Visible = Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]) != Options.Str("M_MA_NT0");
 
                     voucherlib.voucherlib.ListGridDetails[0].Cols["nk"].Visible = true;
                     voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue_nk"].Visible = true;
                     voucherlib.voucherlib.ListGridDetails[0].Cols["thue_suat_nk"].Visible = true;
 
                     // The tax code can only be edited by users who have the edit right.
-                    if (voucherlib.voucherlib.CheckRights("edit"))
-						voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue"].AllowEditing = true;
-					else
-                        voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue"].AllowEditing = false;
+                    voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue"].AllowEditing = voucherlib.voucherlib.CheckRights("edit");
 				}
             }
 			catch { }
         }
         private void Main_mnuItems_Click(Object sender, System.EventArgs e)
         {
-            MenuItem item = sender as MenuItem;
-            switch (item.Index)
+            switch ((sender as MenuItem).Index)
             {
                 case 0://import
                     ImportItem();
@@ -60,9 +53,7 @@ namespace voucher
         }
         private void Main_tbFile_ButtonClick(Object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
         {
-            ToolBarButton b = e.Button;
-
-            switch (b.ImageIndex)
+            switch (e.Button.ImageIndex)
             {
                 case 0://import
                     // From the toolbar, the main form is closed after import. The menu item leaves
@@ -86,13 +77,13 @@ namespace voucher
             }
             frmList.FormList.grdLookUp.Refresh();
         }
-        private static void SelectRows(int lType)
+        private static void SelectRows(int tag)
         {
             // Every row in the lookup view gets the same tag. Ctrl+U calls this with 0 to clear
             // all marks.
             for (int i = frmList.dv.Count - 1; i >= 0; i--)
             {
-                frmList.dv[i]["tag"] = lType;
+                frmList.dv[i]["tag"] = tag;
             }
         }
         private static void SelectRow()
@@ -188,12 +179,11 @@ namespace voucher
 
             if (form.ShowDialog(this) == DialogResult.OK)
             {
-                int k = 0;
-                for (; k < voucherlib.voucherlib.ListDataViews[1].Count; k++)
+                for (int k = 0; k < voucherlib.voucherlib.ListDataViews[1].Count; k++)
                 {
-                    decimal nk_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataViews[1][k]["cp_vc_nt"]);
-                    decimal thue_khac_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataViews[1][k]["cp_bh_nt"]);
-                    decimal thue_tt_dac_biet_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataViews[1][k]["cp_khac_nt"]);
+                    decimal cp_vc_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataViews[1][k]["cp_vc_nt"]);
+                    decimal cp_bh_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataViews[1][k]["cp_bh_nt"]);
+                    decimal cp_khac_nt = Public.Get_Decimal(voucherlib.voucherlib.ListDataViews[1][k]["cp_khac_nt"]);
 
                     #region Vận chuyển, bảo hiểm, khác
                     decimal cp_vc = Public.Get_Decimal(voucherlib.voucherlib.ListDataViews[1][k]["cp_vc"]);
@@ -204,7 +194,7 @@ namespace voucher
                     // A hand edit changes only the split columns, so the per-line totals cp and
                     // cp_nt must be rebuilt before ReCalAllOnRows and UpdateTotal use them.
                     voucherlib.voucherlib.ListDataViews[1][k]["cp"] = cp_vc + cp_bh + cp_khac;
-                    voucherlib.voucherlib.ListDataViews[1][k]["cp_nt"] = nk_nt + thue_khac_nt + thue_tt_dac_biet_nt;
+                    voucherlib.voucherlib.ListDataViews[1][k]["cp_nt"] = cp_vc_nt + cp_bh_nt + cp_khac_nt;
                 }
                 ReCalAllOnRows();
                 UpdateTotal();
@@ -212,8 +202,8 @@ namespace voucher
                 // Only a warning is raised. The hand-edited spread is kept even when its total,
                 // rounded to M_ROUND_TIEN, differs from the header charge total t_cp.
                 decimal tongpb = Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[2].Compute("SUM(tien_cp)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'"));
-                decimal cp = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp"]);
-                if (FA.Global.Math.Round(cp - tongpb, Options.Int("M_ROUND_TIEN")) != 0)
+                decimal t_cp = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp"]);
+                if (FA.Global.Math.Round(t_cp - tongpb, Options.Int("M_ROUND_TIEN")) != 0)
                 {
                     Msg.Alert(FA.Global.Message.Str("207"));
                 }
@@ -308,12 +298,12 @@ namespace voucher
 				rV["cp_bh"] = 0;
 				rV["cp_khac_nt"] = 0;
 				rV["cp_khac"] = 0;
-				decimal qty = Public.Get_Decimal(rV["so_luong"]);
+				decimal so_luong = Public.Get_Decimal(rV["so_luong"]);
                 decimal he_so = Public.Get_Decimal(rV["he_so"]);
-                decimal Volume = Public.Get_Decimal(rV["volume"]);
-                decimal Weight = Public.Get_Decimal(rV["weight"]);
-                TotalTrongLuongQuyDoiTheoVon += Weight * qty * he_so;
-                TotalKhoiLuongQuyDoiTheoVon += Volume * qty * he_so;
+                decimal volume = Public.Get_Decimal(rV["volume"]);
+                decimal weight = Public.Get_Decimal(rV["weight"]);
+                TotalTrongLuongQuyDoiTheoVon += weight * so_luong * he_so;
+                TotalKhoiLuongQuyDoiTheoVon += volume * so_luong * he_so;
             }
 			for (int i = 0; i < voucherlib.voucherlib.ListDataViews[2].Count; i++)
 			{

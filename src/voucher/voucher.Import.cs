@@ -42,8 +42,8 @@ namespace voucher
             // Line numbers start at -32768 on an empty voucher. Each order line takes a step of 4,
             // and each new request starts 256 above the current maximum.
             int ln = -32768;
-            String Ma_KH = Public.Get_String(((FA.Form.Control.FATextBox)(voucherlib.voucherlib.frmVoucher as voucher).txtMa_Kh).Value);
-            String Ma_dvcs = Public.Get_String(((FA.Form.Control.FATextBox)(voucherlib.voucherlib.frmVoucher as voucher).txtMa_dvcs).Value);
+            String Ma_KH = Public.Get_String((voucherlib.voucherlib.frmVoucher as voucher).txtMa_Kh.Value);
+            String Ma_dvcs = Public.Get_String((voucherlib.voucherlib.frmVoucher as voucher).txtMa_dvcs.Value);
 
             for (int i = 0; i < dvImp.Count; i++)
             {
@@ -58,8 +58,8 @@ namespace voucher
                 // The header's department, request number and request key are taken from the
                 // request being imported. With several tagged requests, the last one imported
                 // wins.
-                voucherlib.voucherlib.drvPh["ma_bp"] = (((FA.Form.Control.FATextBox)(voucherlib.voucherlib.frmVoucher as voucher).txtMa_bp).Value = Ma_bp_yc); 
-                voucherlib.voucherlib.drvPh["so_phieu_yc"] = (((FA.Form.Control.FATextBoxPadL)(voucherlib.voucherlib.frmVoucher as voucher).txtSo_phieu_yc).Value = So_ct);
+                voucherlib.voucherlib.drvPh["ma_bp"] = ((voucherlib.voucherlib.frmVoucher as voucher).txtMa_bp.Value = Ma_bp_yc); 
+                voucherlib.voucherlib.drvPh["so_phieu_yc"] = ((voucherlib.voucherlib.frmVoucher as voucher).txtSo_phieu_yc.Value = So_ct);
                 voucherlib.voucherlib.drvPh["stt_rec_yc"] = Stt_rec;
                 
                 // This is recomputed for every request, so one request's lines never reuse numbers
@@ -160,8 +160,8 @@ namespace voucher
                     // The header currency and rate are written back before the amounts below are
                     // worked out. The tax, discount and duty conversions read voucherlib.Ty_Gia,
                     // so they depend on this assignment coming first.
-                    voucherlib.voucherlib.drvPh["ma_nt"] = ((FA.Form.Control.FATextBox)(voucherlib.voucherlib.frmVoucher as voucher).txtMa_Nt).Value = voucherlib.voucherlib.Ma_Nt = Ma_Nt;
-                    voucherlib.voucherlib.drvPh["ty_gia"] = ((FA.Form.Control.FANumericTyGia)(voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia).Value = voucherlib.voucherlib.Ty_Gia = Ty_Gia0;
+                    voucherlib.voucherlib.drvPh["ma_nt"] = (voucherlib.voucherlib.frmVoucher as voucher).txtMa_Nt.Value = voucherlib.voucherlib.Ma_Nt = Ma_Nt;
+                    voucherlib.voucherlib.drvPh["ty_gia"] = (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Value = voucherlib.voucherlib.Ty_Gia = Ty_Gia0;
                     this.EDFC();
                     drNew["gia_mua_nt"] = Gia_nt;
                     decimal tien_nt = Math.Round(so_luong_ct * Gia_nt, Options.Int("M_ROUND_TIEN_NT"));
@@ -224,7 +224,7 @@ namespace voucher
                     drNew["ck_nt"] = ck_nt;
 
                     //Thuế nhập khẩu
-                    if (Public.Get_Int(((FA.Form.Control.FANumeric)(voucherlib.voucherlib.frmVoucher as voucher).txtMa_Gd).Value) == 2)
+                    if (Public.Get_Int((voucherlib.voucherlib.frmVoucher as voucher).txtMa_Gd.Value) == 2)
                     {
                         drNew["ma_thue_nk"] = Ma_Thue_NK;
                         drNew["thue_suat_nk"] = Thue_suat_NK;
@@ -270,17 +270,17 @@ namespace voucher
                         // The date is turned into an en-US string so the database can compare it
                         // inside a literal against the period bounds.
                         String ngay = Public.Convert_to_en_US(drItem["ngay_de_nghi_nh"]);
-                        String tuanNam = Public.Get_String(
+                        String nam = Public.Get_String(
                             Sql.SQLExecuteScalar(Public.cn, "SELECT RIGHT(period_name,2) FROM date WHERE '" + SqlText(ngay) + "' BETWEEN period_start AND period_end AND period_type = 'Y';")
                         );
                         // The week is left-padded to two digits. tuan_gh is the last two
                         // characters of the yearly period name followed by the week, for example
                         // "24" + "07" = "2407". An empty string results if the date falls in no
                         // period.
-                        String tuanTrongNam = Public.Get_String(
+                        String tuan = Public.Get_String(
                             Sql.SQLExecuteScalar(Public.cn, "SELECT RIGHT('00'||period_name,2) FROM date WHERE '" + SqlText(ngay) + "' BETWEEN period_start AND period_end AND period_type = 'W';")
                         );
-                        drNh["tuan_gh"] = tuanNam + tuanTrongNam;
+                        drNh["tuan_gh"] = nam + tuan;
                         drNh["so_luong"] = drItem["so_luong"];
                         // A zero-quantity schedule row is dropped and does not consume a line
                         // number.
@@ -294,7 +294,7 @@ namespace voucher
                     if (so_luong_ct != 0)
                     {
                         voucherlib.voucherlib.ListDataTables[1].Rows.Add(drNew);
-                        this.ReCalAllOnRow(voucherlib.voucherlib.curVoucherID, Public.Get_Int(ln));
+                        this.ReCalAllOnRow(voucherlib.voucherlib.curVoucherID, ln);
                         ln += 4;
                     }
                 }
@@ -405,7 +405,7 @@ namespace voucher
                 frmTiendohd.Ma_kh = Public.Get_String(voucherlib.voucherlib.drvPh["ma_kh"]);
                 frmTiendohd.Ten_kh = Public.Get_String(voucherlib.voucherlib.drvPh["ten_kh"]);
                 frmTiendohd.Ngay_ship = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ship"]);
-                frmTiendohd.Ngay_ve = Public.Get_DateTime(((FA.Form.Control.FADateTime)(voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Nh).Value);
+                frmTiendohd.Ngay_ve = Public.Get_DateTime((voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Nh.Value);
                 frm.Text = Message.Str("074");
 
                 frm.ShowDialog();

@@ -80,8 +80,7 @@ namespace voucher
 
             try
             {
-                string col_name = gridCt.Cols[e.Col].Name.ToLower();
-                switch (col_name)
+                switch (gridCt.Cols[e.Col].Name.ToLower())
                 {
                     case "thue_suat":
                     case "thue_nt":
@@ -154,7 +153,7 @@ namespace voucher
             decimal tien_mua = FA.Global.Public.Get_Decimal(drvGrid["tien_mua"]);
             decimal tien_mua_nt = FA.Global.Public.Get_Decimal(drvGrid["tien_mua_nt"]);
             int ln = FA.Global.Public.Get_Int(drvGrid["ln"]);
-            string loai_gia = FA.Global.Public.Get_String(((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bang_gia.SelectedValue);
+            string ma_bang_gia = FA.Global.Public.Get_String(((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bang_gia.SelectedValue);
             // slCurrent sums quantities in table 4 for this item; the value is not used by any
             // branch below.
             decimal slCurrent = FA.Global.Public.Get_Decimal(voucherlib.voucherlib.ListDataTables[4].Compute("SUM(so_luong)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' and ma_vt = '" + SqlText(ma_vt) + "'"));
@@ -214,7 +213,7 @@ namespace voucher
                         // Price list "01" prices the line from GetMainItemPrice for the unit,
                         // customer, quantity and currency. When that returns a row, it also
                         // replaces the tax and import-tax codes and rates.
-                        if (loai_gia == "01")
+                        if (ma_bang_gia == "01")
                             item = PELDERIX.Business.Poctpo1.GetMainItemPrice(ma_dvcs, ma_vt, dvt, so_luong, ma_kh, voucherlib.voucherlib.Ma_Nt);
                         if (item != null)
                         {
@@ -230,7 +229,7 @@ namespace voucher
                         }
                         // Price list "02" uses the item's last purchase price (gia_mua2) as the
                         // foreign price, before the amounts and tax below are worked out from it.
-                        if (loai_gia == "02")
+                        if (ma_bang_gia == "02")
                         {
                             drvGrid["gia_mua_nt"] = gia_mua_nt = FA.Global.Public.Get_Decimal(_lookupitem.drvReturn["gia_mua2"]);
 
@@ -301,12 +300,12 @@ namespace voucher
                     drvGrid["weight"] = so_luong * _weight;
 
 
-                    if (loai_gia == "01")
+                    if (ma_bang_gia == "01")
                         item = PELDERIX.Business.Poctpo1.GetMainItemPrice(ma_dvcs, ma_vt, dvt, so_luong, ma_kh, voucherlib.voucherlib.Ma_Nt);
                     // With price list "02" a quantity change keeps the current price. With any
                     // other list, a failed "01" lookup, or no list, the price is zeroed and the
                     // tax codes reset to "00".
-                    if (loai_gia != "02")
+                    if (ma_bang_gia != "02")
                     {
                         if (item != null)
                         {
@@ -561,15 +560,15 @@ namespace voucher
         /// </summary>
         private void gridCharge_AfterEdit(object sender, RowColEventArgs e)
         {
-            FAGrid gridCharge = sender as FAGrid;
-            DataRowView drvCharge = gridCharge.Rows[e.Row].DataSource as DataRowView;
+            FAGrid grdDetail = sender as FAGrid;
+            DataRowView drvCharge = grdDetail.Rows[e.Row].DataSource as DataRowView;
             decimal cp_vc_nt = FA.Global.Public.Get_Decimal(drvCharge["cp_vc_nt"]);
             decimal cp_vc = FA.Global.Public.Get_Decimal(drvCharge["cp_vc"]);
             decimal cp_bh_nt = FA.Global.Public.Get_Decimal(drvCharge["cp_bh_nt"]);
             decimal cp_bh = FA.Global.Public.Get_Decimal(drvCharge["cp_bh"]);
             decimal cp_khac_nt = FA.Global.Public.Get_Decimal(drvCharge["cp_khac_nt"]);
             decimal cp_khac = FA.Global.Public.Get_Decimal(drvCharge["cp_khac"]);
-            switch (gridCharge.Cols[e.Col].Name.ToLower())
+            switch (grdDetail.Cols[e.Col].Name.ToLower())
             {
                 case "cp_vc_nt":
                     if (cp_vc_nt * voucherlib.voucherlib.Ty_Gia != 0)
