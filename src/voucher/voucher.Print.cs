@@ -99,16 +99,14 @@ namespace voucher
                     reportlib.drReportData = voucherlib.voucherlib.drvPh.Row;
                     DateTime Ngay_ct = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
                     DateTime Ngay_duyet = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_duyet"]);
-                    string t_Date = FA.Global.Message.Str("404");
-                    t_Date = string.Format(t_Date, Ngay_ct.Day, Ngay_ct.Month, Ngay_ct.Year);
+                    string t_Date = string.Format(FA.Global.Message.Str("404"), Ngay_ct.Day, Ngay_ct.Month, Ngay_ct.Year);
 
-                    string t_Number = FA.Global.Message.Str("405");
-                    t_Number = string.Format(t_Number, Public.Get_String(voucherlib.voucherlib.drvPh["so_ct"]));
+                    string t_Number = string.Format(FA.Global.Message.Str("405"), Public.Get_String(voucherlib.voucherlib.drvPh["so_ct"]));
 
                     // Net purchase amount in foreign currency equals goods plus costs minus
                     // discount. For example, 1000 + 50 - 30 = 1020. The amount written in words
                     // uses t_tt_nt instead.
-                    decimal nAmount = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
+                    decimal t_tien = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
 
                     decimal t_Money_By_Word = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt_nt"]);
                     // The format string holds two slots. {0} is the currency name and {1} is the
@@ -143,7 +141,7 @@ namespace voucher
                     }
 
                     // Các biến in tổng khác
-                    decimal nTax = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"]);
+                    decimal t_tien0 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"]);
                     string f_kh_nt = Public.Get_String(Sql.GetValue(Public.cn, "dmkh", "ten_kh2", "ma_kh = '" + SqlText(voucherlib.voucherlib.drvPh["ma_kh2"]) + "'"));
                     string t_Day_Duyet = "";
                     string t_Month_Duyet = "";
@@ -160,10 +158,8 @@ namespace voucher
                     // Each query returns 1 when userinfopic has a row for that user and nothing
                     // otherwise, so Get_Int yields a 1 or 0 flag. The template presumably uses the
                     // flag to decide whether to show that user's picture.
-                    string strsql = "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_id0"]);
-                    int user_tao = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, strsql));
-                    strsql = "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_duyet"]);
-                    int user_duyet = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, strsql));
+                    int user_tao = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_id0"])));
+                    int user_duyet = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_duyet"])));
 
 
                     //Set tham số báo cáo (trên chữ ký)
@@ -177,7 +173,7 @@ namespace voucher
                     reportlib.SetReportVar("Ngay_duyet", t_Day_Duyet);
                     reportlib.SetReportVar("Thang_duyet", t_Month_Duyet);
                     reportlib.SetReportVar("Nam_duyet", t_Year_Duyet);
-                    reportlib.SetReportVar("t_tien", nAmount);
+                    reportlib.SetReportVar("t_tien", t_tien);
                     reportlib.SetReportVar("t_Number", t_Number);
                     reportlib.SetReportVar("user_tao", user_tao);
                     reportlib.SetReportVar("user_duyet", user_duyet);
@@ -196,13 +192,12 @@ namespace voucher
                     reportlib.SetReportVar("f_fax", f_fax);
                     reportlib.SetReportVar("f_ma_thue", f_ma_thue);
                     reportlib.SetReportVar("f_ten_tien", f_ten_tien);
-                    reportlib.SetReportVar("nAmount", nTax);
+                    reportlib.SetReportVar("nAmount", t_tien0);
                     reportlib.SetReportVar("nTax", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]));
                     reportlib.SetReportVar("nTotal", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt_nt"]));
                     // Joins the distinct so_ct_pr0 values of the order's lines, separated by
                     // spaces. string_agg with DISTINCT requires PostgreSQL.
-                    string strSql = "select string_agg(distinct so_ct_pr0,' ') from ct94 where stt_rec = '" + SqlText(voucherlib.voucherlib.curVoucherID) + "'";
-                    reportlib.SetReportVar("so_ct_pr0", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, strSql)));
+                    reportlib.SetReportVar("so_ct_pr0", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "select string_agg(distinct so_ct_pr0,' ') from ct94 where stt_rec = '" + SqlText(voucherlib.voucherlib.curVoucherID) + "'")));
 
                     // In phiếu
                     if (result == DialogResult.Yes)
@@ -242,13 +237,11 @@ namespace voucher
                     reportlib.drReportData = voucherlib.voucherlib.drvPh.Row;
                     DateTime Ngay_ct = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
                     DateTime Ngay_duyet = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_duyet"]);
-                    string t_Date = FA.Global.Message.Str("404");
-                    t_Date = string.Format(t_Date, Ngay_ct.Day, Ngay_ct.Month, Ngay_ct.Year);
+                    string t_Date = string.Format(FA.Global.Message.Str("404"), Ngay_ct.Day, Ngay_ct.Month, Ngay_ct.Year);
 
-                    string t_Number = FA.Global.Message.Str("405");
-                    t_Number = string.Format(t_Number, Public.Get_String(voucherlib.voucherlib.drvPh["so_ct"]));
+                    string t_Number = string.Format(FA.Global.Message.Str("405"), Public.Get_String(voucherlib.voucherlib.drvPh["so_ct"]));
 
-                    decimal nAmount = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
+                    decimal t_tien = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien_mua_nt"]) + Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_cp_nt"]) - Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_ck_nt"]);
 
                     decimal t_Money_By_Word = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt_nt"]);
                     // The Vietnamese template uses the same two-slot layout: currency name first,
@@ -281,7 +274,7 @@ namespace voucher
                     }
 
                     // Các biến in tổng khác
-                    decimal nTax = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"]);
+                    decimal t_tien0 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"]);
                     string f_kh_nt = Public.Get_String(Sql.GetValue(Public.cn, "dmkh", "ten_kh2", "ma_kh = '" + SqlText(voucherlib.voucherlib.drvPh["ma_kh2"]) + "'"));
                     string t_Day_Duyet = "";
                     string t_Month_Duyet = "";
@@ -293,10 +286,8 @@ namespace voucher
                         t_Year_Duyet = Public.Get_String(Ngay_duyet.Year);
                     }
                     string title1 = Public.Get_String(voucherlib.voucherlib.boDmct.Tieu_De_Ct2);
-                    string strsql = "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_id0"]);
-                    int user_tao = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, strsql));
-                    strsql = "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_duyet"]);
-                    int user_duyet = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, strsql));
+                    int user_tao = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_id0"])));
+                    int user_duyet = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_duyet"])));
 
 
                     //Set tham số báo cáo (trên chữ ký)
@@ -310,7 +301,7 @@ namespace voucher
                     reportlib.SetReportVar("Ngay_duyet", t_Day_Duyet);
                     reportlib.SetReportVar("Thang_duyet", t_Month_Duyet);
                     reportlib.SetReportVar("Nam_duyet", t_Year_Duyet);
-                    reportlib.SetReportVar("t_tien", nAmount);
+                    reportlib.SetReportVar("t_tien", t_tien);
                     reportlib.SetReportVar("t_Number", t_Number);
                     reportlib.SetReportVar("user_tao", user_tao);
                     reportlib.SetReportVar("user_duyet", user_duyet);
@@ -327,11 +318,10 @@ namespace voucher
                     reportlib.SetReportVar("f_fax", f_fax);
                     reportlib.SetReportVar("f_ma_thue", f_ma_thue);
                     reportlib.SetReportVar("f_ten_tien", f_ten_tien);
-                    reportlib.SetReportVar("nAmount", nTax);
+                    reportlib.SetReportVar("nAmount", t_tien0);
                     reportlib.SetReportVar("nTax", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue_nt"]));
                     reportlib.SetReportVar("nTotal", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt_nt"]));
-                    string strSql = "select string_agg(distinct so_ct_pr0,' ') from ct94 where stt_rec = '" + SqlText(voucherlib.voucherlib.curVoucherID) + "'";
-                    reportlib.SetReportVar("so_ct_pr0", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, strSql)));
+                    reportlib.SetReportVar("so_ct_pr0", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "select string_agg(distinct so_ct_pr0,' ') from ct94 where stt_rec = '" + SqlText(voucherlib.voucherlib.curVoucherID) + "'")));
 
                     // In phiếu
                     if (result == DialogResult.Yes)
@@ -355,12 +345,12 @@ namespace voucher
                     string f_kh_nt = Public.Get_String(Sql.GetValue(Public.cn, "dmkh", "ten_kh2", "ma_kh = '" + SqlText(voucherlib.voucherlib.drvPh["ma_kh2"]) + "'"));
 
                     //Lay ten dvcs cua dv nhat hang
-                    string dvcs = Public.Get_String(voucherlib.voucherlib.drvPh["ma_dvcs"]);
-                    string tendvcs = Public.Get_String(Sql.GetValue(Public.cn, "dmdvcs", "ten_dvcs", "ma_dvcs = '" + SqlText(dvcs) + "'"));
-                    string ma_dvcs = Public.Get_String(Sql.GetValue(Public.cn, "dmdvcs", "ma_so_thue", "ma_dvcs = '" + SqlText(dvcs) + "'"));
+                    string ma_dvcs = Public.Get_String(voucherlib.voucherlib.drvPh["ma_dvcs"]);
+                    string ten_dvcs = Public.Get_String(Sql.GetValue(Public.cn, "dmdvcs", "ten_dvcs", "ma_dvcs = '" + SqlText(ma_dvcs) + "'"));
+                    string ma_so_thue = Public.Get_String(Sql.GetValue(Public.cn, "dmdvcs", "ma_so_thue", "ma_dvcs = '" + SqlText(ma_dvcs) + "'"));
 
                     // sWhere is built but not used below. PhWhere filters on stt_rec alone.
-                    string sWhere = string.Format("stt_rec = '{0}' and ma_dvcs = '{1}'", SqlText(voucherlib.voucherlib.curVoucherID), SqlText(dvcs));
+                    string sWhere = string.Format("stt_rec = '{0}' and ma_dvcs = '{1}'", SqlText(voucherlib.voucherlib.curVoucherID), SqlText(ma_dvcs));
 
                     //Tạo Business để dữ liệu vào.
                     BusinessTier bo = new PELDERIX.Business.Poctpo1Print();
@@ -394,20 +384,17 @@ namespace voucher
                     // All other templates use message codes 401, 402 and 403, while 009 and 010
                     // use 404 and 405. Each message's placeholders must match the arguments given:
                     // day, month and year for the date, and the document number.
-                    string t_Date = FA.Global.Message.Str("401");
-                    t_Date = string.Format(t_Date, Ngay_ct.Day, Ngay_ct.Month, Ngay_ct.Year);
+                    string t_Date = string.Format(FA.Global.Message.Str("401"), Ngay_ct.Day, Ngay_ct.Month, Ngay_ct.Year);
 
-                    string t_Number = FA.Global.Message.Str("402");
-                    t_Number = string.Format(t_Number, Public.Get_String(voucherlib.voucherlib.drvPh["so_ct"]));
+                    string t_Number = string.Format(FA.Global.Message.Str("402"), Public.Get_String(voucherlib.voucherlib.drvPh["so_ct"]));
                     string t_Byword = FA.Global.Message.Str("403");
                     // t_Byword is built from the foreign-currency total t_tt_nt, and t_Byword1
                     // from the purchase amount t_tien_mua.
                     t_Byword = string.Format(t_Byword, reportlib.Num2Words(voucherlib.voucherlib.drvPh["t_tt_nt"]));
 
-                    string t_Byword1 = FA.Global.Message.Str("403");
-                    t_Byword1 = string.Format(t_Byword1, reportlib.Num2Words(voucherlib.voucherlib.drvPh["t_tien_mua"]));
+                    string t_Byword1 = string.Format(FA.Global.Message.Str("403"), reportlib.Num2Words(voucherlib.voucherlib.drvPh["t_tien_mua"]));
 
-                    decimal nTax = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"]);
+                    decimal t_tien0 = Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tien0"]);
                     string t_Day_Duyet = "";
                     string t_Month_Duyet = "";
                     string t_Year_Duyet = "";
@@ -420,10 +407,8 @@ namespace voucher
                         t_Year_Duyet = Public.Get_String(Ngay_duyet.Year);
                     }
 
-                    string strsql = "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_id0"]);
-                    int user_tao = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, strsql));
-                    strsql = "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_duyet"]);
-                    int user_duyet = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, strsql));
+                    int user_tao = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_id0"])));
+                    int user_duyet = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "SELECT 1 FROM userinfopic WHERE user_id = " + Public.Get_Int(voucherlib.voucherlib.drvPh["user_duyet"])));
 
 
                     //Set tham số báo cáo (trên chữ ký)
@@ -444,9 +429,7 @@ namespace voucher
                     reportlib.SetReportVar("hide_yn", Rep_Cd == "004" ? 1 : 0);
                     reportlib.SetReportVar("status", Public.Get_Int(voucherlib.voucherlib.drvPh["status"]));
                     reportlib.SetReportVar("ma_nt", Public.Get_String(voucherlib.voucherlib.drvPh["ma_nt"]));
-                    // Despite its name, ma_dvcs holds the tax code of the order's unit, as read at
-                    // line 318.
-                    reportlib.SetReportVar("ma_so_thue", ma_dvcs);
+                    reportlib.SetReportVar("ma_so_thue", ma_so_thue);
                     reportlib.SetReportVar("so_ct_goc", Public.Get_Int(frmreport.txtSo_Ct_Goc.Value) == 0 ? 0 : frmreport.txtSo_Ct_Goc.Value);
 
                     // When the voucher's currency differs from the base currency option M_MA_NT0,
@@ -463,20 +446,19 @@ namespace voucher
                     reportlib.SetReportVar("f_dien_thoai", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "SELECT dien_thoai FROM dmdvcs WHERE ma_dvcs = '" + SqlText(Session.DfUnit) + "'")));
                     reportlib.SetReportVar("s_byword", t_Byword);
                     reportlib.SetReportVar("_s_Byword1", t_Byword1);
-                    reportlib.SetReportVar("f_ma_dvcs", dvcs);
+                    reportlib.SetReportVar("f_ma_dvcs", ma_dvcs);
                     reportlib.SetReportVar("f_kh_nt", f_kh_nt);
-                    reportlib.SetReportVar("f_ten_dvcs", tendvcs);
+                    reportlib.SetReportVar("f_ten_dvcs", ten_dvcs);
                     reportlib.SetReportVar("f_sdt", f_dien_thoai);
                     reportlib.SetReportVar("f_fax", f_fax);
                     reportlib.SetReportVar("f_ma_thue", f_ma_thue);
                     reportlib.SetReportVar("f_kh", Public.Get_String(voucherlib.voucherlib.drvPh["ma_kh"]) + " - " + Public.Get_String(voucherlib.voucherlib.drvPh["ten_kh0"]));
                     reportlib.SetReportVar("f_dia_chi", Public.Get_String(voucherlib.voucherlib.drvPh["dia_chi2"]));
                     reportlib.SetReportVar("f_ten_dc", Public.Get_String(voucherlib.voucherlib.drvPh["dia_chi3"]));
-                    reportlib.SetReportVar("nAmount", nTax);
+                    reportlib.SetReportVar("nAmount", t_tien0);
                     reportlib.SetReportVar("nTax", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_thue"]));
                     reportlib.SetReportVar("nTotal", Public.Get_Decimal(voucherlib.voucherlib.drvPh["t_tt"]));
-                    string strSql = "select string_agg(distinct so_ct_pr0,' ') from ct94 where stt_rec = '" + SqlText(voucherlib.voucherlib.curVoucherID) + "'";
-                    reportlib.SetReportVar("so_ct_pr0", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, strSql)));
+                    reportlib.SetReportVar("so_ct_pr0", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "select string_agg(distinct so_ct_pr0,' ') from ct94 where stt_rec = '" + SqlText(voucherlib.voucherlib.curVoucherID) + "'")));
                     reportlib.SetReportVar("hiden", Rep_Cd == "004" ? 1 : 0);
                     // In phiếu
                     if (result == DialogResult.Yes)

@@ -21,17 +21,17 @@ namespace voucher
                 }
             }
             catch { }
-			if (FA.Global.Public.Get_String(((voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct as C1.Win.C1Input.C1TextBox).Value) == FA.Global.Public.GetEmptyString())
+			if (FA.Global.Public.Get_String((voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct.Value) == FA.Global.Public.GetEmptyString())
 			{
 				FA.Global.Msg.Alert(string.Format(FA.Global.SysMessage.Str("035"),FA.Global.Message.Str("002")));
 				return false;
 			}
-			if (FA.Global.Public.Get_DateTime(((voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Lct as C1.Win.C1Input.C1TextBox).Value) == FA.Global.Public.GetEmptyDate())
+			if (FA.Global.Public.Get_DateTime((voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Lct.Value) == FA.Global.Public.GetEmptyDate())
 			{
 				FA.Global.Msg.Alert(string.Format(FA.Global.SysMessage.Str("035"),FA.Global.Message.Str("003")));
 				return false;
 			}
-			if (FA.Global.Public.Get_DateTime(((voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct as C1.Win.C1Input.C1TextBox).Value) == FA.Global.Public.GetEmptyDate())
+			if (FA.Global.Public.Get_DateTime((voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Value) == FA.Global.Public.GetEmptyDate())
 			{
 				FA.Global.Msg.Alert(string.Format(FA.Global.SysMessage.Str("035"),FA.Global.Message.Str("003")));
 				return false;
@@ -45,7 +45,7 @@ namespace voucher
             // box.
             if (ma_gd == 3)
             {
-                if (FA.Global.Public.Get_String(((voucherlib.voucherlib.frmVoucher as voucher).txtMa_dvcs_ban as C1.Win.C1Input.C1TextBox).Value) == string.Empty)
+                if (FA.Global.Public.Get_String((voucherlib.voucherlib.frmVoucher as voucher).txtMa_dvcs_ban.Value) == string.Empty)
                 {
                     FA.Global.Msg.Alert("Bạn phải nhập đơn vị cơ sở bán với mã giao dịch 3 !");
                     return false;
@@ -62,7 +62,7 @@ namespace voucher
             {
                 string ma_vt = FA.Global.Public.Get_String(drvCt["ma_vt"]);
                 DateTime ngay_nh = FA.Global.Public.Get_DateTime(drvCt["ngay_nh"]);
-                decimal sl = FA.Global.Public.Get_Decimal(drvCt["so_luong"]);
+                decimal so_luong = FA.Global.Public.Get_Decimal(drvCt["so_luong"]);
                 int lnct = FA.Global.Public.Get_Int(drvCt["ln"]);
                 stt_rec_pr0 = FA.Global.Public.Get_String(drvCt["stt_rec_pr0"]);
                 ln_pr0 = FA.Global.Public.Get_Int(drvCt["ln_pr0"]);
@@ -74,7 +74,7 @@ namespace voucher
                 drvCt["xcolor"] = FA.Global.Public.Get_String(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "xcolor", "ma_vt='" + SqlText(ma_vt) + "'"));
 
                 // A zero quantity stops the save; negative quantities are not rejected here.
-                if (sl == 0)
+                if (so_luong == 0)
                 {
                     FA.Global.Msg.Alert("Số lượng = 0, không hợp lệ!");
                     return false;
@@ -114,7 +114,7 @@ namespace voucher
                 return false;
             }
 			voucherlib.voucherlib.SetNotify(FA.Global.Options.Str("m_process"));
-			voucherlib.voucherlib.drvPh["so_ct"] = ((voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct as Control).Text;
+			voucherlib.voucherlib.drvPh["so_ct"] = (voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct.Text;
 			if (voucherlib.voucherlib.M_MODE == 'A')
             {
                 // Duplicate number check runs only on add; on update the number is not checked
@@ -124,11 +124,11 @@ namespace voucher
             
             // The number is read back from the text box before CheckSaveVoucher and written again
             // afterwards, so the typed number is what gets saved even if that call changes so_ct.
-            string chk_ma_xe = FA.Global.Public.Get_String(((voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct as C1.Win.C1Input.C1TextBox).Value);
+            string so_ct = FA.Global.Public.Get_String((voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct.Value);
             // Kiem Tra va Luu So Chung Tu
             PELDERIX.Business.DmCt.CheckSaveVoucher();
 
-			voucherlib.voucherlib.drvPh["so_ct"] = chk_ma_xe;
+			voucherlib.voucherlib.drvPh["so_ct"] = so_ct;
             voucherlib.voucherlib.boVoucher.SaveData(voucherlib.voucherlib.dsVoucher);
 			if (voucherlib.voucherlib.boVoucher.AffectedRecords > 0)
 			{
@@ -244,8 +244,7 @@ namespace voucher
             {
                 // Requisition status is reverted on the database before the voucher rows are
                 // removed, so the update can still find this voucher's detail lines.
-                string strSql = "SELECT updatestatus('ph91','ct91','sl_duyet','ph94','ct94','so_luong','stt_rec_pr0','ln_pr0','" + SqlText(voucherlib.voucherlib.curVoucherID) + "','DEL','3','4','2');";
-                FA.Global.Sql.SQLExecuteNonQuery(FA.Global.Public.cn, strSql);
+                FA.Global.Sql.SQLExecuteNonQuery(FA.Global.Public.cn, "SELECT updatestatus('ph91','ct91','sl_duyet','ph94','ct94','so_luong','stt_rec_pr0','ln_pr0','" + SqlText(voucherlib.voucherlib.curVoucherID) + "','DEL','3','4','2');");
                 voucherlib.voucherlib.SetNotify(FA.Global.Options.Str("m_process"));
                 voucherlib.voucherlib.cmPh.RemoveAt(voucherlib.voucherlib.posPh);
                 voucherlib.voucherlib.boVoucher.SaveData(voucherlib.voucherlib.dsVoucher);

@@ -84,12 +84,12 @@ namespace voucher
                         // Due dates count from ngay_lct, not ngay_ct: with ngay_lct on day 1,
                         // han_tt = 30 gives a due date on day 31 and han_tt_gg = 10 gives the
                         // discount deadline on day 11.
-                        DateTime ngay_ly2 = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt);
-                        DateTime ngay_ly2_gg = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt_gg);
+                        DateTime ngay_tt = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt);
+                        DateTime ngay_tt_ck = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt_gg);
 
                         voucherlib.voucherlib.drvPh["ma_tt"] = txtMa_tt.Value = ma_tt;
-                        voucherlib.voucherlib.drvPh["ngay_tt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = ngay_ly2;
-                        voucherlib.voucherlib.drvPh["ngay_tt_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = ngay_ly2_gg;
+                        voucherlib.voucherlib.drvPh["ngay_tt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = ngay_tt;
+                        voucherlib.voucherlib.drvPh["ngay_tt_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = ngay_tt_ck;
                         voucherlib.voucherlib.drvPh["pt_tt_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtPt_tt_ck.Value = pt_gg;
                     }
 
@@ -112,12 +112,11 @@ namespace voucher
                         string SoMoi = FA.Global.Public.Get_String(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, "Select * from fnc_danhsotudong('" + (Ma_ngan + Nam).Replace("'", "''") + "')"));
 
                         // Buoc 4: Ket hop Ma_ngan + Nam + SoMoi -> Ghi vao so_ct
-                        string SoCT = Ma_ngan + Nam + SoMoi;
 
                         // so_ct is ma_ngan, then the two-digit year, then the sequence from
                         // fnc_danhsotudong for that prefix; for example ma_ngan "AB", year "24"
                         // and sequence "0007" give "AB240007".
-                        voucherlib.voucherlib.drvPh["so_ct"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtSo_Ct.Value = SoCT;
+                        voucherlib.voucherlib.drvPh["so_ct"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtSo_Ct.Value = Ma_ngan + Nam + SoMoi;
                     }
                     #endregion
 
@@ -165,13 +164,13 @@ namespace voucher
                         decimal Tien_mua_nt = FA.Global.Public.Get_Decimal(drvOrder["tien_mua_nt"]);
                         int Ln = FA.Global.Public.Get_Int(drvOrder["ln"]);
 
-                        string priceType = FA.Global.Public.Get_String(((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bang_gia.SelectedValue);
+                        string ma_bang_gia = FA.Global.Public.Get_String(((voucher)voucherlib.voucherlib.frmVoucher).txtMa_bang_gia.SelectedValue);
 
                         // Get main customer price of material, size if exists
                         DataRowView mainItemPriceDrv = null;
                         // Only price list "01" looks up a supplier-specific price; with any other
                         // list the line keeps its own ma_thue and thue_suat (list "02" takes its price below).
-                        if (priceType == "01")
+                        if (ma_bang_gia == "01")
                             mainItemPriceDrv = PELDERIX.Business.Poctpo1.GetMainItemPrice(Ma_dvcs, Ma_vt, Dvt, So_luong, Ma_kh, voucherlib.voucherlib.Ma_Nt);
 
                         if (mainItemPriceDrv != null)
@@ -190,7 +189,7 @@ namespace voucher
 
                         // Price list "02" takes the item's last purchase price (dmvt.gia_mua2)
                         // before the amounts and tax below are computed from it.
-                        if (priceType == "02")
+                        if (ma_bang_gia == "02")
                         {
                             Gia_mua_nt = FA.Global.Public.Get_Decimal(FA.Global.Sql.GetValue(FA.Global.Public.cn, "dmvt", "gia_mua2", "ma_vt = '" + SqlText(Ma_vt) + "'"));
                             Gia_mua = FA.Global.Math.Round(Gia_mua_nt * voucherlib.voucherlib.Ty_Gia, FA.Global.Options.Int("M_ROUND_GIA"));
@@ -336,15 +335,15 @@ namespace voucher
                     int han_tt_gg = FA.Global.Public.Get_Int(LuMa_tt.drvReturn["han_tt_gg"]);
                     // As in the supplier handler, both dates count from ngay_lct plus the term's
                     // day counts.
-                    DateTime ngay_ly2 = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt);
-                    DateTime ngay_ly2_gg = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt_gg);
+                    DateTime ngay_tt = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt);
+                    DateTime ngay_tt_ck = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_lct"]).AddDays(han_tt_gg);
 
                     voucherlib.voucherlib.drvPh["ma_tt"] = txtMa_tt.Value = newKeyValue;
 
                     voucherlib.voucherlib.drvPh["ten_tt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_tt.Value = ten_tt;
 
-                    voucherlib.voucherlib.drvPh["ngay_tt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = ngay_ly2;
-                    voucherlib.voucherlib.drvPh["ngay_tt_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = ngay_ly2_gg;
+                    voucherlib.voucherlib.drvPh["ngay_tt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt.Value = ngay_tt;
+                    voucherlib.voucherlib.drvPh["ngay_tt_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtNgay_tt_ck.Value = ngay_tt_ck;
                     voucherlib.voucherlib.drvPh["pt_tt_ck"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtPt_tt_ck.Value = pt_gg;
                 }
                 #endregion
@@ -446,8 +445,7 @@ namespace voucher
         /// </summary>
         private void txtNgay_de_nghi_nh_PostValidating(object sender, C1.Win.C1Input.PostValidationEventArgs e)
         {
-            DateTime Ngay_hua_nh = FA.Global.Public.Get_DateTime(txtNgay_hua_nh.Value);
-            if (Ngay_hua_nh != FA.Global.Public.GetEmptyDate())
+            if (FA.Global.Public.Get_DateTime(txtNgay_hua_nh.Value) != FA.Global.Public.GetEmptyDate())
             {
                 FA.Global.Msg.Alert(FA.Global.Message.Str("064"), 2);
                 e.ErrorInfo.ErrorAction = C1.Win.C1Input.ErrorActionEnum.SetValueOnError;
