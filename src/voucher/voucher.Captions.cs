@@ -39,8 +39,8 @@ namespace voucher
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_bp.ReadOnly = true;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct.ReadOnly = true;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Lct.ReadOnly = true;
-                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = (voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1 ? false : false);
-                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = (voucherlib.voucherlib.Ma_Nt == Options.Str("M_MA_NT0") ? false : false);
+                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = false;
+                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_Nt.Enabled = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).cboAction.Enabled = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtGhi_chu_duyet.Enabled = false;
@@ -99,12 +99,12 @@ namespace voucher
                 // Without edit rights, every detail grid is locked for add, edit and delete. Both
                 // branches walk the whole ListGridDetails array, so a grid added to it picks up
                 // these flags with no change here.
-                for (int iI = 0; iI < voucherlib.voucherlib.ListGridDetails.Length; iI++)
+                for (int i = 0; i < voucherlib.voucherlib.ListGridDetails.Length; i++)
                 {
 
-                    voucherlib.voucherlib.ListGridDetails[iI].AllowAddNew = false;
-                    voucherlib.voucherlib.ListGridDetails[iI].AllowEditing = false;
-                    voucherlib.voucherlib.ListGridDetails[iI].AllowDelete = false;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowAddNew = false;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowEditing = false;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowDelete = false;
 
                 }
             }
@@ -118,8 +118,8 @@ namespace voucher
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_bp.ReadOnly = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtSo_Ct.ReadOnly = false;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Lct.ReadOnly = false;
-                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = (voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1 ? true : false);
-                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = (voucherlib.voucherlib.Ma_Nt == Options.Str("M_MA_NT0") ? false : true);
+                (voucherlib.voucherlib.frmVoucher as voucher).txtNgay_Ct.Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1;
+                (voucherlib.voucherlib.frmVoucher as voucher).txtTy_Gia.Enabled = voucherlib.voucherlib.Ma_Nt != Options.Str("M_MA_NT0");
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_Nt.Enabled = true;
                 (voucherlib.voucherlib.frmVoucher as voucher).cboAction.Enabled = true;
                 (voucherlib.voucherlib.frmVoucher as voucher).txtMa_bang_gia.Enabled = true;
@@ -175,12 +175,12 @@ namespace voucher
 
                 // Every detail grid gets add, edit and delete together. The fourth grid is then
                 // locked again just below.
-                for (int iI = 0; iI < voucherlib.voucherlib.ListGridDetails.Length; iI++)
+                for (int i = 0; i < voucherlib.voucherlib.ListGridDetails.Length; i++)
                 {
 
-                    voucherlib.voucherlib.ListGridDetails[iI].AllowAddNew = true;
-                    voucherlib.voucherlib.ListGridDetails[iI].AllowEditing = true;
-                    voucherlib.voucherlib.ListGridDetails[iI].AllowDelete = true;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowAddNew = true;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowEditing = true;
+                    voucherlib.voucherlib.ListGridDetails[i].AllowDelete = true;
 
                 }
                 // Grid index 3 stays locked even for users with edit rights. The loop above
@@ -212,14 +212,7 @@ namespace voucher
             // The tax code column is set from the edit right a second time, after the grid-wide
             // flags and Hide_Col_Yn. Any column-level setting made by the calls above is replaced
             // by this rule. Keep this block last if more column settings are added before it.
-            if (voucherlib.voucherlib.CheckRights("edit"))
-            {
-                voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue"].AllowEditing = true;
-            }
-            else
-            {
-                voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue"].AllowEditing = false;
-            }
+            voucherlib.voucherlib.ListGridDetails[0].Cols["ma_thue"].AllowEditing = voucherlib.voucherlib.CheckRights("edit");
         }
 
 

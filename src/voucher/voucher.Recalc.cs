@@ -30,7 +30,7 @@ namespace voucher
             decimal l_pt_ck, l_ck_nt, l_ck, l_ck_nt2, l_ck2, l_ck_nt3, l_ck3;
             decimal l_thue_suat, l_thue_nt, l_thue, l_nk_nt, l_nk;
             decimal l_tien_mua_nt2, l_tien_mua2;
-            decimal l_thue_nk;
+            decimal l_thue_suat_nk;
             decimal l_cp_nt, l_cp, l_tien_nt, l_tien, l_gia_nt, l_gia;
 
             // The loop walks every detail row even though only one matches. The grid Refresh at
@@ -140,14 +140,14 @@ namespace voucher
                     rowView["tien0"] = l_tien0;
 
                     //nk
-                    l_thue_nk = Public.Get_Decimal(rowView["thue_suat_nk"]);
+                    l_thue_suat_nk = Public.Get_Decimal(rowView["thue_suat_nk"]);
                     // A zero duty rate leaves nk_nt and nk as already stored on the row, so typed
                     // duty amounts survive.
-                    if (l_thue_nk != 0)
+                    if (l_thue_suat_nk != 0)
                     {
                         // Duty is a percentage of the base. For example, 1,000 at 5% gives 50, and
                         // the home amount is 50 × Ty_Gia.
-                        rowView["nk_nt"] = l_nk_nt = Math.Round(l_tien_nt0 * l_thue_nk / 100, Options.Int("M_ROUND_TIEN_NT"));
+                        rowView["nk_nt"] = l_nk_nt = Math.Round(l_tien_nt0 * l_thue_suat_nk / 100, Options.Int("M_ROUND_TIEN_NT"));
                         rowView["nk"] = l_nk = Math.Round(l_nk_nt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
 
                         if (voucherlib.voucherlib.Ma_Nt == Public.Get_String(Options.Str("M_MA_NT0")))
@@ -251,7 +251,7 @@ namespace voucher
             decimal l_pt_ck, l_ck_nt, l_ck, l_ck_nt2, l_ck2, l_ck_nt3, l_ck3;
             decimal l_thue_suat, l_thue_nt, l_thue, l_nk_nt, l_nk;
             decimal l_tien_mua_nt2, l_tien_mua2;
-            decimal l_thue_nk;
+            decimal l_thue_suat_nk;
             decimal l_cp_nt, l_cp, l_tien_nt, l_tien, l_gia_nt, l_gia;
 
             foreach (DataRowView rowView in voucherlib.voucherlib.ListDataViews[1])
@@ -337,10 +337,10 @@ namespace voucher
                 rowView["tien0"] = l_tien0;
 
                 //nk
-                l_thue_nk = Public.Get_Decimal(rowView["thue_suat_nk"]);
-                if (l_thue_nk != 0)
+                l_thue_suat_nk = Public.Get_Decimal(rowView["thue_suat_nk"]);
+                if (l_thue_suat_nk != 0)
                 {
-                    rowView["nk_nt"] = l_nk_nt = Math.Round(l_tien_nt0 * l_thue_nk / 100, Options.Int("M_ROUND_TIEN_NT"));
+                    rowView["nk_nt"] = l_nk_nt = Math.Round(l_tien_nt0 * l_thue_suat_nk / 100, Options.Int("M_ROUND_TIEN_NT"));
                     rowView["nk"] = l_nk = Math.Round(l_nk_nt * voucherlib.voucherlib.Ty_Gia, Options.Int("M_ROUND_TIEN"));
 
                     if (voucherlib.voucherlib.Ma_Nt == Public.Get_String(Options.Str("M_MA_NT0")))
@@ -464,18 +464,9 @@ namespace voucher
         {
             if (voucherlib.voucherlib.drvPh != null && voucherlib.voucherlib.cmPh.Count > 0)
             {
-                if (((voucher)voucherlib.voucherlib.frmVoucher).txtHide_col_yn.Checked)
-                {
-                    voucherlib.voucherlib.ListGridDetails[0].Cols["gia_nt0"].Visible = true;
-                    voucherlib.voucherlib.ListGridDetails[0].Cols["tien_nt0"].Visible = true;
-                    voucherlib.voucherlib.ListGridDetails[0].Cols["thue_suat"].Visible = true;
-                }
-                else
-                {
-                    voucherlib.voucherlib.ListGridDetails[0].Cols["gia_nt0"].Visible = false;
-                    voucherlib.voucherlib.ListGridDetails[0].Cols["tien_nt0"].Visible = false;
-                    voucherlib.voucherlib.ListGridDetails[0].Cols["thue_suat"].Visible = false;
-                }
+                voucherlib.voucherlib.ListGridDetails[0].Cols["gia_nt0"].Visible = ((voucher)voucherlib.voucherlib.frmVoucher).txtHide_col_yn.Checked;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["tien_nt0"].Visible = ((voucher)voucherlib.voucherlib.frmVoucher).txtHide_col_yn.Checked;
+                voucherlib.voucherlib.ListGridDetails[0].Cols["thue_suat"].Visible = ((voucher)voucherlib.voucherlib.frmVoucher).txtHide_col_yn.Checked;
             }
         }
 
@@ -486,11 +477,7 @@ namespace voucher
         bool IsExistsPr1()
         {
             // check xem PO76 ton tai PR, không cho xoa, sửa.
-            int l_is_exists = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "Select count(1) FROM ct77 a WHERE a.stt_rec_dh = '" + Public.Get_String(voucherlib.voucherlib.curVoucherID).Replace("'", "''") + "' AND EXISTS (SELECT 1 FROM ph77 b WHERE a.stt_rec = b.stt_rec and b.status <> '0')"));
-            if (l_is_exists > 0)
-                return true;
-            else
-                return false;
+            return Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "Select count(1) FROM ct77 a WHERE a.stt_rec_dh = '" + Public.Get_String(voucherlib.voucherlib.curVoucherID).Replace("'", "''") + "' AND EXISTS (SELECT 1 FROM ph77 b WHERE a.stt_rec = b.stt_rec and b.status <> '0')")) > 0;
         }
 
         private static bool isExistsPR1(string _stt_rec_po1)
@@ -498,11 +485,7 @@ namespace voucher
             // Single quotes are doubled so the id stays inside the SQL literal. A null id becomes
             // an empty string.
             string sql = "select count(*) from ct77 a WHERE EXISTS(select 1 from ph77 b WHERE a.stt_rec = b.stt_rec and b.status <> '0') and a.stt_rec_po1 = '" + (_stt_rec_po1 ?? String.Empty).Replace("'", "''") + "' limit 1";
-            int l_is_exists = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, sql));
-            if (l_is_exists > 0)
-                return true;
-            else
-                return false;
+            return Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, sql)) > 0;
         }
         
         /// <summary>
@@ -511,33 +494,29 @@ namespace voucher
         private static bool isExistsPND(string _stt_rec_po1)
         {
             string sql = "select count(*) from ct74 a WHERE EXISTS(select 1 from ph74 b WHERE a.stt_rec = b.stt_rec and b.status <> '0') and a.stt_rec_po1 = '" + (_stt_rec_po1 ?? String.Empty).Replace("'", "''") + "' limit 1";
-            int l_is_exists = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, sql));
-            if (l_is_exists > 0)
-                return true;
-            else
-                return false;
+            return Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, sql)) > 0;
         }
         
 
         private void txtMa_httt_Validated_1(object sender, EventArgs e)
         {
             if (voucherlib.voucherlib.M_MODE == 'U') return;
-            string l_oldvalue = Public.Get_String(txtMa_httt.Value);
-            string l_old = Public.Get_String(txtMa_httt.OldValue);
+            string value = Public.Get_String(txtMa_httt.Value);
+            string oldValue = Public.Get_String(txtMa_httt.OldValue);
             // The lookup opens when the code changed or was left empty. If nothing is picked, the
             // header and text boxes keep what was typed.
-            if (String.Compare(l_oldvalue, l_old) != 0 || l_oldvalue == String.Empty)
+            if (String.Compare(value, oldValue) != 0 || value == String.Empty)
             {
-                LookUpLib lookUp = new LookUpLib(l_oldvalue, false, true, "1=1", "dmhttt");
+                LookUpLib lookUp = new LookUpLib(value, false, true, "1=1", "dmhttt");
                 //Hiển thị form tra cứu.
                 if (lookUp.drvReturn != null)//kiểm tra đã chọn mã hay chưa
                 {
-                    l_oldvalue = Public.Get_String(lookUp.drvReturn["ma_httt"]);//Xet gia tri cho textOld
-                    String txtTen_httt = Public.Get_String(lookUp.drvReturn["ten_httt"]);
+                    value = Public.Get_String(lookUp.drvReturn["ma_httt"]);//Xet gia tri cho textOld
+                    String ten_httt = Public.Get_String(lookUp.drvReturn["ten_httt"]);
                     // The code and both names are written into the header row and the form boxes,
                     // so they stay in step.
-                    voucherlib.voucherlib.drvPh["ma_httt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_httt.Value = l_oldvalue;
-                    voucherlib.voucherlib.drvPh["ten_httt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_httt.Value = txtTen_httt;
+                    voucherlib.voucherlib.drvPh["ma_httt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_httt.Value = value;
+                    voucherlib.voucherlib.drvPh["ten_httt"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_httt.Value = ten_httt;
                     voucherlib.voucherlib.drvPh["ten_httt2"] = Public.Get_String(lookUp.drvReturn["ten_httt2"]);
 
                 }
@@ -549,7 +528,7 @@ namespace voucher
             // Index 2 approves every line and index 1 unapproves every line. Both set the approved
             // quantity to the ordered quantity and open the approval columns for editing. Any
             // other index locks those columns.
-            int l = ((voucher)voucherlib.voucherlib.frmVoucher).cboAction.SelectedIndex;
+            int action = ((voucher)voucherlib.voucherlib.frmVoucher).cboAction.SelectedIndex;
             
             if (voucherlib.voucherlib.M_MODE == 'A' || voucherlib.voucherlib.M_MODE == 'E')
             {
@@ -557,7 +536,7 @@ namespace voucher
                 // here are swallowed, so an action may be partly applied.
                 try
                 {
-                    if (l == 2)
+                    if (action == 2)
                     {
                         voucherlib.voucherlib.ListGridDetails[0].Cols["sl_duyet"].AllowEditing = true;
                         voucherlib.voucherlib.ListGridDetails[0].Cols["app_yn_i"].AllowEditing = true;
@@ -567,7 +546,7 @@ namespace voucher
                             row["sl_duyet"] = Public.Get_Decimal(row["so_luong"]);
                         }
                     }
-                    else if (l == 1)
+                    else if (action == 1)
                     {
                         voucherlib.voucherlib.ListGridDetails[0].Cols["sl_duyet"].AllowEditing = true;
                         voucherlib.voucherlib.ListGridDetails[0].Cols["app_yn_i"].AllowEditing = true;
@@ -654,21 +633,21 @@ namespace voucher
         /// </summary>
         private void btnLay_Click(object sender, EventArgs e)
         {
-            String txtMa_kh_nhap_vao = "a";
-            LookUpLib lookUp = new LookUpLib(txtMa_kh_nhap_vao, false, true, "ma_kh = '" + Public.Get_String(txtMa_Kh.Value).Replace("'", "''") + "'", "dmtkkh");
+            String value = "a";
+            LookUpLib lookUp = new LookUpLib(value, false, true, "ma_kh = '" + Public.Get_String(txtMa_Kh.Value).Replace("'", "''") + "'", "dmtkkh");
             //Hiển thị form tra cứu.
 
             if (lookUp.drvReturn != null)//kiểm tra đã chọn mã hay chưa
             {
-                txtMa_kh_nhap_vao = Public.Get_String(lookUp.drvReturn["tk_nh"]);//Xet gia tri cho textOld
+                value = Public.Get_String(lookUp.drvReturn["tk_nh"]);//Xet gia tri cho textOld
 
-                String te_kh = Public.Get_String(lookUp.drvReturn["ten_nh_kh"]);
-                String te_chinhanh = Public.Get_String(lookUp.drvReturn["tk_nh"]);
-                String ten_kh_tt = Public.Get_String(lookUp.drvReturn["ten_tk_nh"]);
+                String ten_nh_kh = Public.Get_String(lookUp.drvReturn["ten_nh_kh"]);
+                String tk_nh = Public.Get_String(lookUp.drvReturn["tk_nh"]);
+                String ten_tk_nh = Public.Get_String(lookUp.drvReturn["ten_tk_nh"]);
                 String swift_code = Public.Get_String(lookUp.drvReturn["swift_code"]);
 
-                ((C1TextBox)txtBank_information).Value = "Bank Name : " + te_kh + System.Environment.NewLine + "Bank Account : " + te_chinhanh + System.Environment.NewLine + "Swift Code: " + swift_code + System.Environment.NewLine + "Beneficiary’s Bank name : " + ten_kh_tt;
-                ((C1TextBox)txtTt_ngan_hang).Value = "Bank Name : " + te_kh + System.Environment.NewLine + "Bank Account : " + te_chinhanh + System.Environment.NewLine + "Swift Code: " + swift_code + System.Environment.NewLine + "Beneficiary’s Bank name : " + ten_kh_tt;
+                txtBank_information.Value = "Bank Name : " + ten_nh_kh + System.Environment.NewLine + "Bank Account : " + tk_nh + System.Environment.NewLine + "Swift Code: " + swift_code + System.Environment.NewLine + "Beneficiary’s Bank name : " + ten_tk_nh;
+                txtTt_ngan_hang.Value = "Bank Name : " + ten_nh_kh + System.Environment.NewLine + "Bank Account : " + tk_nh + System.Environment.NewLine + "Swift Code: " + swift_code + System.Environment.NewLine + "Beneficiary’s Bank name : " + ten_tk_nh;
 
             }
         }
@@ -678,14 +657,14 @@ namespace voucher
             // The transportation value is copied to Van_chuyen only on add, not on edit.
             if (voucherlib.voucherlib.M_MODE == 'U') return;
             if (voucherlib.voucherlib.M_MODE != 'E')
-                voucherlib.voucherlib.drvPh["Van_chuyen"] = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtVan_chuyen).Value = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtTransportation).Value;
+                voucherlib.voucherlib.drvPh["Van_chuyen"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtVan_chuyen.Value = ((voucher)voucherlib.voucherlib.frmVoucher).txtTransportation.Value;
         }
 
         private void txtPartial_shipment_Validated(object sender, EventArgs e)
         {
             if (voucherlib.voucherlib.M_MODE == 'U') return;
             if (voucherlib.voucherlib.M_MODE != 'E')
-                voucherlib.voucherlib.drvPh["Giao_hang_tung_phan"] = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtGiao_hang_tung_phan).Value = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtPartial_shipment).Value;
+                voucherlib.voucherlib.drvPh["Giao_hang_tung_phan"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtGiao_hang_tung_phan.Value = ((voucher)voucherlib.voucherlib.frmVoucher).txtPartial_shipment.Value;
         }
 
         /// <summary>
@@ -693,16 +672,16 @@ namespace voucher
         /// </summary>
         private void txtPort_of_loading_Validated(object sender, EventArgs e)
         {
-            voucherlib.voucherlib.drvPh["Cang_xep_hang"] = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtCang_xep_hang).Value = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtPort_of_loading).Value;
+            voucherlib.voucherlib.drvPh["Cang_xep_hang"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtCang_xep_hang.Value = ((voucher)voucherlib.voucherlib.frmVoucher).txtPort_of_loading.Value;
         }
 
         private void txtPort_of_destination_Validated(object sender, EventArgs e)
         {
-            voucherlib.voucherlib.drvPh["Cang_dich"] = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtCang_dich).Value = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtPort_of_destination).Value;
+            voucherlib.voucherlib.drvPh["Cang_dich"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtCang_dich.Value = ((voucher)voucherlib.voucherlib.frmVoucher).txtPort_of_destination.Value;
         }
         private void txtDk_tt_Validated(object sender, EventArgs e)
         {
-            voucherlib.voucherlib.drvPh["Phuong_thuc_thanh_toan"] = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtPhuong_thuc_thanh_toan).Value = ((C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtDk_tt).Value;
+            voucherlib.voucherlib.drvPh["Phuong_thuc_thanh_toan"] = ((voucher)voucherlib.voucherlib.frmVoucher).txtPhuong_thuc_thanh_toan.Value = ((voucher)voucherlib.voucherlib.frmVoucher).txtDk_tt.Value;
         }
 
         private void txtTt_ngan_hang1_Validated(object sender, EventArgs e)
