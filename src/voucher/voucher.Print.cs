@@ -45,8 +45,8 @@ namespace voucher
             reportlib.InitComboPrinterList(frmreport.cboPrinterList);
             DialogResult result = frmreport.ShowDialog();
             // Cancel, or a copy count of zero or less, prints nothing. Any other dialog result
-            // reaches here, and line 171 then treats Yes as preview and every other result as
-            // printing to the printer.
+            // reaches here, and each template's branch then treats Yes as preview and every other
+            // result as printing to the printer.
             if (result != DialogResult.Cancel && Public.Get_Int(frmreport.txtSo_Lien.Value) > 0)
             {
                 //Lấy tên báo cáo.
@@ -86,8 +86,8 @@ namespace voucher
                     //Đọc dữ liệu.
                     ds = bo.ReadData();
                     // The English template replaces each detail line's unit name with the ten_dvt2
-                    // column from dmdvt. Line 198 uses ten_dvt for the Vietnamese template. This
-                    // must run before the dataset is handed to reportlib at line 76.
+                    // column from dmdvt; the Vietnamese template keeps ten_dvt. This must run before
+                    // the dataset is handed to reportlib.
                     foreach (DataRow dr in ds.Tables["ct94"].Rows)
                     {
                         // Sql.GetValue is called once per detail row. An order with N lines makes
@@ -366,8 +366,8 @@ namespace voucher
                     // Get data by vat groups
                     DataTable dt = new DataTable();
                     // Per-VAT-group totals for this order and template are copied and added to the
-                    // dataset as "ctkhnntemp". The table must be added before reportlib is created
-                    // at line 340, and a copy is used so the added table belongs to this dataset
+                    // dataset as "ctkhnntemp". The table must be added before the dataset is handed
+                    // to reportlib, and a copy is used so the added table belongs to this dataset
                     // only.
                     dt = PELDERIX.Business.Poctpo1Print.Prints_Total(voucherlib.voucherlib.curVoucherID, Rep_Cd).Copy();
                     // The report template looks this table up by this name, so the name must match
@@ -441,7 +441,7 @@ namespace voucher
                     }
                     reportlib.SetReportVar("ngay_dh", "Chúc Sơn, ngày " + Ngay_ct.Day + " tháng " + Ngay_ct.Month + " năm " + Ngay_ct.Year);
                     // The tax code and phone number here come from the session's default unit, not
-                    // from the order's ma_dvcs used at lines 308 to 310.
+                    // from the order's ma_dvcs used above.
                     reportlib.SetReportVar("f_ma_so_thue", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "SELECT ma_so_thue FROM dmdvcs WHERE ma_dvcs = '" + SqlText(Session.DfUnit) + "'")));
                     reportlib.SetReportVar("f_dien_thoai", Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "SELECT dien_thoai FROM dmdvcs WHERE ma_dvcs = '" + SqlText(Session.DfUnit) + "'")));
                     reportlib.SetReportVar("s_byword", t_Byword);
